@@ -1,0 +1,98 @@
+using System;
+using System.Windows.Forms;
+using DBUtility;
+using SQLHelper;
+using Pub_Class;
+
+namespace DORRENOR
+{
+    public partial class frmGGList : System.Windows.Forms.Form
+    {
+        public frmGGList()
+        {
+            InitializeComponent();
+        }
+
+        private void InitUI()
+        {
+            DBUtility.Xt_BaseBillFun.initGridList(grdMain, this.Name);
+        }
+
+        private void cmdQuery_Click(object sender, System.EventArgs e)
+        {
+            Refresh1();
+        }
+        public string ViewName = "";
+        private void Refresh1()
+        {
+
+        }
+
+        private void sx_Click(object sender, System.EventArgs e)
+        {
+            Refresh1();
+        }
+
+        private void frmGGList_Load(object sender, System.EventArgs e)
+        {
+            InitUI();
+            Refresh1();
+        }
+
+        private void xz_Click(object sender, System.EventArgs e)
+        {
+            frm_MeetingBill MyForm = new frm_MeetingBill();
+            MyForm.HInterID = 0;
+            MyForm.ShowDialog();
+            Refresh1();
+        }
+
+        private void dj_Click(object sender, System.EventArgs e)
+        {
+          
+        }
+
+        private void sc_Click(object sender, System.EventArgs e)
+        {
+            if (grdMain.CurrentRow == null)
+            {
+                MessageBox.Show("没有选择项目！");
+                return;
+            }
+            SQLHelper.ClsCN MyCn=new ClsCN();
+            long QHainterid;
+            QHainterid = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["hmainid"].Value);
+            if (MessageBox.Show("确定要删除当前单据？","提示",MessageBoxButtons.OKCancel)==System.Windows.Forms.DialogResult.OK)
+            {
+                MyCn.RunProc(" Delete from OA_MeetingBill where HInterID="+QHainterid.ToString());
+                Refresh1();
+            }
+        }
+
+        private void yl_Click(object sender, System.EventArgs e)
+        {
+            frm_MeetingItem  MyForm=new frm_MeetingItem ();
+            MyForm.ShowDialog();
+        }
+
+        private void dy_Click(object sender, System.EventArgs e)
+        {
+          
+        }
+
+
+        private void tc_Click(object sender, System.EventArgs e)
+        {
+            
+        }
+
+        private void mrlk_Click(object sender, System.EventArgs e)
+        {
+            DBUtility.Xt_BaseBillFun.DefaultGridView(grdMain, this.Name);
+        }
+
+      
+
+        
+    }
+}
