@@ -1201,6 +1201,23 @@ namespace DORRENOR
         }
         private void ReportFetchRecordByDataTable()
         {
+            try
+            {
+                BLL.Utility.FillRecordToReport(Report, grdMain, grdPrint, HReceiveManCol);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("打印失败!表体：" + e.Message);
+            }
+        }
+
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
         }
 
      

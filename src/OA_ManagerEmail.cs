@@ -1264,6 +1264,15 @@ namespace DORRENOR
         {
         }
 
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         /// <summary>
         /// Opens the same template dialog as preview and print, but does nothing with the result
         /// afterwards.

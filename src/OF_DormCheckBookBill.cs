@@ -1126,6 +1126,15 @@ namespace DORRENOR
                 MessageBox.Show("打印失败!表体：" + Err.Message);
             }
         }
+
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void set_Click(object sender, EventArgs e)
         {//打印设置
             Gy_OpenTmp oFrm = new Gy_OpenTmp();

@@ -1092,6 +1092,15 @@ namespace DORRENOR
             }
         }
 
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void set_Click(object sender, EventArgs e)//打印模板设置调用方法
         {
             BLL.Gy_OpenTmp oForm = new BLL.Gy_OpenTmp();

@@ -1254,6 +1254,15 @@ namespace DORRENOR
             }
         }
 
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void set_Click(object sender, EventArgs e)
         {
             BLL.Gy_OpenTmp frm = new BLL.Gy_OpenTmp();

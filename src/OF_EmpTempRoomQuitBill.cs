@@ -1136,6 +1136,15 @@ namespace DORRENOR
                 System.Windows.Forms.MessageBox.Show("打印失败!表体：" + ex.Message);
             }
         }
+
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.BeforePostRecord += ReportBeforePostRecord;
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         private void set_Click(object sender, EventArgs e)
         {
 

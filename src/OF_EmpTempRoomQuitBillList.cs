@@ -482,6 +482,14 @@ namespace DORRENOR
             }
         }
 
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         #region "附加单据"
         /// <summary>
         /// 附加单据

@@ -486,6 +486,14 @@ namespace DORRENOR
                 MessageBox.Show("打印失败!：" + err.Message);
             }
         }
+
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
         #endregion 打印
         /// <summary>
         /// 单据关闭

@@ -396,6 +396,14 @@ namespace DORRENOR
             }
         }
 
+        /// <summary>Makes Report from the chosen template and hooks this form's report handlers.</summary>
+        private void Sub_SetReport(string sOpenTmp)
+        {
+            Report = new gregn6Lib.GridppReport();
+            Report.LoadFromFile(System.IO.Path.Combine(Pub_Class.ClsPub.AppPath + "/Report", sOpenTmp));
+            Report.FetchRecord += ReportFetchRecordByDataTable;
+        }
+
         private void Sub_CloseBill()
         {
             //权限控制

@@ -35,7 +35,8 @@ namespace gregn6Lib
 
         /// <summary>
         /// Reads a template: a title line, then a [Header] section with one header field name a line and a
-        /// [Detail] section with one detail column name a line. An empty [Detail] shows every column the form fills.
+        /// [Detail] section with one detail column name a line. An empty [Detail] shows every column the form fills
+        /// (template files are UTF-8 text; the program's own are src/Report/<bill type>_<caption>.grf).
         /// </summary>
         public bool LoadFromFile(string fileName)
         {
@@ -95,7 +96,7 @@ namespace gregn6Lib
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(sTitle);
-            foreach (string sName in HeaderNames)
+            foreach (string sName in HeaderNames.Where(oHeader.ContainsKey))   // a field the form never sets is left out
                 sb.AppendLine(sName + ": " + ValueOf(oHeader, sName));
             sb.AppendLine();
             sb.AppendLine(string.Join("\t", oColumns));
