@@ -1030,7 +1030,7 @@ namespace DORRENOR
                             OEmp.WherePart = "";
                             if (OEmp.RefreshView())
                             {
-                                if (OEmp.GetInfoByID(OEmp.oModel.HItemID))
+                                if (OEmp.GetInfoByID(OEmp.omodel.HItemID))
                                 {
                                     grdMain.Rows[sRow].Cells[HReceiveManCol].Value=OEmp.omodel.HItemID.ToString();
                                     grdMain.Rows[sRow].Cells[HReceiveManNameCol].Value = OEmp.omodel.HName ;
@@ -1247,8 +1247,8 @@ namespace DORRENOR
             ClsGy_Employee_View OEver = new ClsGy_Employee_View();
             if (OEver.RefreshView())
             {
-                txtHSendMan.Text = OEver.oModel.HName;
-                txtHSendMan.Tag = OEver.oModel.HItemID.ToString();
+                txtHSendMan.Text = OEver.omodel.HName;
+                txtHSendMan.Tag = OEver.omodel.HItemID.ToString();
             }
             else
             {
@@ -1276,8 +1276,8 @@ namespace DORRENOR
             ClsGy_Department_View OFW = new ClsGy_Department_View();
             if (OFW.RefreshView())
             {
-                txtHDeptID.Text = OFW.oModel.HName;
-                txtHDeptID.Tag = OFW.oModel.HItemID.ToString();
+                txtHDeptID.Text = OFW.omodel.HName;
+                txtHDeptID.Tag = OFW.omodel.HItemID.ToString();
             }
             else
             {

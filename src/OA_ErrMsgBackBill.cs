@@ -1259,8 +1259,8 @@ namespace DORRENOR
             DAL.ClsGy_Employee_View oFrmView = new DAL.ClsGy_Employee_View();
             if (oFrmView.RefreshView())
             {
-                txtHSendMan.Text = oFrmView.oModel.HName;
-                txtHSendMan.Tag = oFrmView.oModel.HItemID.ToString();
+                txtHSendMan.Text = oFrmView.omodel.HName;
+                txtHSendMan.Tag = oFrmView.omodel.HItemID.ToString();
             }
             else
                 txtHSendMan.Text = "";
@@ -1273,8 +1273,8 @@ namespace DORRENOR
             DAL.ClsGy_Department_View oFrmView = new DAL.ClsGy_Department_View();
             if (oFrmView.RefreshView())
             {
-                txtHDeptID.Text = oFrmView.oModel.HName;
-                txtHDeptID.Tag = oFrmView.oModel.HItemID.ToString();
+                txtHDeptID.Text = oFrmView.omodel.HName;
+                txtHDeptID.Tag = oFrmView.omodel.HItemID.ToString();
             }
             else
                 txtHDeptID.Text = "";

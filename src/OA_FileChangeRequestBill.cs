@@ -1197,7 +1197,7 @@ namespace DORRENOR
                                 oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[OA_FileChangeRequestBill.HMaterNumberCol].Value);
                                 break;
                             case HUnitNumberCol:
-                                BLL.ClsBaseSelect.SetGridByUnit(grdMain, sRow, OA_FileChangeRequestBill.HUnitNameCol, OA_FileChangeRequestBill.HUnitNumberCol, OA_FileChangeRequestBill.HUnitNameCol);
+                                BLL.ClsBaseSelect.SetGridByUnit(grdMain, sRow, OA_FileChangeRequestBill.HUnitIDCol, OA_FileChangeRequestBill.HUnitNumberCol, OA_FileChangeRequestBill.HUnitNameCol);
                                 oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[OA_FileChangeRequestBill.HUnitNumberCol].Value);
                                 break;
                             case HDateCol:

@@ -1051,7 +1051,7 @@ namespace DORRENOR
                             // For a found employee, the id goes to the hidden recipient column as
                             // a string, which ClsPub.isLong converts back at save. The name goes
                             // to both the cell and the live editor, so the typed text is replaced.
-                            if (oView.GetInfoByID(oView.oModel.HItemID))
+                            if (oView.GetInfoByID(oView.omodel.HItemID))
                             {
                                  grdMain.Rows[sRow].Cells[HReceiveManCol].Value =  oView.omodel.HItemID.ToString();
                                  grdMain.Rows[sRow].Cells[HReceiveManNameCol].Value = oView.omodel.HName;
@@ -1268,8 +1268,8 @@ namespace DORRENOR
             DAL.ClsGy_Employee_View oView = new DAL.ClsGy_Employee_View();
                 if (oView.RefreshView())
                 {
-                    txtHSendMan.Text = oView.oModel.HName;
-                    txtHSendMan.Tag = oView.oModel.HItemID.ToString();
+                    txtHSendMan.Text = oView.omodel.HName;
+                    txtHSendMan.Tag = oView.omodel.HItemID.ToString();
                 }
                 else
                 {
@@ -1294,8 +1294,8 @@ namespace DORRENOR
             DAL.ClsGy_Department_View oView = new DAL.ClsGy_Department_View();
             if (oView.RefreshView())
             {
-                txtHDeptID.Text = oView.oModel.HName;
-                txtHDeptID.Tag = oView.oModel.HItemID.ToString();
+                txtHDeptID.Text = oView.omodel.HName;
+                txtHDeptID.Tag = oView.omodel.HItemID.ToString();
 
             }
             else

@@ -1433,8 +1433,8 @@ namespace DORRENOR
             DAL.ClsGy_Employee_View view = new ClsGy_Employee_View();
             if (view.RefreshView())
             {
-                this.txtHEmpID.Text = view.oModel.HName;
-                this.txtHEmpID.Tag = view.oModel.HItemID.ToString();
+                this.txtHEmpID.Text = view.omodel.HName;
+                this.txtHEmpID.Tag = view.omodel.HItemID.ToString();
             }
             else
             {

@@ -1074,7 +1074,7 @@ namespace DORRENOR
                             // such rows.
                             if (oView.RefreshView())
                             {
-                                if (oView.GetInfoByID(oView.oModel.HItemID))
+                                if (oView.GetInfoByID(oView.omodel.HItemID))
                                 {
                                     grdMain.Rows[sRow].Cells[HReceiveManCol].Value = oView.omodel.HItemID.ToString();
                                     grdMain.Rows[sRow].Cells[HReceiveManNameCol].Value = oView.omodel.HName;
@@ -1311,8 +1311,8 @@ namespace DORRENOR
             ClsGy_Employee_View oView = new ClsGy_Employee_View();
             if (oView.RefreshView())
             {
-                txtHSendMan.Text = oView.oModel.HName;
-                txtHSendMan.Tag = oView.oModel.HItemID.ToString();
+                txtHSendMan.Text = oView.omodel.HName;
+                txtHSendMan.Tag = oView.omodel.HItemID.ToString();
             }
             else
             {
@@ -1334,8 +1334,8 @@ namespace DORRENOR
             ClsGy_Department_View oView = new ClsGy_Department_View();
             if (oView.RefreshView())
             {
-                txtHDeptID.Text = oView.oModel.HName;
-                txtHDeptID.Tag = oView.oModel.HItemID.ToString();
+                txtHDeptID.Text = oView.omodel.HName;
+                txtHDeptID.Tag = oView.omodel.HItemID.ToString();
             }
             else
             {
@@ -1379,8 +1379,8 @@ namespace DORRENOR
             ClsGy_Employee_View oView = new ClsGy_Employee_View();
             if (oView.RefreshView())
             {
-                txtHManager.Text = oView.oModel.HName;
-                txtHManager.Tag = oView.oModel.HItemID.ToString();
+                txtHManager.Text = oView.omodel.HName;
+                txtHManager.Tag = oView.omodel.HItemID.ToString();
             }
             else
             {
@@ -1394,8 +1394,8 @@ namespace DORRENOR
             ClsGy_Employee_View oView = new ClsGy_Employee_View();
             if (oView.RefreshView())
             {
-                txtHNoteMan.Text = oView.oModel.HName;
-                txtHNoteMan.Tag = oView.oModel.HItemID.ToString();
+                txtHNoteMan.Text = oView.omodel.HName;
+                txtHNoteMan.Tag = oView.omodel.HItemID.ToString();
             }
             else
             {

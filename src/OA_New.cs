@@ -1349,8 +1349,8 @@ namespace DORRENOR
             ClsGy_Employee_View oEmployee_View = new ClsGy_Employee_View();
             if (oEmployee_View.RefreshView())
             {
-                txtHEmpID.Text = oEmployee_View.oModel.HName;
-                txtHEmpID.Tag = oEmployee_View.oModel.HItemID.ToString();
+                txtHEmpID.Text = oEmployee_View.omodel.HName;
+                txtHEmpID.Tag = oEmployee_View.omodel.HItemID.ToString();
             }
             else
             {

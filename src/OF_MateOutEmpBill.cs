@@ -1084,7 +1084,7 @@ namespace DORRENOR
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HMaterNumberCol].Value);
                             break;
                         case HUnitNumberCol:
-                            BLL.ClsBaseSelect.SetGridByUnit(grdMain, sRow, HUnitNameCol, HUnitNumberCol, HUnitNameCol);
+                            BLL.ClsBaseSelect.SetGridByUnit(grdMain, sRow, HUnitIDCol, HUnitNumberCol, HUnitNameCol);
                             oEdit.Text = Pub_Class.ClsPub.isStrNull(grdMain.Rows[sRow].Cells[HUnitNumberCol].Value);
                             break;
                         case HWHNumberCol:
@@ -1095,7 +1095,7 @@ namespace DORRENOR
                             oStockPlace.WherePart = "";
                             if (oStockPlace.RefreshView())
                             {
-                                if (oStockPlace.GetInfoByID(oStockPlace.oModel.HItemID))
+                                if (oStockPlace.GetInfoByID(oStockPlace.omodel.HItemID))
                                 {
                                     grdMain.Rows[sRow].Cells[HSPIDCol].Value = oStockPlace.omodel.HItemID.ToString();
                                     grdMain.Rows[sRow].Cells[HSPNumberCol].Value = oStockPlace.omodel.HNumber;

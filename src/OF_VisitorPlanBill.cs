@@ -1208,8 +1208,8 @@ namespace DORRENOR
             ClsGy_Department_View omodel = new ClsGy_Department_View();
             if (omodel.RefreshView())
             {
-                txtHVisitorName2.Text = omodel.oModel.HName;
-                txtHVisitorName2.Tag = omodel.oModel.HItemID.ToString();
+                txtHVisitorName2.Text = omodel.omodel.HName;
+                txtHVisitorName2.Tag = omodel.omodel.HItemID.ToString();
             }
             else
             {

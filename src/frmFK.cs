@@ -93,8 +93,8 @@ namespace DORRENOR
             ClsGy_ErrType_View nObj = new ClsGy_ErrType_View();
             if (nObj.RefreshView())
             {
-                txtHErrTypeID.Text = nObj.oModel.HName;
-                txtHErrTypeID.Tag = nObj.oModel.HItemID.ToString();
+                txtHErrTypeID.Text = nObj.omodel.HName;
+                txtHErrTypeID.Tag = nObj.omodel.HItemID.ToString();
             }
             else
             {

@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Forms;
+
+namespace BLL
+{
+    /// <summary>The date picker of the bill grids: shows sDate; choosing a date sets isSelected and closes, the date in MC1.SelectionStart.</summary>
+    public class FrmMonthCalendar : Form
+    {
+        public MonthCalendar MC1 = new MonthCalendar();
+        public DateTime sDate = DateTime.Today;
+        public bool isSelected;
+
+        public FrmMonthCalendar()
+        {
+            Text = "日期";
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            StartPosition = FormStartPosition.CenterParent;
+            MC1.MaxSelectionCount = 1;
+            Controls.Add(MC1);
+            ClientSize = MC1.Size;
+            MC1.DateSelected += (s, e) => { isSelected = true; Close(); };
+            Load += (s, e) => { isSelected = false; MC1.SetDate(sDate); };
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
+        }
+    }
+}
