@@ -23,7 +23,7 @@ namespace DORRENOR
 
 	    private const string ViewName = "h_v_OF_EmpRoomRequestBillList";
 	    private const string ModCaption = "员工入住申请表";
-	    public const string ModName = "7817";
+	    public const string ModName = "7814";
 	    public string sDlgWhere = "";
 	    public const string ModRightName = "OF_EmpRoomRequestBill";
 	    public const string ModRightNameEdit = "OF_EmpRoomRequestBill_Edit";
