@@ -856,6 +856,85 @@ namespace DORRENOR
         }
 
         /// <summary>
+        /// 名称:Sub_ShowBill
+        /// 功能:显示BillOld中的单据：表头、表体，然后设置状态
+        /// 说明:
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHManagerID.Text = oEmp.GetInfoByID(BillOld.omodel.HManagerID) ? oEmp.omodel.HName : "";
+            txtHManagerID.Tag = BillOld.omodel.HManagerID;
+            txtHKeepID.Text = oEmp.GetInfoByID(BillOld.omodel.HKeepID) ? oEmp.omodel.HName : "";
+            txtHKeepID.Tag = BillOld.omodel.HKeepID;
+            txtHRequestNote.Text = BillOld.omodel.HRequestNote;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            //表体：值取自单据，代码和名称取自视图
+            DataTable oNames = new SQLHelper.ClsCN().Query("select * from h_v_OF_EmpRoomRequestBillSub where HInterID=@p0 order by HEntryID", BillOld.omodel.HInterID);
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOF_EmpRoomRequestBillSub Item = BillOld.DetailColl[i];
+                DataRow oRow = oNames.Rows[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = Item.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = Item.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = Item.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = Item.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = Item.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = Item.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = Item.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = Item.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = Item.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = Item.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = Item.HCloseType;
+
+                grdMain.Rows[i].Cells[HBuildingIDCol].Value = Item.HBuildingID;
+                grdMain.Rows[i].Cells[HBuildingNumberCol].Value = oRow["HBuildingNumber"];
+                grdMain.Rows[i].Cells[HBuildingNameCol].Value = oRow["HBuildingName"];
+                grdMain.Rows[i].Cells[HDormIDCol].Value = Item.HDormID;
+                grdMain.Rows[i].Cells[HDormNumberCol].Value = oRow["HDormNumber"];
+                grdMain.Rows[i].Cells[HDormNameCol].Value = oRow["HDormName"];
+                grdMain.Rows[i].Cells[HEmpIDCol].Value = Item.HEmpID;
+                grdMain.Rows[i].Cells[HEmpNumberCol].Value = oRow["HEmpNumber"];
+                grdMain.Rows[i].Cells[HEmpNameCol].Value = oRow["HEmpName"];
+                grdMain.Rows[i].Cells[HDeptIDCol].Value = Item.HDeptID;
+                grdMain.Rows[i].Cells[HDeptNumberCol].Value = oRow["HDeptNumber"];
+                grdMain.Rows[i].Cells[HDeptNameCol].Value = oRow["HDeptName"];
+                grdMain.Rows[i].Cells[HHouseTypeIDCol].Value = Item.HHouseTypeID;
+                grdMain.Rows[i].Cells[HHouseTypeNumberCol].Value = oRow["HHouseTypeNumber"];
+                grdMain.Rows[i].Cells[HHouseTypeNameCol].Value = oRow["HHouseTypeName"];
+                grdMain.Rows[i].Cells[HLinkPhoneCol].Value = Item.HLinkPhone;
+                grdMain.Rows[i].Cells[HOldAddrCol].Value = Item.HOldAddr;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+
+            Sub_OperStatus();
+        }
+
+        /// <summary>
         /// 名称:Sub_AllowSave
         /// 功能:检查单据是否符合保存条件。
         /// 说明:
