@@ -718,7 +718,7 @@ namespace DORRENOR
             Sub_OperStatus();
 
             //编号是可以被编辑。 
-            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
 
 
             //其他属性完全清空。
@@ -795,7 +795,7 @@ namespace DORRENOR
 
             // Sub_ClearBill empties gbUp, which contains txtHBillNo, so the new number must be
             // generated after it or it would be wiped.
-            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, out ClsPub.sExeReturnInfo, true);
+            txtHBillNo.Text = ClsPub.CreateBillCode(BillNew.BillType, ref ClsPub.sExeReturnInfo, true);
 
 
             // The number field is unlocked so the generated number can be overwritten.

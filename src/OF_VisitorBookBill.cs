@@ -644,7 +644,7 @@ namespace DORRENOR
         {
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
             Sub_OperStatus();
-            txtHBillNo.Text = Pub_Class.ClsPub.CreateBillCode(BillNew.BillType, out Pub_Class.ClsPub.sExeReturnInfo);
+            txtHBillNo.Text = Pub_Class.ClsPub.CreateBillCode(BillNew.BillType, ref Pub_Class.ClsPub.sExeReturnInfo);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
             txtHMaker.Text = Pub_Class.ClsPub.CurUserName;
@@ -703,7 +703,7 @@ namespace DORRENOR
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
             Sub_OperStatus();
             Sub_ClearBill();
-            txtHBillNo.Text = Pub_Class.ClsPub.CreateBillCode(BillNew.BillType, out Pub_Class.ClsPub.sExeReturnInfo);
+            txtHBillNo.Text = Pub_Class.ClsPub.CreateBillCode(BillNew.BillType, ref Pub_Class.ClsPub.sExeReturnInfo);
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
