@@ -236,7 +236,9 @@ namespace DORRENOR
         private void xz_Click(object sender, EventArgs e)
         {
             oFrm = new OF_EmpChangeRoomBill();
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillNew;
             oFrm.ShowDialog();
+            if (oFrm.BillChange) timer1.Enabled = true;
         }
 
         private void timer2_Tick(object sender, EventArgs e)

@@ -238,7 +238,9 @@ namespace DORRENOR
         private void xz_Click(object sender, EventArgs e)
         {
             oFrm = new OF_EmpRoomQuitBill();
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.Add;
             oFrm.ShowDialog();
+            if (oFrm.BillChange) timer1.Enabled = true;
         }
 
         //第一次加载窗体

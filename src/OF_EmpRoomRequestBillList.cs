@@ -1,5 +1,4 @@
 using Pub_Class;
-using Pub_Control;
 using BLL;
 using DAL;
 using Model;
@@ -271,7 +270,9 @@ namespace DORRENOR
 	    private void xz_Click(object sender, System.EventArgs e)
 	    {
 	        oFrm = new OF_EmpRoomRequestBill();
+	        oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_New;
 	        oFrm.ShowDialog();
+	        if (oFrm.BillChange) timer1.Enabled = true;
 	    }
 
 	    private void timer2_Tick(object sender, System.EventArgs e)

@@ -260,7 +260,9 @@ namespace DORRENOR
         private void xz_Click(object sender, EventArgs e)
         {
             oFrm = new OF_EmpTempRoomQuitBill();
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.enum_Add;
             oFrm.ShowDialog();
+            if (oFrm.BillChange) timer1.Enabled = true;
         }
         #endregion
 

@@ -219,7 +219,9 @@ namespace DORRENOR
         private void xz_Click(object sender, EventArgs e)//新增
         {
             oFrm = new OF_EmpTempRoomRequestBill();
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.bsNew;
             oFrm.ShowDialog();
+            if (oFrm.BillChange) timer1.Enabled = true;
         }
         private void timer2_Tick(object sender, EventArgs e)
         {
