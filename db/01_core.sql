@@ -5,3 +5,10 @@ create function h_p_CreateBillID(p_type varchar) returns bigint as $$
   on conflict (hbilltype) do update set hinterid = xt_billid.hinterid + 1
   returning hinterid;
 $$ language sql;
+
+-- The operators: name, last login; hsuper = 1 gives every right.
+create table gy_czygl (czymc varchar(50) primary key, logintime timestamp, hsuper integer not null default 0);
+-- The rights: an operator has a right when a row names it (or when he is hsuper).
+create table xt_czyqx (czymc varchar(50) not null references gy_czygl, hrightname varchar(100) not null,
+  primary key (czymc, hrightname));
+insert into gy_czygl (czymc, hsuper) values ('admin', 1), ('guest', 0);

@@ -34,7 +34,7 @@ namespace SQLHelper
                 oCn = new NpgsqlConnection(ConnectionString());
                 oCn.Open();
             }
-            NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oCn, oTran);
+            NpgsqlCommand oCmd = new NpgsqlCommand(SqlServer.TSqlRewrite.ToPostgres(sSql), oCn, oTran);
             for (int i = 0; oValues != null && i < oValues.Length; i++)
             {
                 oCmd.Parameters.AddWithValue("p" + i, oValues[i] ?? DBNull.Value);
