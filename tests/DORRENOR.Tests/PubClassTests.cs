@@ -46,6 +46,15 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
+        public void RightsCheckGrantsAdminAndGuestOnlyWhatHeWasGiven()
+        {
+            Assert.True(ClsPub.Security_Log("OF_GoodsPassBill_Check", 1, false, "admin"));
+            Assert.False(ClsPub.Security_Log("OF_GoodsPassBill_Check", 1, false, "guest"));
+            new SQLHelper.ClsCN().Execute("insert into xt_czyqx(czymc, hrightname) values (@p0, @p1)", "guest", "PubClassTest_Right");
+            Assert.True(ClsPub.Security_Log("PubClassTest_Right", ClsPub.Security_Level.Super, false, "guest"));
+        }
+
+        [Fact]
         public void SumRowFollowsAnEditedCell()
         {
             DataGridView grdMain = new DataGridView();
