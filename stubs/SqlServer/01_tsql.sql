@@ -2,7 +2,7 @@
 -- PostgreSQL lacks. TSqlRewrite.cs turns convert(varchar(n),x,style) into convert(n,x,style) and
 -- datediff(mi,a,b) into datediff('mi',a,b) before a statement runs.
 
-create function getdate() returns timestamp as 'select localtimestamp(3)' language sql stable;
+create function getdate() returns timestamp as 'select statement_timestamp()::timestamp(3)' language sql stable;
 
 create function isnull(p_value anycompatible, p_default anycompatible) returns anycompatible
   as 'select coalesce(p_value, p_default)' language sql immutable;
