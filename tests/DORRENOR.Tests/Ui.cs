@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DORRENOR.Tests
+{
+    /// <summary>
+    /// Runs the program's forms on one UI thread with its own message loop, as the program does, and answers the
+    /// modal dialogs they open as a user would: a MessageBox is read into Messages and closed with OK (or Yes);
+    /// another modal form goes to OnModal, which fills it and closes it (by default it is cancelled).
+    /// </summary>
+    public static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        public static Func<Form, bool> OnModal;
+        static readonly Form oHost = StartHost();
+
+        // No static member is touched from the UI thread before the host is up: the type is still initialising.
+        static Form StartHost()
+        {
+            Pub_Class.ClsPub.CurUserName = "admin";
+            Form oForm = null;
+            ManualResetEvent oReady = new ManualResetEvent(false);
+            Thread oThread = new Thread(() =>
+            {
+                oForm = new Form { ShowInTaskbar = false, Opacity = 0 };
+                System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer { Interval = 50 };
+                oTimer.Tick += (s, e) => AnswerModal();
+                oTimer.Start();
+                oForm.Load += (s, e) => oReady.Set();
+                Application.Run(oForm);
+            });
+            oThread.SetApartmentState(ApartmentState.STA);
+            oThread.IsBackground = true;
+            oThread.Start();
+            oReady.WaitOne();
+            return oForm;
+        }
+
+        static void AnswerModal()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || !f.Visible)
+                {
+                    continue;
+                }
+                FieldInfo oText = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (oText != null)
+                {
+                    lock (Messages)
+                    {
+                        Messages.Add((string)oText.GetValue(f));
+                    }
+                    Button oButton = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes);
+                    f.DialogResult = oButton != null ? oButton.DialogResult : DialogResult.OK;
+                }
+                else if (OnModal == null || !OnModal(f))
+                {
+                    f.DialogResult = DialogResult.Cancel;
+                }
+            }
+        }
+
+        /// <summary>Runs an action on the UI thread and waits for it (and for the dialogs it opens).</summary>
+        public static void Run(Action a)
+        {
+            Exception oError = null;
+            oHost.Invoke((MethodInvoker)(() =>
+            {
+                try { a(); }
+                catch (Exception e) { oError = e; }
+            }));
+            if (oError != null)
+            {
+                throw new Exception("on the UI thread: " + oError.Message, oError);
+            }
+        }
+
+        public static T Get<T>(Func<T> f)
+        {
+            T o = default(T);
+            Run(() => o = f());
+            return o;
+        }
+
+        /// <summary>Lets the UI thread run its timers and events for a while.</summary>
+        public static void Settle(int iMilliseconds = 400)
+        {
+            Thread.Sleep(iMilliseconds);
+            Run(() => Application.DoEvents());
+        }
+
+        /// <summary>Opens a form as the program does (Show) and lets its Load and timers run.</summary>
+        public static T Open<T>(Func<T> f) where T : Form
+        {
+            T oForm = Get(() => { T o = f(); o.Show(); return o; });
+            Settle();
+            return oForm;
+        }
+
+        /// <summary>A control of a form by its name, searched in all its children.</summary>
+        public static T Find<T>(Control oParent, string sName) where T : Control
+        {
+            return Get(() => (T)oParent.Controls.Find(sName, true).First());
+        }
+
+        public static string LastMessage()
+        {
+            lock (Messages)
+            {
+                return Messages.Count == 0 ? "" : Messages[Messages.Count - 1];
+            }
+        }
+    }
+}
