@@ -190,7 +190,7 @@ namespace DORRENOR
             }
 
             //如果单据已被使用则控制不能编辑
-            if (!Xt_BaseBillFun.Fun_AllowEditBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowEditBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许修改", "提示");
                 return;
@@ -246,7 +246,7 @@ namespace DORRENOR
             }
 
             //如果单据已被使用则控制不能删除
-            if (!Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许删除", "提示");
                 return;
@@ -447,7 +447,7 @@ namespace DORRENOR
                 return;
 
             string sReturn = "";
-            if (!Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许审核", "提示");
                 return;
@@ -476,7 +476,7 @@ namespace DORRENOR
 
             string sReturn = "";
             //如果单据已被关闭则控制不能反审
-            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许反审核", "提示");
                 return;
@@ -503,7 +503,7 @@ namespace DORRENOR
                 return;
 
             string sReturn = "";
-            if (!Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许关闭", "提示");
                 return;
@@ -532,7 +532,7 @@ namespace DORRENOR
 
             string sReturn = "";
 
-            if (!Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许恢复", "提示");
                 return;
@@ -562,7 +562,7 @@ namespace DORRENOR
             string sReturn = "";
 
             //如果单据已被关闭则控制不能作废
-            if (!Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许作废", "提示");
                 return;
@@ -590,7 +590,7 @@ namespace DORRENOR
 
             string sReturn = "";
 
-            if (!Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, out sReturn))
+            if (!Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sReturn))
             {
                 MessageBox.Show(sReturn + "，不允许恢复正常", "提示");
                 return;
@@ -1069,7 +1069,7 @@ namespace DORRENOR
             int iPeriod = 0;
             // The document date must fall into an allowed year and period. Fun_AllowYearPeriod
             // returns both numbers, and its message is shown unchanged when it refuses.
-            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, out iYear, out iPeriod, out strError))
+            if (!Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, ref iYear, ref iPeriod, ref strError))
             {
                 MessageBox.Show(strError, "提示");
                 return false;

@@ -158,7 +158,7 @@ namespace DORRENOR
                 MessageBox.Show(@"此单据处于不可编辑状态，不允许修改", @"提示");
                 return;
             }
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowEditBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许修改", @"提示");
                 return;
@@ -194,7 +194,7 @@ namespace DORRENOR
                 MessageBox.Show(@"此单据处于不可删除状态，不允许删除", @"提示");
                 return;
             }
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowDeleteBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许删除", @"提示");
                 return;
@@ -366,7 +366,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCheckBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许审核", @"提示");
                 return;
@@ -388,7 +388,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameCheck, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCheckBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许反审核", @"提示");
                 return;
@@ -410,7 +410,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCloseBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许关闭", @"提示");
                 return;
@@ -432,7 +432,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameClose, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许恢复", @"提示");
                 return;
@@ -454,7 +454,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowCancelltionBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许作废", @"提示");
                 return;
@@ -476,7 +476,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameDelete, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, out sReturnMsg))
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowAbandonCancelltionBill(BillOld, ref sReturnMsg))
             {
                 MessageBox.Show(sReturnMsg + @"，不允许恢复正常", @"提示");
                 return;
@@ -865,9 +865,9 @@ namespace DORRENOR
                 BillNew.omodel.HInterID = BillOld.omodel.HInterID;
 
             string sMsg = "";
-            int iHyear;
-            int iHPeriod;
-            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, out iHyear, out iHPeriod, out sMsg))
+            int iHyear = 0;
+            int iHPeriod = 0;
+            if (!DBUtility.Xt_BaseBillFun.Fun_AllowYearPeriod(dtpHDate.Value, ref iHyear, ref iHPeriod, ref sMsg))
             {
                 MessageBox.Show(sMsg, @"提示");
                 return false;
