@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Installs what a new machine lacks, starts PostgreSQL, loads a fresh database, builds everything and runs the tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+need=""
+for p in mono-devel xvfb libgdiplus postgresql; do dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"; done
+if [ -n "$need" ]; then
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+fi
+pg_lsclusters -h | grep -q online || pg_ctlcluster "$(pg_lsclusters -h | awk 'NR==1{print $1}')" main start
+db/setup.sh
+export MONO_IOMAP=all
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test DORRENOR.slnx 2>&1 | tee /tmp/dorrenor-test.log
+awk '/Failed: +[0-9]+, Passed: +[0-9]+/ { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Failed:") f += $(i+1); if ($i == "Passed:") p += $(i+1) } }
+     END { print "Tests: " p " passed, " f " failed" }' /tmp/dorrenor-test.log
