@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Sql;
 using System.Windows.Forms;
 using DBUtility;
-using Pub_Control;
 using Pub_Class;
 using SQLHelper;
 using BLL;
