@@ -62,6 +62,17 @@ namespace DORRENOR.Tests
             Assert.NotEqual("", s);
         }
 
+        [Fact]
+        public void EntryCellIsLockedOutsideEditingAndOutsideTheInputColumns()
+        {
+            Pub_Class.ClsGridViewSum oSumGrid = new Pub_Class.ClsGridViewSum();
+            Xt_BaseBillFun.initGridLast("2,13", "3", oSumGrid);
+            Assert.False(Xt_BaseBillFun.AllowEdit(true, oSumGrid, 13));
+            Assert.True(Xt_BaseBillFun.AllowEdit(true, oSumGrid, 3));
+            Assert.True(Xt_BaseBillFun.AllowEdit(true, oSumGrid, 1));
+            Assert.True(Xt_BaseBillFun.AllowEdit(false, oSumGrid, 2));
+        }
+
         static long SaveBill(string sBillNo, DateTime dDate)
         {
             DAL.ClsOF_EmpRoomQuitBill oBill = new DAL.ClsOF_EmpRoomQuitBill();
