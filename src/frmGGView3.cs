@@ -69,8 +69,8 @@ namespace DORRENOR
             DataTable oRead = oCn.Query("select roperator from oa_ReadNum where sbill='oa_gg3' and mainid=@p0", MainID);
             lblNum.Text = "已有 " + oRead.Rows.Count + " 人阅读";
             txtEmp.Text = string.Join(",", oRead.Rows.Cast<DataRow>().Select(r => ClsPub.isStrNull(r[0])));
-            grdFJ.DataSource = oCn.Query("select FItemID,FFileName 文件名称,FUpMan 上传人 from OA_Accessories where FFileID=@p0 and FType=@p1", ID, frmGG3.MainType);
-            grdFJ.Columns["FItemID"].Visible = false;
+            grdFJ.DataSource = oCn.Query("select fitemid,FFileName 文件名称,FUpMan 上传人 from OA_Accessories where FFileID=@p0 and FType=@p1", ID, frmGG3.MainType);
+            grdFJ.Columns["fitemid"].Visible = false;
         }
 
         void Sub_Save()
@@ -87,7 +87,7 @@ namespace DORRENOR
                 return;
             }
             string sLocalFile = ClsPub.AppPath + "\\a\\" + System.IO.Path.GetFileName(ClsPub.isStrNull(grdFJ.CurrentRow.Cells["文件名称"].Value));
-            if (!new ClsXt_FileCtrl().WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.CurrentRow.Cells["FItemID"].Value), new ClsCNK3()))
+            if (!new ClsXt_FileCtrl().WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.CurrentRow.Cells["fitemid"].Value), new ClsCNK3()))
             {
                 MessageBox.Show("读取文件时失败!");
                 return;

@@ -73,8 +73,8 @@ namespace DORRENOR
             oCn.Execute("update oa_workbillmain set isread=1 where id=@p0 and roperator=@p1", ID, ClsPub.CurUserName);
             oCn.Execute("update oa_workbillsub2 set isread=1 where mainid=@p0 and roperator=@p1", ID, ClsPub.CurUserName);
             grdMain.DataSource = oCn.Query("select operator 发送人,opdate 发送日期,context 内容 from oa_workbillsub where mainid=@p0 and id>=0 order by opdate desc", ID);
-            grdFJ.DataSource = oCn.Query("select FItemID,FFileName 文件名称,FUpMan 上传人 from OA_Accessories where FFileID=@p0 and FType=@p1", ID, frmWorkBill.MainType);
-            grdFJ.Columns["FItemID"].Visible = false;
+            grdFJ.DataSource = oCn.Query("select fitemid,FFileName 文件名称,FUpMan 上传人 from OA_Accessories where FFileID=@p0 and FType=@p1", ID, frmWorkBill.MainType);
+            grdFJ.Columns["fitemid"].Visible = false;
         }
 
         void Sub_Reply()
@@ -99,7 +99,7 @@ namespace DORRENOR
                 return;
             }
             string sLocalFile = ClsPub.AppPath + "\\a\\" + System.IO.Path.GetFileName(ClsPub.isStrNull(grdFJ.CurrentRow.Cells["文件名称"].Value));
-            if (!new ClsXt_FileCtrl().WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.CurrentRow.Cells["FItemID"].Value), new ClsCNK3()))
+            if (!new ClsXt_FileCtrl().WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.CurrentRow.Cells["fitemid"].Value), new ClsCNK3()))
             {
                 MessageBox.Show("读取文件时失败!");
                 return;

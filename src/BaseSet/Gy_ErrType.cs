@@ -30,9 +30,9 @@ namespace BaseSet
         {
             oTable = new ClsCN().Query("select HItemID,HNumber,HName from Gy_ErrType order by HNumber");
             grdMain.DataSource = oTable;
-            grdMain.Columns["HItemID"].Visible = false;
-            grdMain.Columns["HNumber"].HeaderText = "代码";
-            grdMain.Columns["HName"].HeaderText = "名称";
+            grdMain.Columns["hitemid"].Visible = false;
+            grdMain.Columns["hnumber"].HeaderText = "代码";
+            grdMain.Columns["hname"].HeaderText = "名称";
         }
 
         void Sub_Save()

@@ -95,12 +95,75 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
+        public void ErrorTypeIsAddedFromTheFeedbackList()
+        {
+            frmFKList oList = Ui.Open(() => new frmFKList());
+            Ui.Run(() => ((ToolStrip)oList.Controls.Find("Tool", true)[0]).Items["yl"].PerformClick());
+            Ui.Settle();
+            BaseSet.Gy_ErrType oTypes = Last<BaseSet.Gy_ErrType>();
+            Ui.Run(() =>
+            {
+                ((DataTable)oTypes.grdMain.DataSource).Rows.Add(null, "09", "来料异常");
+                oTypes.cmdSave.PerformClick();
+            });
+            Assert.Equal("来料异常", Query("select HName from Gy_ErrType where HNumber='09'").Rows[0][0]);
+            Ui.Run(() => { oTypes.Close(); oList.Close(); });
+        }
+
+        [Fact]
         public void FeedbackWithoutSubjectIsRefused()
         {
             frmFK oFK = Ui.Open(() => new frmFK());
             Click(oFK, "cmdSend");
             Assert.Equal("请录入主题", Ui.LastMessage());
             Ui.Run(() => oFK.Close());
+        }
+
+        [Fact]
+        public void WorkBillIsSentListedViewedAndAnswered()
+        {
+            frmWorkBill oBill = Ui.Open(() => new frmWorkBill());
+            Set(oBill, "txtContext", "WB subject");
+            Set(oBill, "txtrOperator", "guest");
+            Click(oBill, "cmdSend");
+            long lID = (long)Query("select id from oa_workbillmain where context='WB subject'").Rows[0][0];
+
+            As("guest", () =>
+            {
+                frmWorkBillList oList = Ui.Open(() => new frmWorkBillList());
+                DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+                Assert.Equal("未阅", Ui.Get(() => oGrid.Rows[RowOf(oGrid, "ID", lID)].Cells["状态"].Value));
+                DoubleClick(oGrid, RowOf(oGrid, "ID", lID));
+                frmWorkBillView oView = Last<frmWorkBillView>();
+                Assert.Equal("WB subject", Ui.Get(() => oView.txtContext.Text));
+                Ui.Run(() => { oView.txtContext_New.Text = "WB answer"; oView.cmdSend.PerformClick(); });
+                Assert.Equal(1, Ui.Get(() => oView.grdMain.RowCount));
+                Ui.Run(() => oList.Controls.Find("OpGG2", true).OfType<RadioButton>().First().Checked = true);
+                Ui.Settle();
+                Assert.Equal("已回复", Ui.Get(() => oGrid.Rows[RowOf(oGrid, "ID", lID)].Cells["状态"].Value));
+                Ui.Run(() => { oList.Close(); oView.Close(); });
+            });
+        }
+
+        [Fact]
+        public void WorkBillWithoutSubjectIsRefused()
+        {
+            frmWorkBill oBill = Ui.Open(() => new frmWorkBill());
+            Click(oBill, "cmdSend");
+            Assert.Equal("请录入主题", Ui.LastMessage());
+            Ui.Run(() => oBill.Close());
+        }
+
+        [Fact]
+        public void AnnouncementSettingIsSaved()
+        {
+            frmsysGG oSet = Ui.Open(() => new frmsysGG());
+            Set(oSet, "txtsdesc", "system notice");
+            Click(oSet, "cmdOK");
+            Assert.Equal("system notice", Query("select sdesc from oa_sysGG where id=1").Rows[0][0]);
+            frmsysGG oAgain = Ui.Open(() => new frmsysGG());
+            Assert.Equal("system notice", Ui.Find<TextBox>(oAgain, "txtsdesc").Text);
+            Ui.Run(() => oAgain.Close());
         }
     }
 }
