@@ -145,6 +145,12 @@ namespace Pub_Class
             return double.TryParse(isStrNull(o).Trim(), out d) ? d : 0;
         }
 
+        /// <summary>The number rounded to the digits given (OF_DormCounterclaimBill's money).</summary>
+        public static double isDoule(object o, int iDigits)
+        {
+            return Math.Round(isDoule(o), iDigits);
+        }
+
         public static float isSingle(object o)
         {
             return (float)isDoule(o);
