@@ -31,9 +31,9 @@ namespace DORRENOR.Tests
             {
                 oForm = new Form { ShowInTaskbar = false, Opacity = 0 };
                 System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer { Interval = 50 };
-                oTimer.Tick += (s, e) => AnswerModal();
+                // ready once the loop runs: a form opened before that never gets its designer-enabled timer's tick
+                oTimer.Tick += (s, e) => { oReady.Set(); AnswerModal(); };
                 oTimer.Start();
-                oForm.Load += (s, e) => oReady.Set();
                 Application.Run(oForm);
             });
             oThread.SetApartmentState(ApartmentState.STA);
