@@ -74,21 +74,25 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
-        public void MeetingRefreshDeletesOnlyTodaysUncheckedRows()
+        public void MeetingImportReplacesTodaysUncheckedRowsByTheProcedure()
         {
-            ClsCN oCn = new ClsCN();
+            ClsCN cn = new ClsCN();
             try
             {
-                InTransaction(oCn, "create temp table oa_meetingbill (HInterID bigint, HMeetID bigint, hchecker varchar(50), HType varchar(10), HDate timestamp) on commit drop",
-                    "insert into oa_meetingbill values (1, 5, null, '1', current_date), (2, 5, 'admin', '1', current_date), (3, 5, '', '1', current_date - 1)");
+                InTransaction(cn, "create temp table oa_meetingbill (HInterID bigint, HMeetID bigint, hchecker varchar(50), HType varchar(10), HDate timestamp) on commit drop",
+                    "insert into oa_meetingbill values (1, 5, null, '1', current_date), (2, 5, 'admin', '1', current_date), (3, 5, '', '1', current_date - 1)",
+                    "drop function if exists h_p_OA_FKInfoToMeeting",
+                    "create function h_p_OA_FKInfoToMeeting(p_meetid bigint, p_user varchar) returns void as "
+                    + "'insert into oa_meetingbill values (4, p_meetid, p_user, ''2'', current_date)' language sql");
                 long HItemID = 5;
-                Assert.True(oCn.RunProc("delete from oa_meetingbill where HMeetID=" + HItemID.ToString() + " and isnull(hchecker,'')='' and HType='1' and HDate=convert(varchar(10),getdate(),120) "));
-                DataTable oTable = oCn.RunProcReturn("select HInterID from oa_meetingbill order by HInterID", "t").Tables[0];
-                Assert.Equal(new long[] { 2, 3 }, new[] { (long)oTable.Rows[0][0], (long)oTable.Rows[1][0] });
+                Assert.True(cn.RunProc("delete from oa_meetingbill where HMeetID=" + HItemID.ToString() + " and isnull(hchecker,'')='' and HType='1' and HDate=convert(varchar(10),getdate(),120) "));
+                Assert.True(cn.RunProc("exec h_p_OA_FKInfoToMeeting " + HItemID.ToString() + ",'" + "admin" + "'"));
+                DataTable oTable = cn.RunProcReturn("select HInterID, hchecker from oa_meetingbill order by HInterID", "t").Tables[0];
+                Assert.Equal(new object[] { 2L, 3L, 4L, "admin" }, new[] { oTable.Rows[0][0], oTable.Rows[1][0], oTable.Rows[2][0], oTable.Rows[2][1] });
             }
             finally
             {
-                oCn.RollBack();
+                cn.RollBack();
             }
         }
 
@@ -109,14 +113,6 @@ namespace DORRENOR.Tests
             {
                 cn.RollBack();
             }
-        }
-
-        [Fact]
-        public void ExecRunsTheProcedureWithItsArguments()
-        {
-            ClsCN cn = new ClsCN();
-            long l1 = ClsPub.isLong(cn.RunProcReturn("exec h_p_CreateBillID '7899'", "t").Tables[0].Rows[0][0]);
-            Assert.Equal(l1 + 1, ClsPub.isLong(cn.RunProcReturn("exec h_p_CreateBillID '7899'", "t").Tables[0].Rows[0][0]));
         }
 
         [Fact]
