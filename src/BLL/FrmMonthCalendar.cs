@@ -16,8 +16,9 @@ namespace BLL
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.CenterParent;
             MC1.MaxSelectionCount = 1;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Controls.Add(MC1);
-            ClientSize = MC1.Size;
             MC1.DateSelected += (s, e) => { isSelected = true; Close(); };
             Load += (s, e) => { isSelected = false; MC1.SetDate(sDate); };
             KeyPreview = true;

@@ -39,7 +39,8 @@ namespace BLL
             grdMain.Columns[HFileNameCol].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             grdMain.Columns[HUpManCol].HeaderText = "上传人";
             grdMain.Columns[HItemIDCol].Visible = false;
-            ToolStrip oTool = new ToolStrip(cmdAdd, cmdOpen, cmdDel, cmdExit);
+            ToolStrip oTool = new ToolStrip();
+            oTool.Items.AddRange(new ToolStripItem[] { cmdAdd, cmdOpen, cmdDel, cmdExit });
             Controls.Add(grdMain);
             Controls.Add(oTool);
             OpenFileDialog1.Filter = "所有文件|*.*";
