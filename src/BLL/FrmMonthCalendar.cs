@@ -16,6 +16,8 @@ namespace BLL
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             StartPosition = FormStartPosition.CenterParent;
             MC1.MaxSelectionCount = 1;
+            // Mono draws the days of the month only when the calendar is given a font.
+            MC1.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 8f);
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Controls.Add(MC1);
