@@ -13,10 +13,10 @@ namespace gregn6Lib
 {
     public class GridppReport
     {
-        /// <summary>Raised once a report is made: the form appends the detail records.</summary>
-        public event Action FetchRecord;
-        /// <summary>Raised before each record is kept: the form sets the header fields.</summary>
+        /// <summary>Raised first when a report is made: the form sets the header fields.</summary>
         public event Action BeforePostRecord;
+        /// <summary>Raised next: the form appends the detail records.</summary>
+        public event Action FetchRecord;
 
         public ReportDetailGrid DetailGrid { get; private set; }
 
@@ -73,26 +73,19 @@ namespace gregn6Lib
 
         internal void PostRecord()
         {
-            if (BeforePostRecord != null) BeforePostRecord();
             Records.Add(CurRecord);
         }
 
         /// <summary>Makes the report from the form's data as plain text.</summary>
         public string Generate()
         {
+            StartRecord();
+            if (BeforePostRecord != null) BeforePostRecord();
+            Dictionary<string, ReportField> oHeader = CurRecord;
             Records.Clear();
             StartRecord();
             if (FetchRecord != null) FetchRecord();
-            Dictionary<string, ReportField> oHeader = Records.FirstOrDefault();
-            if (oHeader == null)
-            {
-                // no detail records: the header fields are still taken from the form
-                StartRecord();
-                if (BeforePostRecord != null) BeforePostRecord();
-                oHeader = CurRecord;
-            }
-            List<string> oColumns = DetailNames.Count > 0 ? DetailNames
-                : Records.SelectMany(r => r.Keys).Distinct().Where(n => !HeaderNames.Contains(n)).ToList();
+            List<string> oColumns = DetailNames.Count > 0 ? DetailNames : Records.SelectMany(r => r.Keys).Distinct().ToList();
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(sTitle);

@@ -16,7 +16,7 @@ namespace gregn6Lib
             oReport.StartRecord();
         }
 
-        /// <summary>Raises BeforePostRecord (the form sets the header fields) and keeps the record.</summary>
+        /// <summary>Keeps the record.</summary>
         public void Post()
         {
             oReport.PostRecord();
