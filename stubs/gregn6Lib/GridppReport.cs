@@ -119,6 +119,7 @@ namespace gregn6Lib
             oText.Dock = DockStyle.Fill;
             oText.Text = Generate().Replace("\r\n", "\n").Replace("\n", "\r\n");
             oForm.Controls.Add(oText);
+            oForm.Shown += (s, e) => oText.Select(0, 0);
             if (modal) oForm.ShowDialog();
             else oForm.Show();
         }
