@@ -43,11 +43,14 @@ namespace DORRENOR.Tests
             return oForm;
         }
 
+        static readonly HashSet<Form> oAnswering = new HashSet<Form>();
+
         static void AnswerModal()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Modal || !f.Visible)
+                // a dialog that OnModal is filling in is not answered again from the dialogs it opens
+                if (!f.Modal || !f.Visible || oAnswering.Contains(f))
                 {
                     continue;
                 }
@@ -61,9 +64,14 @@ namespace DORRENOR.Tests
                     Button oButton = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes);
                     f.DialogResult = oButton != null ? oButton.DialogResult : DialogResult.OK;
                 }
-                else if (OnModal == null || !OnModal(f))
+                else
                 {
-                    f.DialogResult = DialogResult.Cancel;
+                    oAnswering.Add(f);
+                    if (OnModal == null || !OnModal(f))
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                    }
+                    oAnswering.Remove(f);
                 }
             }
         }
@@ -109,6 +117,42 @@ namespace DORRENOR.Tests
         public static T Find<T>(Control oParent, string sName) where T : Control
         {
             return Get(() => (T)oParent.Controls.Find(sName, true).First());
+        }
+
+        /// <summary>Clicks a button or a toolbar/menu item of a form by its name, as a user would.</summary>
+        public static void Click(Control oForm, string sName)
+        {
+            Run(() =>
+            {
+                Control[] oControls = oForm.Controls.Find(sName, true);
+                if (oControls.Length > 0)
+                {
+                    ((Button)oControls[0]).PerformClick();
+                    return;
+                }
+                foreach (ToolStrip oStrip in All(oForm).OfType<ToolStrip>())
+                {
+                    ToolStripItem[] oItems = oStrip.Items.Find(sName, true);
+                    if (oItems.Length > 0)
+                    {
+                        oItems[0].PerformClick();
+                        return;
+                    }
+                }
+                throw new ArgumentException("no control or item " + sName);
+            });
+        }
+
+        static IEnumerable<Control> All(Control oParent)
+        {
+            foreach (Control c in oParent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
         }
 
         public static string LastMessage()
