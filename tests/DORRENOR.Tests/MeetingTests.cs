@@ -62,6 +62,7 @@ namespace DORRENOR.Tests
         [Fact]
         public void MeetingIsAddedApprovedUnapprovedAndDeletedFromTheMainWindow()
         {
+            string sContext = "讨论样品延期" + System.DateTime.Now.Ticks;
             FrmMain oMain = Ui.Open(() => new FrmMain());
             Form oList = Ui.Get(() => oMain.OpenScreen("会议"));
             Ui.Settle();
@@ -70,13 +71,13 @@ namespace DORRENOR.Tests
                 frm_MeetingBill b = (frm_MeetingBill)f;
                 b.cmbHMeetID.SelectedIndex = 0;
                 b.txtHItemModel.Text = "XK-20";
-                b.txtHContext.Text = "讨论样品延期";
+                b.txtHContext.Text = sContext;
                 b.cmdOK.PerformClick();
                 return true;
             };
             Ui.Click(oList, "xz");
             Ui.OnModal = null;
-            DataTable oBill = Query("select HInterID from oa_meetingbill where HContext='讨论样品延期'");
+            DataTable oBill = Query("select HInterID from oa_meetingbill where HContext=@p0", sContext);
             Assert.Single(oBill.Rows);
             long lngID = (long)oBill.Rows[0][0];
 

@@ -61,17 +61,28 @@ namespace DORRENOR.Tests
                     {
                         Messages.Add((string)oText.GetValue(f));
                     }
-                    Button oButton = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes);
-                    f.DialogResult = oButton != null ? oButton.DialogResult : DialogResult.OK;
+                    MessageBoxButtons oButtons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    f.DialogResult = oButtons == MessageBoxButtons.YesNo || oButtons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
                 }
                 else
                 {
+                    // Mono does not tick a timer again while its Tick runs: the dialogs that OnModal opens get a timer of their own
                     oAnswering.Add(f);
-                    if (OnModal == null || !OnModal(f))
+                    System.Windows.Forms.Timer oInner = new System.Windows.Forms.Timer { Interval = 50 };
+                    oInner.Tick += (s, e) => AnswerModal();
+                    oInner.Start();
+                    try
                     {
-                        f.DialogResult = DialogResult.Cancel;
+                        if (OnModal == null || !OnModal(f))
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                        }
                     }
-                    oAnswering.Remove(f);
+                    finally
+                    {
+                        oInner.Dispose();
+                        oAnswering.Remove(f);
+                    }
                 }
             }
         }
