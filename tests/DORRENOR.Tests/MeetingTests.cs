@@ -95,6 +95,21 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
+        public void OpenFeedbackIsBroughtIntoTodaysMeeting()
+        {
+            long lngFK = System.DateTime.Now.Ticks % 1000000000;
+            new ClsCN().Execute("insert into oa_fkmain (id, operator, context, itemmodel, opdate) values (@p0, 'guest', '样品破损', 'XK-21', now())", lngFK);
+            frm_MeetingBilllist oList = Ui.Open(() => new frm_MeetingBilllist());
+            Ui.Click(oList, "dy");
+            Assert.Equal("导入成功！", Ui.LastMessage());
+            DataTable oRows = Query("select HType, HItemModel, HContext from oa_meetingbill where HFKID=@p0 and HDate=current_date", lngFK);
+            Assert.Single(oRows.Rows);
+            Assert.Equal("1", oRows.Rows[0]["HType"]);
+            Assert.Equal("XK-21", oRows.Rows[0]["HItemModel"]);
+            Ui.Run(() => oList.Close());
+        }
+
+        [Fact]
         public void DepartmentAndAddressBookEntryAreAddedEditedFilteredAndDeleted()
         {
             frm_txl1 oBook = Ui.Open(() => new frm_txl1());
