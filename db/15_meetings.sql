@@ -44,11 +44,9 @@ begin
 end;
 $$ language plpgsql;
 
-create table deptlist (
-  fitemid bigserial primary key,
-  Fnumber varchar(50) not null default '',
-  Fname varchar(100) not null default ''
-);
+-- The address book's departments are the program's departments.
+create view deptlist as
+select HItemID fitemid, HNumber Fnumber, HName Fname from Gy_Department;
 
 create table EmployeeCon (
   FitemID bigserial primary key,
