@@ -746,8 +746,16 @@ namespace DORRENOR
 			this.BackMessage();
 		}
 
+		/// <summary>
+		/// Starts a new message back to the sender of the one shown, from its receiver.
+		/// </summary>
 		public void BackMessage()
 		{
+			string sSendMan = this.txtHReceiveMan.Text;
+			string sReceiveMan = this.txtHSendMan.Text;
+			this.Sub_AddBill();
+			this.txtHSendMan.Text = sSendMan;
+			this.txtHReceiveMan.Text = sReceiveMan;
 		}
 
 		protected override void Dispose(bool disposing)

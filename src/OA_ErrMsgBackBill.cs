@@ -816,6 +816,73 @@ namespace DORRENOR
             }
         }
 
+        // 显示单据：Sub_SaveBill 的反向，表头、表体，然后是按钮状态
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHSendMan.Text = oEmp.GetInfoByID(Pub_Class.ClsPub.isLong(BillOld.omodel.HSendMan)) ? oEmp.omodel.HName : "";
+            txtHSendMan.Tag = BillOld.omodel.HSendMan;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHReceiveMan.Text = BillOld.omodel.HReceiveMan;
+            txtHCopyMan.Text = BillOld.omodel.HCopyMan;
+            txtHReTransmitMan.Text = BillOld.omodel.HReTransmitMan;
+            txtHHasten.Text = BillOld.omodel.HHasten.ToString();
+            cmbHLevel.Text = BillOld.omodel.HLevel;
+            txtHContext.Text = BillOld.omodel.HContext;
+            txtHDescription.Text = BillOld.omodel.HDescription;
+            txtHBillTypeName.Text = BillOld.omodel.HBillTypeName;
+            txtHPlanBillNo.Text = BillOld.omodel.HPlanBillNo;
+            txtHMaterName.Text = BillOld.omodel.HMaterName;
+            txtHMaterModel.Text = BillOld.omodel.HMaterModel;
+            txtHQty.Text = BillOld.omodel.HQty.ToString();
+            cmbHSendType.Text = BillOld.omodel.HSendType;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOA_ErrMsgBackBillSub oModel = BillOld.DetailColl[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oModel.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oModel.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oModel.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oModel.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oModel.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oModel.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oModel.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oModel.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oModel.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oModel.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oModel.HCloseType;
+                grdMain.Rows[i].Cells[HSendStatusCol].Value = oModel.HSendStatus;
+                grdMain.Rows[i].Cells[HSendManCol].Value = oModel.HSendMan;
+                grdMain.Rows[i].Cells[HDescriptionCol].Value = oModel.HDescription;
+                grdMain.Rows[i].Cells[HDateCol].Value = oModel.HDate;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
         // 检查保存条件是否具备
         private bool Sub_AllowSave()
         {
@@ -880,14 +947,14 @@ namespace DORRENOR
             BillNew.omodel.HPeriod = iOutPeriod;
             BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
             BillNew.omodel.HDate = dtpHDate.Value;
-            // Person and department fields are read from each box's Tag, not its Text. The
-            // department Tag is reset to "0" whenever its text is cleared (see
-            // txtHDeptID_TextChanged).
+            // The sender and department are read from each box's Tag, the users chosen for
+            // receiver, copy and forward from its Text. The department Tag is reset to "0"
+            // whenever its text is cleared (see txtHDeptID_TextChanged).
             BillNew.omodel.HSendMan = Pub_Class.ClsPub.isStrNull(txtHSendMan.Tag);
             BillNew.omodel.HDeptID = Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
-            BillNew.omodel.HReceiveMan = Pub_Class.ClsPub.isStrNull(txtHReceiveMan.Tag);
-            BillNew.omodel.HCopyMan = Pub_Class.ClsPub.isStrNull(txtHCopyMan.Tag);
-            BillNew.omodel.HReTransmitMan = Pub_Class.ClsPub.isStrNull(txtHReTransmitMan.Tag);
+            BillNew.omodel.HReceiveMan = Pub_Class.ClsPub.isStrNull(txtHReceiveMan.Text);
+            BillNew.omodel.HCopyMan = Pub_Class.ClsPub.isStrNull(txtHCopyMan.Text);
+            BillNew.omodel.HReTransmitMan = Pub_Class.ClsPub.isStrNull(txtHReTransmitMan.Text);
             // The hasten count and the quantity both go through ClsPub.isLong, so they are stored
             // as whole numbers.
             BillNew.omodel.HHasten = Pub_Class.ClsPub.isLong(txtHHasten.Text);

@@ -899,6 +899,83 @@ namespace DORRENOR
         }
 
         /// <summary>
+        /// Shows BillOld's bill: the reverse of Sub_SaveBill, header controls, material grid with
+        /// the codes and names of each material and unit, then the toolbar state.
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            DAL.ClsGy_Material_View oMater = new DAL.ClsGy_Material_View();
+            DAL.ClsGy_Unit_View oUnit = new DAL.ClsGy_Unit_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHFileInterID.Text = BillOld.omodel.HUse;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOA_FileChangeRequestBillSub oSubRecord = BillOld.DetailColl[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSubRecord.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSubRecord.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSubRecord.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSubRecord.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSubRecord.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSubRecord.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSubRecord.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSubRecord.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSubRecord.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSubRecord.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSubRecord.HCloseType;
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = oSubRecord.HMaterID;
+                if (oMater.GetInfoByID(oSubRecord.HMaterID))
+                {
+                    grdMain.Rows[i].Cells[HMaterNumberCol].Value = oMater.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HMaterNameCol].Value = oMater.omodel.HName;
+                    grdMain.Rows[i].Cells[HMaterModelCol].Value = oMater.omodel.HModel;
+                }
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = oSubRecord.HUnitID;
+                if (oUnit.GetInfoByID(oSubRecord.HUnitID))
+                {
+                    grdMain.Rows[i].Cells[HUnitNumberCol].Value = oUnit.omodel.HNumber;
+                    grdMain.Rows[i].Cells[HUnitNameCol].Value = oUnit.omodel.HName;
+                }
+                grdMain.Rows[i].Cells[HQtyCol].Value = oSubRecord.HQty;
+                grdMain.Rows[i].Cells[HDateCol].Value = oSubRecord.HDate;
+                grdMain.Rows[i].Cells[HSeOrderInterIDCol].Value = oSubRecord.HSeOrderInterID;
+                grdMain.Rows[i].Cells[HSeOrderEntryIDCol].Value = oSubRecord.HSeOrderEntryID;
+                grdMain.Rows[i].Cells[HSeOrderBillNoCol].Value = oSubRecord.HSeOrderBillNo;
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>
         /// Runs before anything is copied into BillNew; the first failing check shows its message
         /// and stops the save.
         /// </summary>

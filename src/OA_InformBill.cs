@@ -799,6 +799,66 @@ namespace DORRENOR
                     break;
             }
         }
+        /// <summary>
+        /// Shows BillOld's notice: the reverse of Sub_SaveBill, header controls, receiver grid,
+        /// then the toolbar state.
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            ClsGy_Employee_View oEmp = new ClsGy_Employee_View();
+            ClsGy_Department_View oDept = new ClsGy_Department_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHSendMan.Text = oEmp.GetInfoByID(BillOld.omodel.HSendMan) ? oEmp.omodel.HName : "";
+            txtHSendMan.Tag = BillOld.omodel.HSendMan.ToString();
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID.ToString();
+            txtHContext.Text = BillOld.omodel.HContext;
+            cmbHLevel.Text = BillOld.omodel.HLevel;
+            txtHDescription.Text = BillOld.omodel.HDescription;
+            txtHReceiveMan.Text = BillOld.omodel.HReceiveMan;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOA_InformBillSub M1 = BillOld.DetailColl[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = M1.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = M1.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = M1.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = M1.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = M1.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = M1.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = M1.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = M1.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = M1.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = M1.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = M1.HCloseType;
+                grdMain.Rows[i].Cells[HReceiveManCol].Value = M1.HReceiveMan;
+                grdMain.Rows[i].Cells[HReceiveManNameCol].Value = oEmp.GetInfoByID(M1.HReceiveMan) ? oEmp.omodel.HName : "";
+                grdMain.Rows[i].Cells[HReadFlagCol].Value = M1.HReadFlag;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
         #region ----单据保存----
         private bool Sub_AllowSave()
         {

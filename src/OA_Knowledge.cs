@@ -169,7 +169,7 @@ namespace DORRENOR
             string sReturn = "";
 
             //检查是否有错误
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sReturn))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturn))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -225,7 +225,7 @@ namespace DORRENOR
             string sReturn = "";
 
             //检查是否有错误
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sReturn))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturn))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
@@ -254,7 +254,7 @@ namespace DORRENOR
 
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
@@ -378,7 +378,7 @@ namespace DORRENOR
             // A fresh BillOld is created so nothing from the previous record feeds the lookup.
             // With no stored record at all, Sub_First falls through to a blank new record.
             BillOld = new DAL.ClsOA_Knowledge();
-            if (BillOld.GetFirstBill(out ClsPub.sExeReturnInfo))
+            if (BillOld.GetFirstBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
             }
@@ -398,7 +398,7 @@ namespace DORRENOR
             // The lookup is anchored on the number shown in txtHBillNo, not on BillOld's key. If
             // nothing earlier exists, Sub_ShowBill is not called and the current record stays on
             // screen.
-            if (BillOld.GetPrevousBill(out ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetPrevousBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -412,7 +412,7 @@ namespace DORRENOR
             BillStatus = ClsPub.Enum_BillStatus.Exe_Status;
 
             // Same anchoring as Sub_Prev, searching forward from the shown bill number.
-            if (BillOld.GetNextBill(out ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetNextBill(ref ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -428,7 +428,7 @@ namespace DORRENOR
             // Like Sub_First, this replaces BillOld before the lookup. When the lookup fails it
             // shows nothing and does not start a new record.
             BillOld = new DAL.ClsOA_Knowledge();
-            if (BillOld.GetLastBill(out ClsPub.sExeReturnInfo))
+            if (BillOld.GetLastBill(ref ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
             }
@@ -453,7 +453,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.CheckBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -482,7 +482,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.AbandonCheck(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -509,7 +509,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.CloseBill(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -538,7 +538,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.CancelClose(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -568,7 +568,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.Cancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -596,7 +596,7 @@ namespace DORRENOR
                 return;
             }
 
-                if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, out ClsPub.sExeReturnInfo))
+                if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
                     BillChange = true;
                     Sub_ShowBill();
@@ -995,6 +995,38 @@ namespace DORRENOR
             }
         }
 
+        /// <summary>
+        /// Shows BillOld's article: the reverse of Sub_SaveBill, header controls, then the toolbar
+        /// state.
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID.ToString();
+            txtHContext.Text = BillOld.omodel.HContext;
+            txtHDescription.Text = BillOld.omodel.HDescription;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Sub_OperStatus();
+        }
 
         private Boolean Sub_AllowSave()
         {
@@ -1010,7 +1042,7 @@ namespace DORRENOR
   
            
             //检查保存时是否存在重复单据号
-            if (BillNew.IsExistBillNo(out ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
             {
                 // The duplicate test gets the trimmed number plus the current mode and BillOld's
                 // key. A hit stops the save before anything is written.
@@ -1091,11 +1123,11 @@ namespace DORRENOR
             // Only Exe_New inserts; every other mode goes to ModifyBill with the carried-over key.
             if (BillStatus == ClsPub.Enum_BillStatus.Exe_New)
             {
-                bResult = BillNew.AddBill(out ClsPub.sExeReturnInfo);
+                bResult = BillNew.AddBill(ref ClsPub.sExeReturnInfo);
             }
             else
             {
-                bResult = BillNew.ModifyBill(BillNew.omodel.HInterID, out ClsPub.sExeReturnInfo);
+                bResult = BillNew.ModifyBill(BillNew.omodel.HInterID, ref ClsPub.sExeReturnInfo);
             }
             if (bResult)
             {

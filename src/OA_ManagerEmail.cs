@@ -944,6 +944,36 @@ namespace DORRENOR
         }
 
         /// <summary>
+        /// Shows BillOld's letter: the reverse of Sub_SaveBill, header controls, then the toolbar
+        /// state.
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHPhone.Text = BillOld.omodel.HPhone;
+            txtHContext.Text = BillOld.omodel.HContext;
+            txtHDescription.Text = BillOld.omodel.HDescription;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            Sub_OperStatus();
+        }
+        /// <summary>
         /// The contact phone is the only required text field. IsExistBillNo then gets the trimmed
         /// number together with BillStatus and BillOld.omodel.HInterID, and a true result blocks
         /// the save. The subject, details and remark may be empty.

@@ -6,6 +6,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Pub_Class;
@@ -40,9 +41,26 @@ namespace DORRENOR
             InitializeComponent();
             
         }
+        /// <summary>
+        /// Fills the box with the oldest unread personal message (OA_EmpMinMessage) sent to the
+        /// logged-in operator and marks it read; with none, the message text is empty.
+        /// </summary>
         public void init()
         {
-
+            ClsCN oCn = new ClsCN();
+            DataTable oTable = oCn.Query("select HInterID, HSendMan, HDescription from OA_EmpMinMessageMain where HReceiveMan=@p0 and HReadFlag=false order by HInterID limit 1", ClsPub.CurUserName);
+            if (oTable.Rows.Count == 0)
+            {
+                lblMessage.Text = "";
+                return;
+            }
+            MsgID = ClsPub.isLong(oTable.Rows[0]["HInterID"]);
+            MsgType = 5;
+            fromoperator = ClsPub.isStrNull(oTable.Rows[0]["HSendMan"]);
+            tooperator = ClsPub.CurUserName;
+            lblMan.Text = "发送人：" + fromoperator;
+            lblMessage.Text = ClsPub.isStrNull(oTable.Rows[0]["HDescription"]);
+            oCn.Execute("update OA_EmpMinMessageMain set HReadFlag=true where HInterID=@p0", MsgID);
         }
 
         private void lblClose_Click(object sender, System.EventArgs e)
@@ -53,7 +71,11 @@ namespace DORRENOR
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             timer1.Enabled = false;
-             
+            // A box that no caller filled shows the operator's own unread message.
+            if (MsgID == 0 && tooperator == "")
+            {
+                init();
+            }
 
 
         }
