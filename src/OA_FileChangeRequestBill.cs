@@ -376,8 +376,7 @@ namespace DORRENOR
 
         /// <summary>
         /// Order matters: the permission log check comes first, then the shared approval rule, then
-        /// CheckBill. CheckBill also receives txtHFileInterID parsed as a long, so non-numeric text
-        /// is passed as whatever isLong returns.
+        /// CheckBill.
         /// </summary>
         private void Sub_CheckBill()
         {
@@ -397,7 +396,7 @@ namespace DORRENOR
 
             // On success the bill is redisplayed so the checker label fills in and Sub_OperStatus
             // can switch to the checked buttons.
-            if (BillOld.CheckBill(BillOld.omodel.HInterID, Pub_Class.ClsPub.isLong(this.txtHFileInterID.Text), ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
