@@ -20,14 +20,15 @@ namespace Pub_Class
         /// <summary>
         /// The states a bill form shows a bill in. Each form spells the four states its own way; its
         /// names are aliases of the four values below. A list form sets the name that its bill form's
-        /// timer reads as "show BillOld".
+        /// timer reads as "show BillOld". 0, the status of a form that no caller set one on (the
+        /// main window's), is none of them, so such a form starts a new bill.
         /// </summary>
         public enum Enum_BillStatus
         {
-            BillStatus_View = 0,
-            BillStatus_AddNew = 1,
-            BillStatus_Modify = 2,
-            BillStatus_Copy = 3,
+            BillStatus_View = 1,
+            BillStatus_AddNew = 2,
+            BillStatus_Modify = 3,
+            BillStatus_Copy = 4,
 
             // Viewing a saved bill. View: OF_EmpRoomRequestBill(List); bsNormal: OA_ComFileBill;
             // BillOpen: OA_EmpMinMessage; Browser: OA_ErrMsgBackBill; Browse: OA_FileChangeRequestBill,
