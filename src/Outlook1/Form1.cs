@@ -32,6 +32,9 @@ namespace Outlook1 {
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set {
 				_objOL = value;
+				if (_objOL != null) {
+					_objOL.NewMail += new Outlook.ApplicationEvents_11_NewMailEventHandler(this.objOL_NewMail);
+				}
 			}
 		}
 		
