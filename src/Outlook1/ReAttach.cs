@@ -257,7 +257,7 @@ namespace Outlook1 {
 			if (string.IsNullOrEmpty(baseDir)) {
 				return false;
 			}
-			string root = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + "\\";
+			string root = System.IO.Path.GetFullPath(baseDir).TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
 			string full = System.IO.Path.GetFullPath(path);
 			return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
 		}
