@@ -1,11 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DORRENOR.Tests;
 using Xunit;
 
 namespace Outlook1.Tests
@@ -17,10 +16,9 @@ namespace Outlook1.Tests
         private readonly string root = Path.Combine(Path.GetTempPath(), "Outlook1.Tests");
         private readonly string mail = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["OutlookMailFolder"]);
         private readonly string store;
-        private readonly List<string> said = new List<string>();
-        private readonly List<Form> started = new List<Form>();
         private string folderToSet;
         private bool inboxToSet;
+        private bool configureOpened;
 
         public Outlook1Tests()
         {
@@ -30,31 +28,35 @@ namespace Outlook1.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(root, "data"));
             MakeMail("mail1", "Sender1");
             MakeMail("mail2", "Sender2");
+            Ui.Messages.Clear();
+            Ui.OnModal = Answer;
         }
 
         public void Dispose()
         {
-            foreach (Form form in started) form.Dispose();
+            Ui.OnModal = null;
+            Ui.Run(() => { foreach (Form1 form in System.Windows.Forms.Application.OpenForms.OfType<Form1>().ToList()) form.Dispose(); });
         }
 
         [Fact]
         public void ConfigureSavesTheFolderThatTheNextStartReads()
         {
             Form1 first = Start(store, false);
-            Assert.True(first.ContextMenu1.MenuItems[3].Enabled);
+            Assert.True(configureOpened);
+            Assert.True(Ui.Get(() => first.ContextMenu1.MenuItems[3].Enabled));
             Assert.True(Directory.Exists(Path.Combine(store, "InBox")));
 
-            folderToSet = null;
-            Form1 second = Start(null, false);
-            Assert.True(second.ContextMenu1.MenuItems[3].Enabled);
-            Assert.Empty(said);
+            configureOpened = false;
+            Form1 second = Start(store, false);
+            Assert.False(configureOpened);
+            Assert.True(Ui.Get(() => second.ContextMenu1.MenuItems[3].Enabled));
         }
 
         [Fact]
         public void RemoveMovesTheAttachmentsOutAndLinksThem()
         {
             Form1 form = Start(store, false);
-            Answering(() => form.ContextMenu1.MenuItems[3].PerformClick());
+            Ui.Run(() => form.ContextMenu1.MenuItems[3].PerformClick());
 
             string saved = Path.Combine(store, "InBox", "Sender1");
             Assert.Equal("file a1", File.ReadAllText(Path.Combine(saved, "a1.txt")));
@@ -71,10 +73,10 @@ namespace Outlook1.Tests
         public void ReattachPutsTheMovedAttachmentsBack()
         {
             Form1 form = Start(store, false);
-            Answering(() => form.ContextMenu1.MenuItems[3].PerformClick());
-            Answering(() => form.ContextMenu1.MenuItems[4].PerformClick());
+            Ui.Run(() => form.ContextMenu1.MenuItems[3].PerformClick());
+            Ui.Run(() => form.ContextMenu1.MenuItems[4].PerformClick());
 
-            Assert.Empty(said);
+            Assert.Empty(Ui.Messages);
             Assert.Equal(new[] { "a1.txt", "b1.txt" }, Attachments("mail1"));
             Assert.Equal(new[] { "a2.txt", "b2.txt" }, Attachments("mail2"));
             Assert.Equal("file b2", File.ReadAllText(Path.Combine(mail, "mail2", "attachments", "b2.txt")));
@@ -84,10 +86,10 @@ namespace Outlook1.Tests
         public void RemoveWithoutAFolderSaysSoAndLeavesTheMail()
         {
             Form1 form = Start("", false);
-            Assert.False(form.ContextMenu1.MenuItems[3].Enabled);
-            Answering(() => new Remove_Attach().ShowDialog());
+            Assert.False(Ui.Get(() => form.ContextMenu1.MenuItems[3].Enabled));
+            Ui.Run(() => new Remove_Attach().ShowDialog());
 
-            Assert.Equal(new[] { "Please specify a directory to store the \r\nattachments on the Configure DORRENOR tab." }, said);
+            Assert.Equal(new[] { "Please specify a directory to store the \r\nattachments on the Configure DORRENOR tab." }, Ui.Messages);
             Assert.Equal(new[] { "a1.txt", "b1.txt" }, Attachments("mail1"));
         }
 
@@ -96,16 +98,9 @@ namespace Outlook1.Tests
         {
             Start(store, true);
             MakeMail("mail3", "Sender3");
-            Answering(() =>
-            {
-                for (int i = 0; i < 200 && !Attachments("mail3").SequenceEqual(new[] { "DORRENOR_Summary.txt" }); i++)
-                {
-                    System.Windows.Forms.Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-            });
+            for (int i = 0; i < 100 && !Attachments("mail3").SequenceEqual(new[] { "DORRENOR_Summary.txt" }); i++) Thread.Sleep(100);
 
-            Assert.Contains("Found an email to process", said);
+            Assert.Contains("Found an email to process", Ui.Messages);
             Assert.Equal("file a3", File.ReadAllText(Path.Combine(store, "InBox", "Sender3", "a3.txt")));
             Assert.Equal(new[] { "DORRENOR_Summary.txt" }, Attachments("mail3"));
         }
@@ -127,60 +122,31 @@ namespace Outlook1.Tests
             return Directory.GetFiles(Path.Combine(mail, name, "attachments")).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray();
         }
 
-        // Starts the program; when it asks for its settings, the folder (null: ask nothing) is entered.
+        // Starts the program; when it asks for its settings, the folder is entered (and the inbox box set).
         private Form1 Start(string folder, bool inbox)
         {
             folderToSet = folder;
             inboxToSet = inbox;
-            Form1 form = new Form1();
-            started.Add(form);
-            Answering(form.Show);
-            return form;
+            return Ui.Open(() => new Form1());
         }
 
-        // Runs the action while a timer answers the dialog on top as a user would, noting what each
-        // message box said.
-        private void Answering(Action action)
-        {
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    Form dialog = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                    if (dialog != null) Answer(dialog);
-                };
-                timer.Start();
-                action();
-            }
-        }
-
-        private void Answer(Form dialog)
+        // Answers Outlook1's own dialogs as a user would: Configure is filled, applied and hidden; a
+        // progress window is closed with OK once it is done.
+        private bool Answer(Form dialog)
         {
             if (dialog is Configure)
             {
-                if (folderToSet == null)
-                {
-                    said.Add(dialog.Text);
-                    dialog.Close();
-                    return;
-                }
+                configureOpened = true;
                 dialog.Controls["txtDORRENORFolder"].Text = folderToSet;
                 ((CheckBox) dialog.Controls["chkEnableRecv"]).Checked = inboxToSet;
                 ((Button) dialog.Controls["btnApply"]).PerformClick();
                 ((Button) dialog.Controls["btnHide"]).PerformClick();
+                return true;
             }
-            else if (dialog.GetType().Name == "MessageBoxForm")
-            {
-                said.Add((string) dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
-                dialog.DialogResult = DialogResult.OK;
-            }
-            else
-            {
-                Button ok = (Button) dialog.Controls["btn_progress"];
-                if (ok.Enabled) ok.PerformClick();
-                else dialog.Close();
-            }
+            Button ok = (Button) dialog.Controls["btn_progress"];
+            if (!ok.Enabled) return false;
+            ok.PerformClick();
+            return true;
         }
     }
 }
