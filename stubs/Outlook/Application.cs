@@ -3,7 +3,7 @@
 // folder of files: the appSetting OutlookMailFolder of the program's config file names it (relative to
 // the program's folder), one subfolder a mail (see MailItem). The explorer's selection is the whole
 // inbox, and no mail is open in an inspector. While a NewMail handler is registered, a mail subfolder
-// that appears is read in and raises NewMail, as a mail that arrives would.
+// that appears (moved in whole) is read in and raises NewMail, as a mail that arrives would.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -35,7 +35,15 @@ namespace Outlook
                     poll.Start();
                 }
             }
-            remove { newMail -= value; }
+            remove
+            {
+                newMail -= value;
+                if (newMail == null && poll != null)
+                {
+                    poll.Dispose();
+                    poll = null;
+                }
+            }
         }
 
         public Explorers Explorers

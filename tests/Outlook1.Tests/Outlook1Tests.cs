@@ -35,7 +35,14 @@ namespace Outlook1.Tests
         public void Dispose()
         {
             Ui.OnModal = null;
-            Ui.Run(() => { foreach (Form1 form in System.Windows.Forms.Application.OpenForms.OfType<Form1>().ToList()) form.Dispose(); });
+            Ui.Run(() =>
+            {
+                foreach (Form1 form in System.Windows.Forms.Application.OpenForms.OfType<Form1>().ToList())
+                {
+                    form.objOL.NewMail -= form.objOL_NewMail;
+                    form.Dispose();
+                }
+            });
         }
 
         [Fact]
@@ -98,16 +105,17 @@ namespace Outlook1.Tests
         {
             Start(store, true);
             MakeMail("mail3", "Sender3");
-            for (int i = 0; i < 100 && !Attachments("mail3").SequenceEqual(new[] { "DORRENOR_Summary.txt" }); i++) Thread.Sleep(100);
+            for (int i = 0; i < 100 && !Ui.Get(() => Attachments("mail3").SequenceEqual(new[] { "DORRENOR_Summary.txt" })); i++) Thread.Sleep(100);
 
             Assert.Contains("Found an email to process", Ui.Messages);
             Assert.Equal("file a3", File.ReadAllText(Path.Combine(store, "InBox", "Sender3", "a3.txt")));
             Assert.Equal(new[] { "DORRENOR_Summary.txt" }, Attachments("mail3"));
         }
 
+        // A mail arrives whole: it is made aside and moved into the inbox.
         private void MakeMail(string name, string sender)
         {
-            string folder = Path.Combine(mail, name);
+            string folder = Path.Combine(root, name);
             string number = name.Substring(4);
             Directory.CreateDirectory(Path.Combine(folder, "attachments"));
             File.WriteAllText(Path.Combine(folder, "sender.txt"), sender);
@@ -115,6 +123,8 @@ namespace Outlook1.Tests
             File.WriteAllText(Path.Combine(folder, "attachments", "a" + number + ".txt"), "file a" + number);
             File.WriteAllText(Path.Combine(folder, "attachments", "b" + number + ".txt"), "file b" + number);
             File.WriteAllText(Path.Combine(folder, "subject.txt"), "Subject " + number);
+            Directory.CreateDirectory(mail);
+            Directory.Move(folder, Path.Combine(mail, name));
         }
 
         private string[] Attachments(string name)
