@@ -101,9 +101,9 @@ namespace DORRENOR.Tests
 
         /// <summary>
         /// One bill's job as its user does it: saving with the required field empty shows the form's
-        /// message; two bills are saved; the first, opened again, shows every field and entry; it is
-        /// browsed, approved and unapproved, closed and reopened, voided and restored (where the form
-        /// offers it), edited and deleted.
+        /// message; two bills are saved, the second not under the first's number; the first, opened
+        /// again, shows every field and entry; it is browsed, approved and unapproved, closed and
+        /// reopened, voided and restored (where the form offers it), edited and deleted.
         /// </summary>
         static void BillJob<T>(string sTable, string sRequired, Input[] aInputs, Action<DataGridView> oRow, Action<DataGridView> oRowShown,
             bool bBrowse, bool bCloseVoid) where T : Form, new()
@@ -118,6 +118,9 @@ namespace DORRENOR.Tests
             Assert.Equal("", Click(oForm, "xz"));
             Fill(oForm, aInputs, oRow);
             string sBillNo2 = Text(oForm, "txtHBillNo");
+            Ui.Run(() => Ui.Find<Control>(oForm, "txtHBillNo").Text = sBillNo);
+            Assert.Equal("单据号重复！不允许保存！", Click(oForm, "bc"));
+            Ui.Run(() => Ui.Find<Control>(oForm, "txtHBillNo").Text = sBillNo2);
             Saved(oForm);
             Ui.Run(() => oForm.Close());
 
