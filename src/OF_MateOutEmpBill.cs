@@ -665,6 +665,93 @@ namespace DORRENOR
                     break;
             }
         }
+        /// <summary>
+        /// 显示BillOld中的单据：表头、表体，然后设置状态
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            DAL.ClsGy_Base_View<Model.ClsGy_Base_Model> oWH = new DAL.ClsGy_Base_View<Model.ClsGy_Base_Model>("Gy_Warehouse", "仓库");
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            redblue.Checked = BillOld.omodel.HRedBlueFlag;
+            Sub_ClearBill();
+
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID;
+            txtHWHID.Text = oWH.GetInfoByID(BillOld.omodel.HWHID) ? oWH.omodel.HName : "";
+            txtHWHID.Tag = BillOld.omodel.HWHID;
+            txtHKeeperID.Text = oEmp.GetInfoByID(BillOld.omodel.HKeeperID) ? oEmp.omodel.HName : "";
+            txtHKeeperID.Tag = BillOld.omodel.HKeeperID;
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID;
+            txtHManagerID.Text = oEmp.GetInfoByID(BillOld.omodel.HManagerID) ? oEmp.omodel.HName : "";
+            txtHManagerID.Tag = BillOld.omodel.HManagerID;
+            txtHExplanation.Text = BillOld.omodel.HExplanation;
+            txtHInnerBillNo.Text = BillOld.omodel.HInnerBillNo;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+
+            //表体：值取自单据(红字单据存负数，显示正数)，代码和名称取自视图
+            int iSign = BillOld.omodel.HRedBlueFlag ? -1 : 1;
+            DataTable oNames = new SQLHelper.ClsCN().Query("select * from h_v_OF_MateOutEmpBillSub where HInterID=@p0 order by HEntryID", BillOld.omodel.HInterID);
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOF_MateOutEmpBillSub Item = BillOld.DetailColl[i];
+                DataRow oRow = oNames.Rows[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = Item.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = Item.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = Item.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = Item.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = Item.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = Item.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = Item.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = Item.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = Item.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = Item.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = Item.HCloseType;
+                grdMain.Rows[i].Cells[HMaterIDCol].Value = Item.HMaterID;
+                grdMain.Rows[i].Cells[HMaterNumberCol].Value = oRow["HMaterNumber"];
+                grdMain.Rows[i].Cells[HMaterNameCol].Value = oRow["HMaterName"];
+                grdMain.Rows[i].Cells[HMaterModelCol].Value = oRow["HMaterModel"];
+                grdMain.Rows[i].Cells[HUnitIDCol].Value = Item.HUnitID;
+                grdMain.Rows[i].Cells[HUnitNumberCol].Value = oRow["HUnitNumber"];
+                grdMain.Rows[i].Cells[HUnitNameCol].Value = oRow["HUnitName"];
+                grdMain.Rows[i].Cells[HQtyMustCol].Value = Item.HQtyMust;
+                grdMain.Rows[i].Cells[HQtyCol].Value = iSign * Item.HQty;
+                grdMain.Rows[i].Cells[HPriceCol].Value = Item.HPrice;
+                grdMain.Rows[i].Cells[HMoneyCol].Value = iSign * Item.HMoney;
+                grdMain.Rows[i].Cells[HWHIDCol].Value = Item.HWHID;
+                grdMain.Rows[i].Cells[HWHNumberCol].Value = oRow["HWHNumber"];
+                grdMain.Rows[i].Cells[HWHNameCol].Value = oRow["HWHName"];
+                grdMain.Rows[i].Cells[HSPIDCol].Value = Item.HSPID;
+                grdMain.Rows[i].Cells[HSPNumberCol].Value = oRow["HSPNumber"];
+                grdMain.Rows[i].Cells[HSPNameCol].Value = oRow["HSPName"];
+            }
+            DBUtility.Xt_BaseBillFun.SetSumGrid(oSumGrid);
+
+            Sub_OperStatus();
+        }
+
         private bool Sub_AllowSave()
         {
 
@@ -730,6 +817,7 @@ namespace DORRENOR
             BillNew.omodel.HManagerID=Pub_Class.ClsPub.isLong(txtHManagerID.Tag);
             BillNew.omodel.HKeeperID=Pub_Class.ClsPub.isLong(txtHKeeperID.Tag);
             BillNew.omodel.HDeptID=Pub_Class.ClsPub.isLong(txtHDeptID.Tag);
+            BillNew.omodel.HWHID = Pub_Class.ClsPub.isLong(txtHWHID.Tag);
             BillNew.omodel.HExplanation = Pub_Class.ClsPub.isStrNull(txtHExplanation.Text);
             BillNew.omodel.HInnerBillNo = Pub_Class.ClsPub.isStrNull(txtHInnerBillNo.Text);
             
