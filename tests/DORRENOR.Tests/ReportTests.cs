@@ -91,5 +91,40 @@ namespace DORRENOR.Tests
             Assert.Equal(sBillNo, sRows[1].Split('\t')[Array.IndexOf(sListColumns, "单据号")]);
             Assert.Equal("一号楼", sRows[1].Split('\t')[Array.IndexOf(sListColumns, "原楼号")]);
         }
+
+        [Fact]
+        public void OaBillPrintsItsReceiversAsEntryRows()
+        {
+            string sFile = Path.Combine(ClsPub.AppPath, "Report", "4507_公司文件.txt");
+            File.Delete(sFile);
+            OA_ComFileBill f = Ui.Open(() => new OA_ComFileBill());
+            for (int i = 0; i < 50 && Ui.Get(() => f.Controls.Find("txtHBillNo", true)[0].Text) == ""; i++)
+            {
+                Ui.Settle(100);     // the form numbers a new bill from its start-up timer
+            }
+            Click(f, "AddRow");
+            Ui.Run(() =>
+            {
+                Control c = f.Controls.Find("txtHSendMan", true)[0];
+                c.Text = "张三";
+                c.Tag = "1";
+                c = f.Controls.Find("txtHDeptID", true)[0];
+                c.Text = "行政部";
+                c.Tag = "1";
+                DataGridView g = (DataGridView)f.Controls.Find("grdMain", true)[0];
+                g.Rows[0].Cells[OA_ComFileBill.HReceiveManCol].Value = 2L;
+                g.Rows[0].Cells[OA_ComFileBill.HReceiveManNameCol].Value = "李四";
+            });
+            string sBillNo = Ui.Get(() => f.Controls.Find("txtHBillNo", true)[0].Text);
+            Click(f, "bc");
+            PrintWithFirstTemplate(f, "dy");
+            Ui.Run(() => f.Close());
+
+            string[] sLines = File.ReadAllLines(sFile);
+            Assert.Contains("单据号: " + sBillNo, sLines);
+            Assert.Contains("申请部门: 行政部", sLines);
+            Assert.Single(sLines.SkipWhile(l => l != "").Skip(2));
+            Assert.Contains("\t李四\t", "\t" + sLines.Last() + "\t");
+        }
     }
 }
