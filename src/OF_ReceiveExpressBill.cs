@@ -803,6 +803,76 @@ namespace DORRENOR
             }
         }
         /// <summary>
+        /// 显示单据
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            ClsGy_Employee_View oEmp = new ClsGy_Employee_View();
+            ClsGy_Department_View oDept = new ClsGy_Department_View();
+            ClsGy_Base_View<ClsGy_Base_Model> oComp = new ClsGy_Base_View<ClsGy_Base_Model>("Gy_ConveyComp", "快递公司");
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHCompID.Text = oComp.GetInfoByID(BillOld.omodel.HCompID) ? oComp.omodel.HName : "";
+            txtHCompID.Tag = BillOld.omodel.HCompID;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID;
+            txtHSenderName.Text = BillOld.omodel.HSenderName;
+            txtHSendAddr.Text = BillOld.omodel.HSendAddr;
+            txtHSenderLinkPhone.Text = BillOld.omodel.HSenderLinkPhone;
+            txtHSenderMobPhone.Text = BillOld.omodel.HSenderMobPhone;
+            txtHRecAddr.Text = BillOld.omodel.HRecAddr;
+            txtHRecerID.Text = oEmp.GetInfoByID(BillOld.omodel.HRecerID) ? oEmp.omodel.HName : "";
+            txtHRecerID.Tag = BillOld.omodel.HRecerID;
+            txtHRecerLinkPhone.Text = BillOld.omodel.HRecerLinkPhone;
+            txtHRecerMobPhone.Text = BillOld.omodel.HRecerMobPhone;
+            txtHBagPiece.Text = BillOld.omodel.HBagPiece.ToString();
+            txtHBagRemark.Text = BillOld.omodel.HBagRemark;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                ClsOF_ReceiveExpressBillSub omodelSub = BillOld.DetailColl[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = omodelSub.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = omodelSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = omodelSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = omodelSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = omodelSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = omodelSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = omodelSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = omodelSub.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = omodelSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = omodelSub.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = omodelSub.HCloseType;
+                grdMain.Rows[i].Cells[HItemNameCol].Value = omodelSub.HItemName;
+                grdMain.Rows[i].Cells[HItemDescCol].Value = omodelSub.HItemDesc;
+                grdMain.Rows[i].Cells[HQtyCol].Value = omodelSub.HQty;
+                grdMain.Rows[i].Cells[HPriceCol].Value = omodelSub.HPrice;
+                grdMain.Rows[i].Cells[HMoneyCol].Value = omodelSub.HMoney;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
+        /// <summary>
         /// 保存时检查是否允许保存
         /// </summary>
         /// <returns></returns>

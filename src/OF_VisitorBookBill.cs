@@ -143,7 +143,7 @@ namespace DORRENOR
         private void Sub_EditBill()
         {
             string sReturnMsg = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sReturnMsg))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnMsg))
             {
                 MessageBox.Show(@"此单据有错误！", @"提示");
                 return;
@@ -178,7 +178,7 @@ namespace DORRENOR
             if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
                 return;
             string sReturnMsg = "";
-            if (!BillOld.ShowBill(BillOld.omodel.HInterID, out sReturnMsg))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnMsg))
             {
                 MessageBox.Show(@"此单据有错误！", @"提示");
                 return;
@@ -202,7 +202,7 @@ namespace DORRENOR
             if (MessageBox.Show(@"确定要删除当前单据？", @"提示", MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) != DialogResult.OK)
                 return;
-            if (!BillOld.DeleteBill(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 MessageBox.Show(@"删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, @"提示");
@@ -300,7 +300,6 @@ namespace DORRENOR
         {
             oSumGrid.NoCol = 1;//手工序号列
              oSumGrid.ogrdMain = grdSub2; 
-            oSumGrid.oGridsum=grdSub;
 
             this.Text = ModCaption;
             lblCaption.Text = ModCaption;
@@ -313,7 +312,7 @@ namespace DORRENOR
         {
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_Browse;
             BillOld = new DAL.ClsOF_VisitorBookBill();
-            if (BillOld.GetFirstBill(out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.GetFirstBill(ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
                 return;
@@ -327,7 +326,7 @@ namespace DORRENOR
         private void Sub_Prev()
         {
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_Browse;
-            if (BillOld.GetPrevousBill(out Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetPrevousBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -339,7 +338,7 @@ namespace DORRENOR
         private void Sub_Next()
         {
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_Browse;
-            if (BillOld.GetNextBill(out Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
+            if (BillOld.GetNextBill(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text))
             {
                 Sub_ShowBill();
             }
@@ -352,7 +351,7 @@ namespace DORRENOR
         {
             BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_Browse;
             BillOld = new DAL.ClsOF_VisitorBookBill();
-            if (BillOld.GetLastBill(out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.GetLastBill(ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 Sub_ShowBill();
             }
@@ -371,7 +370,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许审核", @"提示");
                 return;
             }
-            if (BillOld.CheckBill(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -393,7 +392,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许反审核", @"提示");
                 return;
             }
-            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -415,7 +414,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许关闭", @"提示");
                 return;
             }
-            if (BillOld.CloseBill(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -437,7 +436,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许恢复", @"提示");
                 return;
             }
-            if (BillOld.CancelClose(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -459,7 +458,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许作废", @"提示");
                 return;
             }
-            if (BillOld.Cancelltion(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -481,7 +480,7 @@ namespace DORRENOR
                 MessageBox.Show(sReturnMsg + @"，不允许恢复正常", @"提示");
                 return;
             }
-            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -827,6 +826,100 @@ namespace DORRENOR
         }
 
         /// <summary>
+        /// 显示单据
+        /// </summary>
+        public void Sub_ShowBill()
+        {
+            DAL.ClsGy_Employee_View oEmp = new DAL.ClsGy_Employee_View();
+            DAL.ClsGy_Department_View oDept = new DAL.ClsGy_Department_View();
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(Pub_Class.ClsPub.sExeReturnInfo, @"提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHName.Text = BillOld.omodel.HName;
+            txtHCompName.Text = BillOld.omodel.HCompName;
+            txtHLinkPhone.Text = BillOld.omodel.HLinkPhone;
+            txtHIDCard.Text = BillOld.omodel.HIDCard;
+            txtHEmpCount.Text = BillOld.omodel.HEmpCount.ToString();
+            txtHEmpName.Text = BillOld.omodel.HEmpName;
+            txtHTakeThings.Text = BillOld.omodel.HTakeThings;
+            txtHCarNo.Text = BillOld.omodel.HCarNo;
+            txtHDeptID.Text = oDept.GetInfoByID(BillOld.omodel.HDeptID) ? oDept.omodel.HName : "";
+            txtHDeptID.Tag = BillOld.omodel.HDeptID;
+            txtHEmpID.Text = oEmp.GetInfoByID(BillOld.omodel.HEmpID) ? oEmp.omodel.HName : "";
+            txtHEmpID.Tag = BillOld.omodel.HEmpID;
+            txtHReason.Text = BillOld.omodel.HReason;
+            dtpHInComDate.Value = BillOld.omodel.HInComDate;
+            dtpHInComDate1.Value = BillOld.omodel.HInComDate;
+            dtpHOutComDate.Value = BillOld.omodel.HOutComDate;
+            dtpHOutComDate1.Value = BillOld.omodel.HOutComDate;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            #region 物资
+            if (grdSub.RowCount < BillOld.DetailColl.Count)
+            {
+                grdSub.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                Model.ClsOF_VisitorBookBillSub modelSub = BillOld.DetailColl[i];
+                grdSub.Rows[i].Cells[HEntryIDCol].Value = modelSub.HEntryID;
+                grdSub.Rows[i].Cells[HRemarkCol].Value = modelSub.HRemark;
+                grdSub.Rows[i].Cells[HSourceInterIDCol].Value = modelSub.HSourceInterID;
+                grdSub.Rows[i].Cells[HSourceEntryIDCol].Value = modelSub.HSourceEntryID;
+                grdSub.Rows[i].Cells[HSourceBillTypeCol].Value = modelSub.HSourceBillType;
+                grdSub.Rows[i].Cells[HSourceBillNoCol].Value = modelSub.HSourceBillNo;
+                grdSub.Rows[i].Cells[HRelationQtyCol].Value = modelSub.HRelationQty;
+                grdSub.Rows[i].Cells[HRelationMoneyCol].Value = modelSub.HRelationMoney;
+                grdSub.Rows[i].Cells[HCloseManCol].Value = modelSub.HCloseMan;
+                grdSub.Rows[i].Cells[HEntryCloseDateCol].Value = modelSub.HEntryCloseDate;
+                grdSub.Rows[i].Cells[HCloseTypeCol].Value = modelSub.HCloseType;
+                grdSub.Rows[i].Cells[HBarCodeCol].Value = modelSub.HBarCode;
+                grdSub.Rows[i].Cells[HCardCodeCol].Value = modelSub.HCardCode;
+                grdSub.Rows[i].Cells[HBookTimeCol].Value = modelSub.HBookTime;
+                grdSub.Rows[i].Cells[HOutTimeCol].Value = modelSub.HOutTime;
+                grdSub.Rows[i].Cells[HOutFlagCol].Value = modelSub.HOutFlag;
+            }
+            #endregion
+            #region 身份证
+            if (grdSub2.RowCount < BillOld.DetailColl2.Count)
+            {
+                grdSub2.RowCount = BillOld.DetailColl2.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl2.Count; i++)
+            {
+                Model.ClsOF_VisitorBookBillSub2 modelSub = BillOld.DetailColl2[i];
+                grdSub2.Rows[i].Cells[HEntryIDCol2].Value = modelSub.HEntryID;
+                grdSub2.Rows[i].Cells[HRemarkCol2].Value = modelSub.HRemark;
+                grdSub2.Rows[i].Cells[HSourceInterIDCol2].Value = modelSub.HSourceInterID;
+                grdSub2.Rows[i].Cells[HSourceEntryIDCol2].Value = modelSub.HSourceEntryID;
+                grdSub2.Rows[i].Cells[HSourceBillTypeCol2].Value = modelSub.HSourceBillType;
+                grdSub2.Rows[i].Cells[HSourceBillNoCol2].Value = modelSub.HSourceBillNo;
+                grdSub2.Rows[i].Cells[HRelationQtyCol2].Value = modelSub.HRelationQty;
+                grdSub2.Rows[i].Cells[HRelationMoneyCol2].Value = modelSub.HRelationMoney;
+                grdSub2.Rows[i].Cells[HCloseManCol2].Value = modelSub.HCloseMan;
+                grdSub2.Rows[i].Cells[HEntryCloseDateCol2].Value = modelSub.HEntryCloseDate;
+                grdSub2.Rows[i].Cells[HCloseTypeCol2].Value = modelSub.HCloseType;
+                grdSub2.Rows[i].Cells[HCardNameCol2].Value = modelSub.HCardName;
+                grdSub2.Rows[i].Cells[HIDCardCol2].Value = modelSub.HIDCard;
+            }
+            #endregion
+            Sub_OperStatus();
+        }
+
+        /// <summary>
         /// 检查单据可否保存
         /// </summary>
         private bool Sub_AllowSave()
@@ -841,7 +934,7 @@ namespace DORRENOR
                 MessageBox.Show(@"部门没有选择！", @"提示");
                 return false;
             }
-            if (BillNew.IsExistBillNo(out Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus,
+            if (BillNew.IsExistBillNo(ref Pub_Class.ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus,
                 BillOld.omodel.HInterID))
             {
                 MessageBox.Show(@"单据号重复！不允许保存！", @"提示");
@@ -946,11 +1039,11 @@ namespace DORRENOR
             bool bReturn;
             if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew)
             {
-                bReturn = BillNew.AddBill(out Pub_Class.ClsPub.sExeReturnInfo);
+                bReturn = BillNew.AddBill(ref Pub_Class.ClsPub.sExeReturnInfo);
             }
             else
             {
-                bReturn = BillNew.ModifyBill(BillNew.omodel.HInterID, out Pub_Class.ClsPub.sExeReturnInfo);
+                bReturn = BillNew.ModifyBill(BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
             }
             if (bReturn)
             {

@@ -785,6 +785,75 @@ namespace DORRENOR
 
         }
 
+        public void Sub_ShowBill()
+        {
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show(ClsPub.sExeReturnInfo, "提示");
+                return;
+            }
+            Sub_ClearBill();
+            txtHBillNo.Text = BillOld.omodel.HBillNo;
+            dtpHDate.Value = BillOld.omodel.HDate;
+            txtHRemark.Text = BillOld.omodel.HRemark;
+            txtHCusName.Text = BillOld.omodel.HCusName;
+            txtHCusQty.Text = BillOld.omodel.HCusQty.ToString();
+            dtpHVisitorBDate.Text = BillOld.omodel.HVisitorBDate;
+            dtpHVisitorEDate.Text = BillOld.omodel.HVisitorEDate;
+            txtHVisitorName1.Text = BillOld.omodel.HVisitorName1;
+            txtHVisitorName2.Text = BillOld.omodel.HVisitorName2;
+            txtHVisitorName3.Text = BillOld.omodel.HVisitorName3;
+            txtHVisitorName4.Text = BillOld.omodel.HVisitorName4;
+            txtHVisitorName5.Text = BillOld.omodel.HVisitorName5;
+            txtHVisitorName6.Text = BillOld.omodel.HVisitorName6;
+            txtHLinkPhone1.Text = BillOld.omodel.HLinkPhone1;
+            txtHLinkPhone2.Text = BillOld.omodel.HLinkPhone2;
+            txtHLinkPhone3.Text = BillOld.omodel.HLinkPhone3;
+            txtHLinkPhone4.Text = BillOld.omodel.HLinkPhone4;
+            txtHLinkPhone5.Text = BillOld.omodel.HLinkPhone5;
+            txtHLinkPhone6.Text = BillOld.omodel.HLinkPhone6;
+            txtHMaker.Text = BillOld.omodel.HMaker;
+            txtHMakeDate.Text = BillOld.omodel.HMakeDate;
+            txtHChecker.Text = BillOld.omodel.HChecker;
+            txtHCheckDate.Text = BillOld.omodel.HCheckDate;
+            txtHCloseMan.Text = BillOld.omodel.HCloseMan;
+            txtHCloseDate.Text = BillOld.omodel.HCloseDate;
+            txtHDeleteMan.Text = BillOld.omodel.HDeleteMan;
+            txtHDeleteDate.Text = BillOld.omodel.HDeleteDate;
+            txtHUpDater.Text = BillOld.omodel.HUpDater;
+            txtHUpDateDate.Text = BillOld.omodel.HUpDateDate;
+            if (grdMain.RowCount < BillOld.DetailColl.Count)
+            {
+                grdMain.RowCount = BillOld.DetailColl.Count;
+            }
+            for (int i = 0; i < BillOld.DetailColl.Count; i++)
+            {
+                ClsOF_VisitorPlanBillSub oSub = BillOld.DetailColl[i];
+                grdMain.Rows[i].Cells[HEntryIDCol].Value = oSub.HEntryID;
+                grdMain.Rows[i].Cells[HRemarkCol].Value = oSub.HRemark;
+                grdMain.Rows[i].Cells[HSourceInterIDCol].Value = oSub.HSourceInterID;
+                grdMain.Rows[i].Cells[HSourceEntryIDCol].Value = oSub.HSourceEntryID;
+                grdMain.Rows[i].Cells[HSourceBillTypeCol].Value = oSub.HSourceBillType;
+                grdMain.Rows[i].Cells[HSourceBillNoCol].Value = oSub.HSourceBillNo;
+                grdMain.Rows[i].Cells[HRelationQtyCol].Value = oSub.HRelationQty;
+                grdMain.Rows[i].Cells[HRelationMoneyCol].Value = oSub.HRelationMoney;
+                grdMain.Rows[i].Cells[HCloseManCol].Value = oSub.HCloseMan;
+                grdMain.Rows[i].Cells[HEntryCloseDateCol].Value = oSub.HEntryCloseDate;
+                grdMain.Rows[i].Cells[HCloseTypeCol].Value = oSub.HCloseType;
+                grdMain.Rows[i].Cells[HBDateCol].Value = oSub.HBDate;
+                grdMain.Rows[i].Cells[HBTimeCol].Value = oSub.HBTime;
+                grdMain.Rows[i].Cells[HEDateCol].Value = oSub.HEDate;
+                grdMain.Rows[i].Cells[HETimeCol].Value = oSub.HETime;
+                grdMain.Rows[i].Cells[HNoteCol].Value = oSub.HNote;
+                grdMain.Rows[i].Cells[HEmpNameCol].Value = oSub.HEmpName;
+                grdMain.Rows[i].Cells[HMsgUserCol].Value = oSub.HMsgUser;
+                grdMain.Rows[i].Cells[HMsgTimeCol].Value = oSub.HMsgTime;
+                grdMain.Rows[i].Cells[HMsgEndFlagCol].Value = oSub.HMsgEndFlag;
+            }
+            Xt_BaseBillFun.SetSumGrid(oSumGrid);
+            Sub_OperStatus();
+        }
+
         private bool Sub_AllowSave()//保存前验证
         {
           
