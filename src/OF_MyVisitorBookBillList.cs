@@ -241,6 +241,7 @@ namespace DORRENOR
         private void xz_Click(object sender, System.EventArgs e)
         {
             oFrm = new OF_VisitorBookBill();
+            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
             oFrm.ShowDialog();
         }
         /// <summary>
@@ -508,7 +509,7 @@ namespace DORRENOR
             if (grdMain.CurrentRow == null) return;
             ID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)Fun_GetCol("hmainid")].Value);
             if (ID == 0) return;
-            DAL.ClsKf_InceptEntOutBill aBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill aBill = new DAL.ClsOF_VisitorBookBill();
             if (aBill.CloseBill(ID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -531,7 +532,7 @@ namespace DORRENOR
             if (grdMain.CurrentRow == null) return;
             ID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)Fun_GetCol("hmainid")].Value);
             if (ID == 0) return;
-            DAL.ClsKf_InceptEntOutBill aBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill aBill = new DAL.ClsOF_VisitorBookBill();
             if (aBill.CancelClose(ID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -554,7 +555,7 @@ namespace DORRENOR
             if (grdMain.CurrentRow == null) return;
             ID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)Fun_GetCol("hmainid")].Value);
             if (ID == 0) return;
-            DAL.ClsKf_InceptEntOutBill aBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill aBill = new DAL.ClsOF_VisitorBookBill();
             if (aBill.Cancelltion(ID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -577,7 +578,7 @@ namespace DORRENOR
             if (grdMain.CurrentRow == null) return;
             ID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)Fun_GetCol("hmainid")].Value);
             if (ID == 0) return;
-            DAL.ClsKf_InceptEntOutBill aBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill aBill = new DAL.ClsOF_VisitorBookBill();
             if (aBill.AbandonCancelltion(ID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");

@@ -234,6 +234,7 @@ using System.Data;
 		private void xz_Click(object sender, EventArgs e)
 		{
 			this.oFrm = new OF_VisitorBookBill();
+			this.oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
 			this.oFrm.ShowDialog();
 		}
 		private void sc_Click(object sender, EventArgs e)
@@ -526,7 +527,7 @@ using System.Data;
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill obj = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill obj = new DAL.ClsOF_VisitorBookBill();
             if (obj.CloseBill(HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -555,7 +556,7 @@ using System.Data;
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill obj = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill obj = new DAL.ClsOF_VisitorBookBill();
             if (obj.CancelClose(HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -584,7 +585,7 @@ using System.Data;
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill obj = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill obj = new DAL.ClsOF_VisitorBookBill();
             if (obj.Cancelltion(HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -613,7 +614,7 @@ using System.Data;
             {
                 return;
             }
-            DAL.ClsKf_InceptEntOutBill obj = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_VisitorBookBill obj = new DAL.ClsOF_VisitorBookBill();
             if (obj.AbandonCancelltion(HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");

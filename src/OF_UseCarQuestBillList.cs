@@ -206,7 +206,9 @@ namespace DORRENOR
         {
 
             oFrm = new OF_UseCarQuestBill();
+            oFrm.BillStatus = ClsPub.Enum_BillStatus.bsAdd;
             oFrm.ShowDialog();
+            if (oFrm.BillChange) timer1.Enabled = true;
         }
 
         private void sc_Click(object sender, EventArgs e)
@@ -414,7 +416,7 @@ namespace DORRENOR
             lngID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_UseCarQuestBill oBill = new DAL.ClsOF_UseCarQuestBill();
             if (oBill.CloseBill(lngID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("关闭成功!", "提示");
@@ -436,7 +438,7 @@ namespace DORRENOR
             lngID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_UseCarQuestBill oBill = new DAL.ClsOF_UseCarQuestBill();
             if (oBill.CancelClose(lngID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反关闭成功!", "提示");
@@ -457,7 +459,7 @@ namespace DORRENOR
             lngID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_UseCarQuestBill oBill = new DAL.ClsOF_UseCarQuestBill();
             if (oBill.Cancelltion(lngID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("作废成功!", "提示");
@@ -477,7 +479,7 @@ namespace DORRENOR
             lngID = ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("hmainid")].Value);
             if (lngID == 0) return;
 
-            DAL.ClsKf_InceptEntOutBill oBill = new DAL.ClsKf_InceptEntOutBill();
+            DAL.ClsOF_UseCarQuestBill oBill = new DAL.ClsOF_UseCarQuestBill();
             if (oBill.AbandonCancelltion(lngID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("反作废成功!", "提示");
