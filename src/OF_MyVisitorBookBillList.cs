@@ -241,7 +241,6 @@ namespace DORRENOR
         private void xz_Click(object sender, System.EventArgs e)
         {
             oFrm = new OF_VisitorBookBill();
-            oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
             oFrm.ShowDialog();
         }
         /// <summary>

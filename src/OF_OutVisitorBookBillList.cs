@@ -234,7 +234,6 @@ using System.Data;
 		private void xz_Click(object sender, EventArgs e)
 		{
 			this.oFrm = new OF_VisitorBookBill();
-			this.oFrm.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillStatus_AddNew;
 			this.oFrm.ShowDialog();
 		}
 		private void sc_Click(object sender, EventArgs e)

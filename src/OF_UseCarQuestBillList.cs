@@ -206,9 +206,7 @@ namespace DORRENOR
         {
 
             oFrm = new OF_UseCarQuestBill();
-            oFrm.BillStatus = ClsPub.Enum_BillStatus.bsAdd;
             oFrm.ShowDialog();
-            if (oFrm.BillChange) timer1.Enabled = true;
         }
 
         private void sc_Click(object sender, EventArgs e)

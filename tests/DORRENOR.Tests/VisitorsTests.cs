@@ -17,21 +17,19 @@ namespace DORRENOR.Tests
             return new ClsCN().Query(sSql, oValues);
         }
 
-        /// <summary>A toolbar button or menu item of a form, clicked as the user does.</summary>
+        /// <summary>A button, toolbar button or menu item of a form, clicked as the user does.</summary>
         static void Click(Form oForm, string sItem)
         {
-            Ui.Run(() =>
+            // Mono's ToolStrip does not search a drop-down's items by name: a menu item is reached through its field
+            ToolStripMenuItem oMenu = oForm.GetType().GetField(sItem, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(oForm) as ToolStripMenuItem;
+            if (oMenu != null)
             {
-                object o = oForm.GetType().GetField(sItem, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(oForm);
-                if (o is ToolStripItem)
-                {
-                    ((ToolStripItem)o).PerformClick();
-                }
-                else
-                {
-                    ((Button)o).PerformClick();
-                }
-            });
+                Ui.Run(() => oMenu.PerformClick());
+            }
+            else
+            {
+                Ui.Click(oForm, sItem);
+            }
             Ui.Settle(100);
         }
 
@@ -69,11 +67,6 @@ namespace DORRENOR.Tests
             });
         }
 
-        static long NewEmployee(string sName)
-        {
-            return (long)Query("insert into Gy_Employee (HNumber, HName, HDeptID) values (@p0, @p0, 1) returning HItemID", sName).Rows[0][0];
-        }
-
         /// <summary>A visitor registration saved through its form, visiting the employee.</summary>
         static string SaveVisitor(string sVisitor, long lngEmpID)
         {
@@ -104,7 +97,7 @@ namespace DORRENOR.Tests
             long lngID = (long)Main("OF_VisitorPlanBillMain", "HInterID", sBillNo);
             Ui.Run(() => oBill.Close());
 
-            oBill = Ui.Open(() => { OF_VisitorPlanBill f = new OF_VisitorPlanBill(); f.BillOld.omodel.HInterID = lngID; return f; });
+            oBill = Ui.Open(() => { OF_VisitorPlanBill f = new OF_VisitorPlanBill { BillStatus = ClsPub.Enum_BillStatus.OStatus_View }; f.BillOld.omodel.HInterID = lngID; return f; });
             Assert.Equal("来访团", Ui.Find<TextBox>(oBill, "txtHCusName").Text);
             Assert.Equal("参观车间", Ui.Get(() => Ui.Find<DataGridView>(oBill, "grdMain").Rows[0].Cells[OF_VisitorPlanBill.HNoteCol].Value));
             Click(oBill, "xg");
@@ -132,7 +125,7 @@ namespace DORRENOR.Tests
             long lngID = (long)Main("OF_VisitorBookBillMain", "HInterID", sBillNo);
             Assert.Equal(1, Query("select * from OF_VisitorBookBillSub2 where HInterID=@p0 and HCardName='赵六'", lngID).Rows.Count);
 
-            OF_VisitorBookBill oBill = Ui.Open(() => { OF_VisitorBookBill f = new OF_VisitorBookBill(); f.BillOld.omodel.HInterID = lngID; return f; });
+            OF_VisitorBookBill oBill = Ui.Open(() => { OF_VisitorBookBill f = new OF_VisitorBookBill { BillStatus = ClsPub.Enum_BillStatus.BillStatus_Browse }; f.BillOld.omodel.HInterID = lngID; return f; });
             Assert.Equal("赵六", Ui.Find<TextBox>(oBill, "txtHName").Text);
             Assert.Equal("张三", Ui.Find<TextBox>(oBill, "txtHEmpID").Text);
             Assert.Equal("赵六", Ui.Get(() => Ui.Find<DataGridView>(oBill, "grdSub2").Rows[0].Cells[OF_VisitorBookBill.HCardNameCol2].Value));
@@ -157,20 +150,28 @@ namespace DORRENOR.Tests
         [Fact]
         public void MyVisitorsListsTheOperatorsVisitorsAndSignsOne()
         {
-            string sMine = SaveVisitor("孙七", NewEmployee("admin"));
+            string sMine = SaveVisitor("孙七", 1);
             string sOther = SaveVisitor("周八", 2);
-            OF_MyVisitorBookBillList oList = Ui.Open(() => new OF_MyVisitorBookBillList());
-            Click(oList, "btnOK");
-            DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
-            string[] sBills = Ui.Get(() => oGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单据号"].Value.ToString()).ToArray());
-            Assert.Contains(sMine, sBills);
-            Assert.DoesNotContain(sOther, sBills);
+            ClsPub.CurUserName = "张三";
+            try
+            {
+                OF_MyVisitorBookBillList oList = Ui.Open(() => new OF_MyVisitorBookBillList());
+                Click(oList, "btnOK");
+                DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+                string[] sBills = Ui.Get(() => oGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单据号"].Value.ToString()).ToArray());
+                Assert.Contains(sMine, sBills);
+                Assert.DoesNotContain(sOther, sBills);
 
-            Select(oGrid, "单据号", sMine);
-            Click(oList, "qz");
-            Assert.Equal("签字确认成功！", Ui.LastMessage());
-            Assert.Equal("admin", Main("OF_VisitorBookBillMain", "HSignMan", sMine));
-            Ui.Run(() => oList.Close());
+                Select(oGrid, "单据号", sMine);
+                Click(oList, "qz");
+                Assert.Equal("签字确认成功！", Ui.LastMessage());
+                Assert.Equal("张三", Main("OF_VisitorBookBillMain", "HSignMan", sMine));
+                Ui.Run(() => oList.Close());
+            }
+            finally
+            {
+                ClsPub.CurUserName = "admin";
+            }
         }
 
         [Fact]
@@ -196,7 +197,7 @@ namespace DORRENOR.Tests
             DAL.ClsOF_VisitorBookBill oDal = new DAL.ClsOF_VisitorBookBill();
             oDal.SignBill(lngID, ref ClsPub.sExeReturnInfo);
             oDal.CusOutBill(lngID, ref ClsPub.sExeReturnInfo);
-            OF_VisitorBookBill oBill = Ui.Open(() => { OF_VisitorBookBill f = new OF_VisitorBookBill(); f.BillOld.omodel.HInterID = lngID; return f; });
+            OF_VisitorBookBill oBill = Ui.Open(() => { OF_VisitorBookBill f = new OF_VisitorBookBill { BillStatus = ClsPub.Enum_BillStatus.BillStatus_Browse }; f.BillOld.omodel.HInterID = lngID; return f; });
             Click(oBill, "xg");
             Set(oBill, "txtHReason", "送货");
             Click(oBill, "bc");
@@ -221,7 +222,7 @@ namespace DORRENOR.Tests
             long lngID = (long)Main("OF_ReceiveExpressBillMain", "HInterID", sBillNo);
             Ui.Run(() => oBill.Close());
 
-            oBill = Ui.Open(() => { OF_ReceiveExpressBill f = new OF_ReceiveExpressBill(); f.BillOld.omodel.HInterID = lngID; return f; });
+            oBill = Ui.Open(() => { OF_ReceiveExpressBill f = new OF_ReceiveExpressBill { BillStatus = ClsPub.Enum_BillStatus.BillStatus_Query }; f.BillOld.omodel.HInterID = lngID; return f; });
             Assert.Equal("顺丰速运", Ui.Find<TextBox>(oBill, "txtHCompID").Text);
             Assert.Equal("寄件人", Ui.Find<TextBox>(oBill, "txtHSenderName").Text);
             Assert.Equal("合同", Ui.Get(() => Ui.Find<DataGridView>(oBill, "grdMain").Rows[0].Cells[OF_ReceiveExpressBill.HItemNameCol].Value));
@@ -272,7 +273,7 @@ namespace DORRENOR.Tests
         [Fact]
         public void CarRequestIsAddedFromItsListAndItsMileageRecorded()
         {
-            long lngEmpID = NewEmployee("司机甲");
+            long lngEmpID = 3;
             OF_UseCarQuestBillList oList = Ui.Open(() => new OF_UseCarQuestBillList());
             Ui.OnModal = f =>
             {
@@ -283,7 +284,7 @@ namespace DORRENOR.Tests
                 }
                 oBill.Tag = "filled";
                 Control oEmp = oBill.Controls.Find("txtHEmpID", true)[0];
-                oEmp.Text = "司机甲";
+                oEmp.Text = "王五";
                 oEmp.Tag = lngEmpID;
                 // saved after this answer returns, so that the saved message is answered in its turn
                 oBill.BeginInvoke((MethodInvoker)(() =>
@@ -305,7 +306,7 @@ namespace DORRENOR.Tests
             DataTable oBills = Query("select HInterID from OF_UseCarQuestBillMain where HEmpID=@p0", lngEmpID);
             Assert.Equal(1, oBills.Rows.Count);
 
-            Set(oList, "txtHEmpName", "司机甲");
+            Set(oList, "txtHEmpName", "王五");
             Click(oList, "btnOK");
             DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
             Select(oGrid, "hmainid", oBills.Rows[0][0]);
