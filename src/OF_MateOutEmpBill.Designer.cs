@@ -84,6 +84,7 @@ namespace DORRENOR
             this.cmdHDeptID = new System.Windows.Forms.Button();
             this.label5 = new System.Windows.Forms.Label();
             this.txtHWHID = new System.Windows.Forms.TextBox();
+            this.cmbSourceBillType = new System.Windows.Forms.ComboBox();
             this.txtHRemark = new System.Windows.Forms.TextBox();
             this.label20 = new System.Windows.Forms.Label();
             this.txtHManagerID = new System.Windows.Forms.TextBox();
