@@ -153,9 +153,16 @@ namespace DORRENOR.Tests
             Assert.Equal(1L, oRow["HEmpID"]);
             Assert.Equal(1L, oRow["HDeptID"]);
             Assert.Equal(3.5, oRow["HWeight"]);
+            Press(oForm, "xz");
+            string sSecond = Text(oForm, "txtHBillNo");
+            Pick("李四", () => Press(oForm, "cmdHEmpID"));
+            Pick("生产部", () => Press(oForm, "cmdHDeptID"));
+            Press(oForm, "bc");
 
             Form oAgain = OpenNew("物品放行单");
             Press(oAgain, "mz");
+            Assert.Equal(sSecond, Text(oAgain, "txtHBillNo"));
+            Press(oAgain, "syz");
             Assert.Equal(sBillNo, Text(oAgain, "txtHBillNo"));
             Assert.Equal("张三", Text(oAgain, "txtHEmpID"));
             Assert.Equal("行政部", Text(oAgain, "txtHDeptID"));
@@ -261,6 +268,38 @@ namespace DORRENOR.Tests
             Press(oAgain, "bc");
             Assert.Equal("补领", Query("select HExplanation from OF_MateOutEmpBillMain where HBillNo=@p0", sBillNo).Rows[0][0]);
             StatusCycle(oAgain, "OF_MateOutEmpBillMain", sBillNo);
+        }
+    
+        [Theory]
+        [InlineData("物品放行单", "OF_GoodsPassBillMain", "", "申请人没有选择！")]
+        [InlineData("物品放行单", "OF_GoodsPassBillMain", "cmdHEmpID", "部门没有选择！")]
+        [InlineData("工伤记录单", "OF_WorkInjuryBillMain", "", "职员没有选择！")]
+        [InlineData("工伤记录单", "OF_WorkInjuryBillMain", "cmdHEmpID", "工种没有选择！")]
+        [InlineData("物品移交单", "OF_MateMoveEmpBillMain", "", "原部门没有选择！")]
+        [InlineData("物品领用单", "OF_MateOutEmpBillMain", "", "领用人没有选择！")]
+        [InlineData("物品领用单", "OF_MateOutEmpBillMain", "cmdHEmpID", "仓库没有选择！")]
+        public void BillWithoutItsRequiredFieldsIsRefusedWithTheFormsMessage(string sCaption, string sTable, string sPicked, string sMessage)
+        {
+            long lCount = (long)Query("select count(*) from " + sTable).Rows[0][0];
+            Form oForm = OpenNew(sCaption);
+            if (sPicked != "")
+            {
+                Pick("张三", () => Press(oForm, sPicked));
+            }
+            Press(oForm, "bc");
+            Assert.Equal(sMessage, Ui.LastMessage());
+            Assert.Equal(lCount, Query("select count(*) from " + sTable).Rows[0][0]);
+        }
+
+        /// <summary>红字 on a new material issue starts a new red bill, whose entries come from source bills and cannot be typed.</summary>
+        [Fact]
+        public void RedOnANewMaterialIssueStartsARedBill()
+        {
+            Form oForm = OpenNew("物品领用单");
+            Press(oForm, "redblue");
+            Assert.Equal("单据尚未保存,确定要更换红蓝字?", Ui.LastMessage());
+            Assert.True(Ui.Get(() => ((ToolStripButton)Field(oForm, "redblue")).Checked));
+            Assert.True(Ui.Get(() => Ui.Find<DataGridView>(oForm, "grdMain").ReadOnly));
         }
     }
 }
