@@ -139,10 +139,11 @@ namespace DBUtility
 
         #region 单据表体
 
-        /// <summary>表体初始化前：清空上一张单据的行，列不排序，不自动加行，列按序号命名(表格布局按列名保存)</summary>
+        /// <summary>表体初始化前：清空上一张单据的行，可录入(哪格锁定由表单的 CellBeginEdit 经 AllowEdit 判断)，列不排序，不自动加行，列按序号命名(表格布局按列名保存)</summary>
         public static void initGridFst(DataGridView oGrd, string sKey)
         {
             oGrd.Rows.Clear();
+            oGrd.ReadOnly = false;
             oGrd.AllowUserToAddRows = false;
             oGrd.AllowUserToDeleteRows = false;
             oGrd.SelectionMode = DataGridViewSelectionMode.CellSelect;

@@ -46,9 +46,17 @@ namespace DORRENOR.Tests
             });
         }
 
+        /// <summary>Types a value into an entry cell, as the user does.</summary>
         static void Cell(Form oForm, string sGrid, int iRow, int iCol, object oValue)
         {
-            Ui.Run(() => Ui.Find<DataGridView>(oForm, sGrid).Rows[iRow].Cells[iCol].Value = oValue);
+            Ui.Run(() =>
+            {
+                DataGridView oGrid = oForm.Controls.Find(sGrid, true).OfType<DataGridView>().First();
+                oGrid.CurrentCell = oGrid.Rows[iRow].Cells[iCol];
+                Assert.True(oGrid.BeginEdit(true), "the cell takes no input");
+                oGrid.EditingControl.Text = oValue.ToString();
+                oGrid.EndEdit();
+            });
         }
 
         static object Main(string sTable, string sColumn, string sBillNo)
