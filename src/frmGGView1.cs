@@ -205,11 +205,11 @@ namespace DORRENOR
             }
             this.txtManager.Text = DS.Tables[0].Rows[0]["manager"].ToString();
             this.dtpDate.Text  =Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["workdate"].ToString()).ToShortDateString();
-            this.dtpTime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["workdate"].ToString()).ToShortTimeString();
+            this.dtpTime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["workdate"].ToString()).ToLongTimeString();
             this.dtpHEDate.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["hedate"].ToString()).ToShortDateString();
-            this.dtpHETime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["hedate"].ToString()).ToShortTimeString();
+            this.dtpHETime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["hedate"].ToString()).ToLongTimeString();
             this.dtpsdate.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["sDate"].ToString()).ToShortDateString();
-            this.dtpsTime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["sDate"].ToString()).ToShortTimeString();
+            this.dtpsTime.Text = Pub_Class.ClsPub.isDate(DS.Tables[0].Rows[0]["sDate"].ToString()).ToLongTimeString();
             this.txtContext.Text = DS.Tables[0].Rows[0]["context"].ToString();
             this.txtAddr.Text = DS.Tables[0].Rows[0]["addr"].ToString();
             this.txtHNoteMan.Text = DS.Tables[0].Rows[0]["hnoteman"].ToString();

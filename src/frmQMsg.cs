@@ -140,6 +140,9 @@ namespace DORRENOR
 
         private void grdMain_DoubleClick(object sender, EventArgs e)
         {
+            if (grdMain.CurrentRow == null) { return; }
+            CurNode = new TreeNode(ClsPub.isStrNull(grdMain.CurrentRow.Cells[czymcCol].Value));
+            treeView1_MouseDoubleClick(sender, null);
         }
 
         private void label3_Click(object sender, EventArgs e)

@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using SQLHelper;
 using BLL;
 using Pub_Class;  
-using Pub_Control;    
 
 namespace DORRENOR
 {

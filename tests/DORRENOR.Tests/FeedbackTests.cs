@@ -56,6 +56,16 @@ namespace DORRENOR.Tests
             return Ui.Get(() => oGrid.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[sColumn].Value?.ToString(), oValue.ToString())).Index);
         }
 
+        /// <summary>Opens a list, finds the row whose column holds the value and double-clicks it: the view it opens.</summary>
+        static T OpenFromList<T>(Func<Form> fList, string sColumn, long lID) where T : Form
+        {
+            Form oList = Ui.Open(fList);
+            DataGridView oGrid = Ui.Get(() => oList.Controls.OfType<Control>().SelectMany(c => new[] { c }).OfType<DataGridView>().First(g => g.Name.ToLower() == "grdmain"));
+            DoubleClick(oGrid, RowOf(oGrid, sColumn, lID));
+            Ui.Run(() => oList.Close());
+            return Last<T>();
+        }
+
         [Fact]
         public void FeedbackIsSentListedReadAnsweredAndClosed()
         {
@@ -108,6 +118,86 @@ namespace DORRENOR.Tests
             });
             Assert.Equal("来料异常", Query("select HName from Gy_ErrType where HNumber='09'").Rows[0][0]);
             Ui.Run(() => { oTypes.Close(); oList.Close(); });
+        }
+
+        [Fact]
+        public void AnnouncementIsPublishedListedReadAndEdited()
+        {
+            frmGG3 oGG = Ui.Open(() => new frmGG3());
+            Set(oGG, "txtTM", "GG3 subject");
+            Set(oGG, "txtEmp", "guest");
+            Click(oGG, "cmdSend");
+            long lID = (long)Query("select id from oa_gg3 where tm='GG3 subject'").Rows[0][0];
+
+            As("guest", () =>
+            {
+                frmGGView3 oView = OpenFromList<frmGGView3>(() => new frmGGList3(), "id", lID);
+                Assert.Equal("已有 1 人阅读", Ui.Get(() => oView.lblNum.Text));
+                Assert.False(Ui.Get(() => oView.cmdSave.Visible));
+                Assert.Equal(1, Query("select isread from oa_gg3sub where mainid=@p0 and roperator='guest'", lID).Rows[0][0]);
+            });
+            frmGGView3 oEdit = OpenFromList<frmGGView3>(() => new frmGGList3(), "id", lID);
+            Assert.Equal("已有 2 人阅读", Ui.Get(() => oEdit.lblNum.Text));
+            Ui.Run(() => { oEdit.txtTM.Text = "GG3 changed"; oEdit.cmdSave.PerformClick(); });
+            Assert.Equal("GG3 changed", Query("select tm from oa_gg3 where id=@p0", lID).Rows[0][0]);
+        }
+
+        /// <summary>Meeting notices and administrative announcements: no screen publishes them, so the test does.</summary>
+        [Fact]
+        public void MeetingNoticeIsListedAndRead()
+        {
+            new ClsCN().Execute("insert into oa_gg1 (id,mainid,operator,maker,context,workdate,hedate,sdate,opdate) values (9001,9001,'admin','admin','GG1 subject',now(),now(),now(),now())");
+            Form oView = OpenFromList<frmGGView1>(() => new frmGGList1(), "id", 9001);
+            Assert.Equal("GG1 subject", Ui.Find<TextBox>(oView, "txtContext").Text);
+            Assert.Equal("1", Ui.Find<TextBox>(oView, "lblNum").Text);
+            Ui.Run(() => oView.Close());
+        }
+
+        [Fact]
+        public void AdministrativeAnnouncementIsListedAndRead()
+        {
+            new ClsCN().Execute("insert into oa_gg2 (id,mainid,operator,maker,tm,opdate) values (9002,9002,'admin','admin','GG2 subject',now())");
+            Form oView = OpenFromList<frmGGView2>(() => new frmGGList2(), "id", 9002);
+            Assert.Equal("GG2 subject", Ui.Find<TextBox>(oView, "txtTM").Text);
+            Assert.Equal("admin", Ui.Find<TextBox>(oView, "txtEmp").Text);
+            Ui.Run(() => oView.Close());
+        }
+
+        [Fact]
+        public void ForumTopicIsListedAndOpened()
+        {
+            new ClsCN().Execute("insert into oa_ltmain (operator,context,description,opdate) values ('guest','LT subject','LT text',now())");
+            long lID = (long)Query("select id from oa_ltmain where context='LT subject'").Rows[0][0];
+            frmLTView oView = OpenFromList<frmLTView>(() => new frmLTList(), "hid", lID);
+            Assert.Equal("LT text", Ui.Get(() => oView.txtDesc.Text));
+            Ui.Run(() => oView.Close());
+        }
+
+        [Fact]
+        public void OnlineOperatorsAreCountedAndAChatReachesTheOther()
+        {
+            new ClsCN().Execute("update gy_czygl set logintime=case when czymc='admin' then getdate() end");
+            frmQMsg oQMsg = Ui.Open(() => new frmQMsg());
+            Assert.Equal("1", Ui.Find<Label>(oQMsg, "txtlblQty").Text);
+            DataGridView oUsers = Ui.Find<DataGridView>(oQMsg, "grdMain");
+            DoubleClick(oUsers, Ui.Get(() => oUsers.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[frmQMsg.czymcCol].Value == "guest").Index));
+            frmSMsg oSend = Last<frmSMsg>();
+            Click(oSend, "button3");
+            Assert.Equal("请填写回复内容！", Ui.LastMessage());
+            Set(oSend, "txtMsg", "hello guest");
+            Click(oSend, "button3");
+
+            As("guest", () =>
+            {
+                frmSMsg oReceive = Ui.Open(() => new frmSMsg { fromoperator = "guest", tooperator = "admin" });
+                Assert.Equal("hello guest", Ui.Get(() => Ui.Find<DataGridView>(oReceive, "grdmain").Rows[0].Cells["内容"].Value));
+                Click(oReceive, "button1");
+                Ui.Settle();
+                QMsgList oHistory = Last<QMsgList>();
+                Assert.Equal("admin", Ui.Get(() => Ui.Find<DataGridView>(oHistory, "grdmain").Rows[0].Cells["用户"].Value));
+                Ui.Run(() => { oHistory.Close(); oReceive.Close(); });
+            });
+            Ui.Run(() => { oSend.Close(); oQMsg.Close(); });
         }
 
         [Fact]
