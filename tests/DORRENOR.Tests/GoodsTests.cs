@@ -21,12 +21,13 @@ namespace DORRENOR.Tests
             return oForm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(oForm);
         }
 
-        /// <summary>A toolbar button, menu item or button of the form, clicked as the user does it.</summary>
+        /// <summary>A toolbar button, menu item or button of the form, clicked as the user does it: only when it is enabled.</summary>
         static void Press(Form oForm, string sName)
         {
+            object o = Field(oForm, sName);
+            Assert.True(Ui.Get(() => o is ToolStripItem ? ((ToolStripItem)o).Enabled : ((Button)o).Enabled), sName + " is enabled");
             Ui.Run(() =>
             {
-                object o = Field(oForm, sName);
                 if (o is ToolStripItem)
                 {
                     ((ToolStripItem)o).PerformClick();
@@ -96,16 +97,22 @@ namespace DORRENOR.Tests
             return Ui.Get(() => Ui.Find<DataGridView>(oForm, "grdMain").Rows[iRow].Cells[iCol].Value);
         }
 
-        /// <summary>Opens a bill form from the main window, in a new bill.</summary>
+        /// <summary>Opens a bill form from the main window: it starts a new bill.</summary>
         static Form OpenNew(string sCaption)
         {
             FrmMain oMain = Ui.Get(() => new FrmMain());
             Form oForm = Ui.Get(() => oMain.OpenScreen(sCaption));
             Ui.Settle();
-            if (!Ui.Get(() => ((ToolStripItem)Field(oForm, "bc")).Enabled))
-            {
-                Press(oForm, "xz");
-            }
+            return oForm;
+        }
+
+        /// <summary>Opens a bill form from the main window and gives up its new bill, which shows the first bill; then the last one.</summary>
+        static Form OpenLast(string sCaption)
+        {
+            Form oForm = OpenNew(sCaption);
+            Press(oForm, "fq");
+            Assert.Equal("单据尚未保存,是否放弃？", Ui.LastMessage());
+            Press(oForm, "mz");
             return oForm;
         }
 
@@ -159,8 +166,7 @@ namespace DORRENOR.Tests
             Pick("生产部", () => Press(oForm, "cmdHDeptID"));
             Press(oForm, "bc");
 
-            Form oAgain = OpenNew("物品放行单");
-            Press(oAgain, "mz");
+            Form oAgain = OpenLast("物品放行单");
             Assert.Equal(sSecond, Text(oAgain, "txtHBillNo"));
             Press(oAgain, "syz");
             Assert.Equal(sBillNo, Text(oAgain, "txtHBillNo"));
@@ -191,8 +197,7 @@ namespace DORRENOR.Tests
             Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
             Assert.Equal(2L, Query("select HWorkTypeID from OF_WorkInjuryBillMain where HBillNo=@p0", sBillNo).Rows[0][0]);
 
-            Form oAgain = OpenNew("工伤记录单");
-            Press(oAgain, "mz");
+            Form oAgain = OpenLast("工伤记录单");
             Assert.Equal("李四", Text(oAgain, "txtHEmpID"));
             Assert.Equal("电工", Text(oAgain, "txtHWorkTypeID"));
             Assert.Equal("二级", Text(oAgain, "cmbHInjuryLev"));
@@ -225,8 +230,7 @@ namespace DORRENOR.Tests
             Assert.Equal(2L, oSub["HMaterID"]);
             Assert.Equal(5.0, oSub["HQty"]);
 
-            Form oAgain = OpenNew("物品移交单");
-            Press(oAgain, "mz");
+            Form oAgain = OpenLast("物品移交单");
             Assert.Equal("生产部", Text(oAgain, "txtHOldDeptID"));
             Assert.Equal("王五", Text(oAgain, "txtHKeeperID"));
             Assert.Equal("M002", Cell(oAgain, 0, OF_MateMoveEmpBill.HMaterNumberCol));
@@ -258,8 +262,7 @@ namespace DORRENOR.Tests
             Assert.Equal(2L, oSub["HWHID"]);
             Assert.Equal(2L, oSub["HSPID"]);
 
-            Form oAgain = OpenNew("物品领用单");
-            Press(oAgain, "mz");
+            Form oAgain = OpenLast("物品领用单");
             Assert.Equal("行政仓", Text(oAgain, "txtHWHID"));
             Assert.Equal("工作服", Cell(oAgain, 0, OF_MateOutEmpBill.HMaterNameCol));
             Assert.Equal("B区", Cell(oAgain, 0, OF_MateOutEmpBill.HSPNameCol));
