@@ -308,5 +308,38 @@ namespace DORRENOR.Tests
                 new[] { Emp("txtHEmpID", "李四"), new Input("txtHContext", "新厂开工"), new Input("txtHDescription", "全文"), new Input("txtHRemark", "备注") },
                 null, null, true, true);
         }
+
+        [Fact]
+        public void PersonalMessageReachesTheReceiversMessageBox()
+        {
+            OA_EmpMinMessage oForm = Ui.Open(() => new OA_EmpMinMessage());
+            Ui.Run(() =>
+            {
+                Ui.Find<Control>(oForm, "txtHSendMan").Text = "admin";
+                Ui.Find<Control>(oForm, "txtHReceiveMan").Text = "guest";
+                Ui.Find<Control>(oForm, "txtHDescription").Text = "下午三点开会";
+            });
+            Assert.Equal("单据存盘完毕!", Click(oForm, "bc"));
+            Ui.Run(() => oForm.Close());
+
+            OA_MinMsgBox oBox = Ui.Open(() => new OA_MinMsgBox());
+            Assert.Equal("", Ui.Get(() => oBox.lblMessage.Text));
+            Ui.Run(() => oBox.Close());
+            ClsPub.CurUserName = "guest";
+            try
+            {
+                oBox = Ui.Open(() => new OA_MinMsgBox());
+                Assert.Equal("下午三点开会", Ui.Get(() => oBox.lblMessage.Text));
+                Assert.Equal("发送人：admin", Ui.Get(() => oBox.lblMan.Text));
+                Ui.Run(() => oBox.Close());
+                oBox = Ui.Open(() => new OA_MinMsgBox());
+                Assert.Equal("", Ui.Get(() => oBox.lblMessage.Text));
+                Ui.Run(() => oBox.Close());
+            }
+            finally
+            {
+                ClsPub.CurUserName = "admin";
+            }
+        }
     }
 }
