@@ -7,8 +7,9 @@ using SQLHelper;
 namespace DORRENOR
 {
     /// <summary>
-    /// The main window: opens, by its caption, each screen that no other screen opens, and keeps the
-    /// operator's login time current (frmQMsg shows operators seen in the last five minutes as online).
+    /// The main window: opens, by its caption, each screen that no other screen opens, keeps the
+    /// operator's login time current (frmQMsg shows operators seen in the last five minutes as online)
+    /// and pops up the operator's unread personal messages in OA_MinMsgBox.
     /// </summary>
     public class FrmMain : Form
     {
@@ -77,9 +78,24 @@ namespace DORRENOR
             lstScreens.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) OpenScreen((string)lstScreens.SelectedItem); };
             Controls.Add(lstScreens);
             tmrLogin.Interval = 60000;
-            tmrLogin.Tick += (s, e) => Login();
+            tmrLogin.Tick += (s, e) => { Login(); ShowMessage(); };
             tmrLogin.Start();
             Login();
+            ShowMessage();
+        }
+
+        void ShowMessage()
+        {
+            OA_MinMsgBox oBox = new OA_MinMsgBox();
+            oBox.init();
+            if (oBox.MsgID != 0)
+            {
+                oBox.Show();
+            }
+            else
+            {
+                oBox.Dispose();
+            }
         }
 
         void Login()

@@ -328,13 +328,15 @@ namespace DORRENOR.Tests
             ClsPub.CurUserName = "guest";
             try
             {
-                oBox = Ui.Open(() => new OA_MinMsgBox());
+                // the main window pops up the receiver's unread message, once
+                FrmMain oMain = Ui.Open(() => new FrmMain());
+                oBox = Ui.Get(() => Application.OpenForms.OfType<OA_MinMsgBox>().Single());
                 Assert.Equal("下午三点开会", Ui.Get(() => oBox.lblMessage.Text));
                 Assert.Equal("发送人：admin", Ui.Get(() => oBox.lblMan.Text));
-                Ui.Run(() => oBox.Close());
-                oBox = Ui.Open(() => new OA_MinMsgBox());
-                Assert.Equal("", Ui.Get(() => oBox.lblMessage.Text));
-                Ui.Run(() => oBox.Close());
+                Ui.Run(() => { oBox.Close(); oMain.Close(); });
+                oMain = Ui.Open(() => new FrmMain());
+                Assert.Empty(Ui.Get(() => Application.OpenForms.OfType<OA_MinMsgBox>().ToList()));
+                Ui.Run(() => oMain.Close());
             }
             finally
             {
