@@ -38,7 +38,7 @@ namespace DORRENOR
             Controls.Add(new Label { Text = "已阅人员", Left = 20, Top = 338, Width = 60 });
             txtEmp.SetBounds(90, 335, 530, 21);
             grdFJ.SetBounds(20, 365, 600, 110);
-            grdFJ.DoubleClick += (s, e) => OpenFile();
+            grdFJ.DoubleClick += (s, e) => OpenFile(grdFJ);
             cmdSave.SetBounds(440, 485, 80, 25);
             cmdSave.Click += (s, e) => Sub_Save();
             cmdCancel.SetBounds(540, 485, 80, 25);
@@ -80,7 +80,8 @@ namespace DORRENOR
             Close();
         }
 
-        void OpenFile()
+        /// <summary>Writes the attachment double-clicked in a grid (columns fitemid, 文件名称) to the a folder and opens it.</summary>
+        public static void OpenFile(DataGridView grdFJ)
         {
             if (grdFJ.CurrentRow == null)
             {

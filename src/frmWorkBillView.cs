@@ -1,6 +1,5 @@
 using System.Data;
 using System.Windows.Forms;
-using BLL;
 using Pub_Class;
 using SQLHelper;
 
@@ -42,7 +41,7 @@ namespace DORRENOR
             txtDesc.SetBounds(20, 130, 640, 150);
             grdMain.SetBounds(20, 290, 640, 130);
             grdFJ.SetBounds(20, 430, 640, 70);
-            grdFJ.DoubleClick += (s, e) => OpenFile();
+            grdFJ.DoubleClick += (s, e) => frmGGView3.OpenFile(grdFJ);
             txtContext_New.SetBounds(20, 510, 640, 60);
             cmdSend.SetBounds(480, 585, 80, 25);
             cmdSend.Click += (s, e) => Sub_Reply();
@@ -90,21 +89,6 @@ namespace DORRENOR
             oCn.Execute("insert into oa_workbillsub2 (mainid,subid,roperator,isread,isknow) select @p0,coalesce(max(subid),0)+1,@p1,0,0 from oa_workbillsub2 where mainid=@p0", ID, txtOperator.Text);
             txtContext_New.Text = "";
             Display();
-        }
-
-        void OpenFile()
-        {
-            if (grdFJ.CurrentRow == null)
-            {
-                return;
-            }
-            string sLocalFile = ClsPub.AppPath + "\\a\\" + System.IO.Path.GetFileName(ClsPub.isStrNull(grdFJ.CurrentRow.Cells["文件名称"].Value));
-            if (!new ClsXt_FileCtrl().WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.CurrentRow.Cells["fitemid"].Value), new ClsCNK3()))
-            {
-                MessageBox.Show("读取文件时失败!");
-                return;
-            }
-            System.Diagnostics.Process.Start(sLocalFile);
         }
     }
 }

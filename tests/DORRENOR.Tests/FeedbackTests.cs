@@ -18,11 +18,6 @@ namespace DORRENOR.Tests
             return new ClsCN().Query(sSql, oValues);
         }
 
-        static void Click(Form oForm, string sButton)
-        {
-            Ui.Run(() => Ui.Find<Button>(oForm, sButton).PerformClick());
-        }
-
         static void Set(Form oForm, string sControl, string sText)
         {
             Ui.Run(() => Ui.Find<Control>(oForm, sControl).Text = sText);
@@ -60,7 +55,7 @@ namespace DORRENOR.Tests
         static T OpenFromList<T>(Func<Form> fList, string sColumn, long lID) where T : Form
         {
             Form oList = Ui.Open(fList);
-            DataGridView oGrid = Ui.Get(() => oList.Controls.OfType<Control>().SelectMany(c => new[] { c }).OfType<DataGridView>().First(g => g.Name.ToLower() == "grdmain"));
+            DataGridView oGrid = Ui.Get(() => (DataGridView)oList.Controls.Find("grdMain", true).Concat(oList.Controls.Find("grdmain", true)).First());
             DoubleClick(oGrid, RowOf(oGrid, sColumn, lID));
             Ui.Run(() => oList.Close());
             return Last<T>();
@@ -75,7 +70,7 @@ namespace DORRENOR.Tests
             Set(oFK, "txtHContext", "FK subject");
             Set(oFK, "txtHReceiveMan", "guest");
             Ui.Run(() => Ui.Find<DataGridView>(oFK, "grdMain").Rows.Add("fk_attach.txt", sFile, "admin"));
-            Click(oFK, "cmdSend");
+            Ui.Click(oFK, "cmdSend");
             long lID = (long)Query("select id from oa_fkmain where context='FK subject'").Rows[0][0];
 
             As("guest", () =>
@@ -88,9 +83,9 @@ namespace DORRENOR.Tests
                 Assert.Equal(1, Query("select isread from oa_fkmain where id=@p0", lID).Rows[0][0]);
 
                 Set(oView, "txtContext_New", "FK answer");
-                Click(oView, "cmdSend");
+                Ui.Click(oView, "cmdSend");
                 Set(oView, "txtContext_New", "FK closed");
-                Click(oView, "button3");
+                Ui.Click(oView, "button3");
                 DataRow oRow = Query("select isback,isend from oa_fkmain where id=@p0", lID).Rows[0];
                 Assert.Equal(1, oRow["isback"]);
                 Assert.Equal(1, oRow["isend"]);
@@ -108,7 +103,7 @@ namespace DORRENOR.Tests
         public void ErrorTypeIsAddedFromTheFeedbackList()
         {
             frmFKList oList = Ui.Open(() => new frmFKList());
-            Ui.Run(() => ((ToolStrip)oList.Controls.Find("Tool", true)[0]).Items["yl"].PerformClick());
+            Ui.Click(oList, "yl");
             Ui.Settle();
             BaseSet.Gy_ErrType oTypes = Last<BaseSet.Gy_ErrType>();
             Ui.Run(() =>
@@ -126,7 +121,7 @@ namespace DORRENOR.Tests
             frmGG3 oGG = Ui.Open(() => new frmGG3());
             Set(oGG, "txtTM", "GG3 subject");
             Set(oGG, "txtEmp", "guest");
-            Click(oGG, "cmdSend");
+            Ui.Click(oGG, "cmdSend");
             long lID = (long)Query("select id from oa_gg3 where tm='GG3 subject'").Rows[0][0];
 
             As("guest", () =>
@@ -182,16 +177,16 @@ namespace DORRENOR.Tests
             DataGridView oUsers = Ui.Find<DataGridView>(oQMsg, "grdMain");
             DoubleClick(oUsers, Ui.Get(() => oUsers.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[frmQMsg.czymcCol].Value == "guest").Index));
             frmSMsg oSend = Last<frmSMsg>();
-            Click(oSend, "button3");
+            Ui.Click(oSend, "button3");
             Assert.Equal("请填写回复内容！", Ui.LastMessage());
             Set(oSend, "txtMsg", "hello guest");
-            Click(oSend, "button3");
+            Ui.Click(oSend, "button3");
 
             As("guest", () =>
             {
                 frmSMsg oReceive = Ui.Open(() => new frmSMsg { fromoperator = "guest", tooperator = "admin" });
                 Assert.Equal("hello guest", Ui.Get(() => Ui.Find<DataGridView>(oReceive, "grdmain").Rows[0].Cells["内容"].Value));
-                Click(oReceive, "button1");
+                Ui.Click(oReceive, "button1");
                 Ui.Settle();
                 QMsgList oHistory = Last<QMsgList>();
                 Assert.Equal("admin", Ui.Get(() => Ui.Find<DataGridView>(oHistory, "grdmain").Rows[0].Cells["用户"].Value));
@@ -201,12 +196,16 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
-        public void FeedbackWithoutSubjectIsRefused()
+        public void FeedbackWithoutSubjectIsRefusedAndWithoutReceiverAsked()
         {
             frmFK oFK = Ui.Open(() => new frmFK());
-            Click(oFK, "cmdSend");
+            Ui.Click(oFK, "cmdSend");
             Assert.Equal("请录入主题", Ui.LastMessage());
-            Ui.Run(() => oFK.Close());
+            Assert.Empty(Query("select id from oa_fkmain where context=''").Rows);
+            Set(oFK, "txtHContext", "FK nobody");
+            Ui.Click(oFK, "cmdSend");
+            Assert.Equal("接受人尽量不要为空？是否确认要使用空接受人？", Ui.LastMessage());
+            Assert.Equal("", Query("select roperator from oa_fkmain where context='FK nobody'").Rows[0][0]);
         }
 
         [Fact]
@@ -215,7 +214,7 @@ namespace DORRENOR.Tests
             frmWorkBill oBill = Ui.Open(() => new frmWorkBill());
             Set(oBill, "txtContext", "WB subject");
             Set(oBill, "txtrOperator", "guest");
-            Click(oBill, "cmdSend");
+            Ui.Click(oBill, "cmdSend");
             long lID = (long)Query("select id from oa_workbillmain where context='WB subject'").Rows[0][0];
 
             As("guest", () =>
@@ -239,7 +238,7 @@ namespace DORRENOR.Tests
         public void WorkBillWithoutSubjectIsRefused()
         {
             frmWorkBill oBill = Ui.Open(() => new frmWorkBill());
-            Click(oBill, "cmdSend");
+            Ui.Click(oBill, "cmdSend");
             Assert.Equal("请录入主题", Ui.LastMessage());
             Ui.Run(() => oBill.Close());
         }
@@ -249,7 +248,7 @@ namespace DORRENOR.Tests
         {
             frmsysGG oSet = Ui.Open(() => new frmsysGG());
             Set(oSet, "txtsdesc", "system notice");
-            Click(oSet, "cmdOK");
+            Ui.Click(oSet, "cmdOK");
             Assert.Equal("system notice", Query("select sdesc from oa_sysGG where id=1").Rows[0][0]);
             frmsysGG oAgain = Ui.Open(() => new frmsysGG());
             Assert.Equal("system notice", Ui.Find<TextBox>(oAgain, "txtsdesc").Text);
