@@ -210,7 +210,7 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
-        public void MaterialHandOverIsSavedWithItsEntriesShownAndEdited()
+        public void MaterialHandOverIsSavedWithItsEntriesShownEditedAndPreviewed()
         {
             Form oForm = OpenNew("物品移交单");
             string sBillNo = Text(oForm, "txtHBillNo");
@@ -239,6 +239,10 @@ namespace DORRENOR.Tests
             SetCell(oAgain, 0, OF_MateMoveEmpBill.HQtyCol, 6);
             Press(oAgain, "bc");
             Assert.Equal(6.0, Query("select s.HQty from OF_MateMoveEmpBillSub s join OF_MateMoveEmpBillMain m on m.HInterID=s.HInterID where m.HBillNo=@p0", sBillNo).Rows[0][0]);
+            string sShown = ReportTests.PrintWithFirstTemplate(oAgain, "yl");
+            Assert.StartsWith("物品移交单", sShown);
+            Assert.Contains("单据号: " + sBillNo, sShown);
+            Assert.Contains("打印纸", sShown);
             StatusCycle(oAgain, "OF_MateMoveEmpBillMain", sBillNo);
         }
 

@@ -19,7 +19,7 @@ namespace DORRENOR.Tests
 
         /// <summary>Clicks a print button, takes the first template in the template chooser, and returns what the
         /// preview window showed (or "" when no preview opened).</summary>
-        static string PrintWithFirstTemplate(Form f, string sItem)
+        internal static string PrintWithFirstTemplate(Form f, string sItem)
         {
             string sShown = "";
             Ui.OnModal = m =>
