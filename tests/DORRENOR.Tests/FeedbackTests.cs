@@ -77,6 +77,7 @@ namespace DORRENOR.Tests
             {
                 frmFKList oList = Ui.Open(() => new frmFKList());
                 DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+                Assert.Equal("未阅", Ui.Get(() => oGrid.Rows[RowOf(oGrid, "ID", lID)].Cells["状态"].Value));
                 DoubleClick(oGrid, RowOf(oGrid, "ID", lID));
                 frmFKView oView = Last<frmFKView>();
                 Assert.Equal("FK subject", Ui.Find<TextBox>(oView, "txtHContext").Text);
@@ -96,7 +97,35 @@ namespace DORRENOR.Tests
                 Assert.Equal("attached", File.ReadAllText(Path.Combine(ClsPub.AppPath, "a", "fk_attach.txt")));
 
                 Ui.Run(() => { oList.Close(); oView.Close(); });
+                frmFKList oAgain = Ui.Open(() => new frmFKList());
+                DataGridView oAgainGrid = Ui.Find<DataGridView>(oAgain, "grdMain");
+                Assert.Equal("结案", Ui.Get(() => oAgainGrid.Rows[RowOf(oAgainGrid, "ID", lID)].Cells["状态"].Value));
+                Ui.Run(() => oAgain.Close());
             });
+        }
+
+        [Fact]
+        public void FeedbackIsHastenedForwardedAndDeletedByItsSender()
+        {
+            frmFK oFK = Ui.Open(() => new frmFK());
+            Set(oFK, "txtHContext", "FK hasten");
+            Set(oFK, "txtHReceiveMan", "guest");
+            Ui.Click(oFK, "cmdSend");
+            long lID = (long)Query("select id from oa_fkmain where context='FK hasten'").Rows[0][0];
+            new ClsCN().Execute("update oa_fkmain set isread=1 where id=@p0", lID);
+
+            frmFKView oView = Ui.Open(() => new frmFKView { ID = lID });
+            Ui.Click(oView, "cmdHasten");
+            DataRow oRow = Query("select hasten,isread from oa_fkmain where id=@p0", lID).Rows[0];
+            Assert.Equal(1, oRow["hasten"]);
+            Assert.Equal(0, oRow["isread"]);
+            Set(oView, "txtRtransmitMan", "admin");
+            Ui.Click(oView, "button2");
+            Assert.Equal(2, Query("select max(subid) from oa_fksub2 where mainid=@p0 and roperator='admin'", lID).Rows[0][0]);
+            Ui.Click(oView, "button1");
+            Assert.Equal("删除成功！", Ui.LastMessage());
+            Assert.Empty(Query("select id from oa_fkmain where id=@p0", lID).Rows);
+            Assert.Empty(Query("select mainid from oa_fksub2 where mainid=@p0", lID).Rows);
         }
 
         [Fact]
@@ -139,23 +168,25 @@ namespace DORRENOR.Tests
 
         /// <summary>Meeting notices and administrative announcements: no screen publishes them, so the test does.</summary>
         [Fact]
-        public void MeetingNoticeIsListedAndRead()
+        public void MeetingNoticeIsListedReadAndDeleted()
         {
             new ClsCN().Execute("insert into oa_gg1 (id,mainid,operator,maker,context,workdate,hedate,sdate,opdate) values (9001,9001,'admin','admin','GG1 subject',now(),now(),now(),now())");
             Form oView = OpenFromList<frmGGView1>(() => new frmGGList1(), "id", 9001);
             Assert.Equal("GG1 subject", Ui.Find<TextBox>(oView, "txtContext").Text);
             Assert.Equal("1", Ui.Find<TextBox>(oView, "lblNum").Text);
-            Ui.Run(() => oView.Close());
+            Ui.Click(oView, "Command1");
+            Assert.Empty(Query("select id from oa_gg1 where id=9001").Rows);
         }
 
         [Fact]
-        public void AdministrativeAnnouncementIsListedAndRead()
+        public void AdministrativeAnnouncementIsListedReadAndDeleted()
         {
             new ClsCN().Execute("insert into oa_gg2 (id,mainid,operator,maker,tm,opdate) values (9002,9002,'admin','admin','GG2 subject',now())");
             Form oView = OpenFromList<frmGGView2>(() => new frmGGList2(), "id", 9002);
             Assert.Equal("GG2 subject", Ui.Find<TextBox>(oView, "txtTM").Text);
             Assert.Equal("admin", Ui.Find<TextBox>(oView, "txtEmp").Text);
-            Ui.Run(() => oView.Close());
+            Ui.Click(oView, "Command1");
+            Assert.Empty(Query("select id from oa_gg2 where id=9002").Rows);
         }
 
         [Fact]
@@ -193,6 +224,24 @@ namespace DORRENOR.Tests
                 Ui.Run(() => { oHistory.Close(); oReceive.Close(); });
             });
             Ui.Run(() => { oSend.Close(); oQMsg.Close(); });
+        }
+
+        [Fact]
+        public void ChatFileIsReceivedAndRefused()
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), "chat_file.txt");
+            File.WriteAllText(sFile, "sent");
+            Assert.True(new BLL.ClsXt_FileCtrl().LoadUpFile2(4, sFile, 0, "chat_file.txt", "admin", "guest", DateTime.Now.ToString(), 0));
+            As("guest", () =>
+            {
+                frmSMsg oReceive = Ui.Open(() => new frmSMsg { fromoperator = "guest", tooperator = "admin" });
+                DataGridView oFiles = Ui.Find<DataGridView>(oReceive, "grdJSFJ");
+                Assert.Equal("未下载", Ui.Get(() => oFiles.Rows[0].Cells[frmSMsg.HBillStatusJSCol].Value));
+                Ui.Run(() => oFiles.CurrentCell = oFiles.Rows[0].Cells[0]);
+                Ui.Click(oReceive, "button8");
+                Assert.Equal(2, Query("select HBillStatus from oa_PicBill where sFileName='chat_file.txt'").Rows[0][0]);
+                Ui.Run(() => oReceive.Close());
+            });
         }
 
         [Fact]
