@@ -69,6 +69,10 @@ namespace DORRENOR.Tests
             Ui.OnModal = f =>
             {
                 frm_MeetingBill b = (frm_MeetingBill)f;
+                if (b.cmbHMeetID.Items.Count == 0)
+                {
+                    return true; // not filled yet: looked at again on the next tick
+                }
                 b.cmbHMeetID.SelectedIndex = 0;
                 b.txtHItemModel.Text = "XK-20";
                 b.txtHContext.Text = sContext;

@@ -136,8 +136,10 @@ namespace DORRENOR.Tests
             Run(() =>
             {
                 Control[] oControls = oForm.Controls.Find(sName, true);
+                // what a user cannot click is not clicked (Mono's PerformClick would fire it anyway)
                 if (oControls.Length > 0)
                 {
+                    Assert.True(oControls[0].Enabled, sName + " is disabled");
                     ((Button)oControls[0]).PerformClick();
                     return;
                 }
@@ -146,6 +148,7 @@ namespace DORRENOR.Tests
                     ToolStripItem[] oItems = oStrip.Items.Find(sName, true);
                     if (oItems.Length > 0)
                     {
+                        Assert.True(oItems[0].Enabled, sName + " is disabled");
                         oItems[0].PerformClick();
                         return;
                     }
