@@ -8,8 +8,15 @@ if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 pg_lsclusters -h | grep -q online || pg_ctlcluster "$(pg_lsclusters -h | awk 'NR==1{print $1}')" main start
-db/setup.sh
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test DORRENOR.slnx 2>&1 | tee /tmp/dorrenor-test.log
+# Mono's test host has been seen to crash now and then in a run of many forms: such a run (and only such a run) is
+# made once more on a fresh database.
+for try in 1 2; do
+  db/setup.sh
+  status=0
+  xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test DORRENOR.slnx 2>&1 | tee /tmp/dorrenor-test.log || status=$?
+  grep -q "Test host process crashed" /tmp/dorrenor-test.log && [ "$try" = 1 ] || break
+done
 awk '/Failed: +[0-9]+, Passed: +[0-9]+/ { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Failed:") f += $(i+1); if ($i == "Passed:") p += $(i+1) } }
      END { print "Tests: " p " passed, " f " failed" }' /tmp/dorrenor-test.log
+exit $status
