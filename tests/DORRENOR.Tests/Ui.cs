@@ -119,6 +119,9 @@ namespace DORRENOR.Tests
         /// <summary>Opens a form as the program does (Show) and lets its Load and timers run.</summary>
         public static T Open<T>(Func<T> f) where T : Form
         {
+            // libgdiplus frees fonts unsafely from the finalizer thread while the UI thread draws (a native crash was
+            // seen): the forms of earlier steps are finalized here, while the UI thread waits.
+            Run(() => { GC.Collect(); GC.WaitForPendingFinalizers(); });
             T oForm = Get(() => { T o = f(); o.Show(); return o; });
             Settle();
             return oForm;
