@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
-# Installs what a new machine lacks, starts PostgreSQL, loads a fresh database, builds everything and runs the tests.
+# Installs what a new machine lacks (a font with Chinese characters among it), starts PostgreSQL, loads a fresh database, builds everything and runs the tests.
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
-for p in mono-devel xvfb libgdiplus postgresql; do dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"; done
+for p in mono-devel xvfb libgdiplus postgresql fonts-wqy-microhei; do dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"; done
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi

@@ -13,9 +13,10 @@ namespace Outlook
         internal MailItem(string folder)
         {
             Folder = folder;
-            Subject = Read("subject.txt");
+            // one-line values are read without the line end that an editor or echo leaves after them
+            Subject = Read("subject.txt").TrimEnd('\r', '\n');
             Body = Read("body.txt");
-            SenderName = Read("sender.txt");
+            SenderName = Read("sender.txt").TrimEnd('\r', '\n');
             Attachments = new Attachments();
             string[] files = Directory.Exists(AttachmentFolder) ? Directory.GetFiles(AttachmentFolder) : new string[0];
             System.Array.Sort(files, System.StringComparer.Ordinal);

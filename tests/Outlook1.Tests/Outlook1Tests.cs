@@ -112,13 +112,13 @@ namespace Outlook1.Tests
             Assert.Equal(new[] { "DORRENOR_Summary.txt" }, Attachments("mail3"));
         }
 
-        // A mail arrives whole: it is made aside and moved into the inbox.
+        // A mail arrives whole: it is made aside and moved into the inbox. Its sender ends in a line end, as echo writes it.
         private void MakeMail(string name, string sender)
         {
             string folder = Path.Combine(root, name);
             string number = name.Substring(4);
             Directory.CreateDirectory(Path.Combine(folder, "attachments"));
-            File.WriteAllText(Path.Combine(folder, "sender.txt"), sender);
+            File.WriteAllText(Path.Combine(folder, "sender.txt"), sender + "\n");
             File.WriteAllText(Path.Combine(folder, "body.txt"), "Hello " + number);
             File.WriteAllText(Path.Combine(folder, "attachments", "a" + number + ".txt"), "file a" + number);
             File.WriteAllText(Path.Combine(folder, "attachments", "b" + number + ".txt"), "file b" + number);
