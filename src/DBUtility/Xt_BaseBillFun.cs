@@ -190,6 +190,11 @@ namespace DBUtility
 
         public static void AddRow(ClsGridViewSum oSumGrid)
         {
+            // a header-only bill's grid has no columns: it takes no row
+            if (oSumGrid.ogrdMain.Columns.Count == 0)
+            {
+                return;
+            }
             oSumGrid.ogrdMain.Rows.Add();
             SetSumGrid(oSumGrid);
         }

@@ -54,11 +54,11 @@ namespace Pub_Class
             ogrdMain.ReadOnly = false;
         }
 
-        /// <summary>A red (reversing) bill: its entries are red and cannot be edited.</summary>
+        /// <summary>A red (reversing) bill: its entries are red and are edited as the form's AllowEdit rules say.</summary>
         public void SetGridRedMain()
         {
             ogrdMain.DefaultCellStyle.ForeColor = Color.Red;
-            ogrdMain.ReadOnly = true;
+            ogrdMain.ReadOnly = false;
         }
     }
 }

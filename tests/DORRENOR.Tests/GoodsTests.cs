@@ -298,15 +298,49 @@ namespace DORRENOR.Tests
             Assert.Equal(lCount, Query("select count(*) from " + sTable).Rows[0][0]);
         }
 
-        /// <summary>红字 on a new material issue starts a new red bill, whose entries come from source bills and cannot be typed.</summary>
+        /// <summary>A red material issue takes its entries typed by hand and saves them negative; it is shown again as red.</summary>
         [Fact]
-        public void RedOnANewMaterialIssueStartsARedBill()
+        public void RedMaterialIssueSavesItsTypedEntriesNegative()
         {
             Form oForm = OpenNew("物品领用单");
             Press(oForm, "redblue");
             Assert.Equal("单据尚未保存,确定要更换红蓝字?", Ui.LastMessage());
-            Assert.True(Ui.Get(() => ((ToolStripButton)Field(oForm, "redblue")).Checked));
-            Assert.True(Ui.Get(() => Ui.Find<DataGridView>(oForm, "grdMain").ReadOnly));
+            string sBillNo = Text(oForm, "txtHBillNo");
+            Pick("张三", () => Press(oForm, "cmdHEmpID"));
+            Pick("行政部", () => Press(oForm, "cmdHDeptID"));
+            Pick("行政仓", () => Press(oForm, "cmdHWHID"));
+            Press(oForm, "AddRow");
+            Press(oForm, "AddRow");
+            F7(oForm, 0, OF_MateOutEmpBill.HMaterNumberCol, "工作服");
+            F7(oForm, 1, OF_MateOutEmpBill.HMaterNumberCol, "打印纸");
+            SetCell(oForm, 0, OF_MateOutEmpBill.HQtyCol, 2);
+            SetCell(oForm, 1, OF_MateOutEmpBill.HQtyCol, 3);
+            Press(oForm, "bc");
+            Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
+            DataTable oSubs = Query("select s.HQty from OF_MateOutEmpBillSub s join OF_MateOutEmpBillMain m on m.HInterID=s.HInterID where m.HBillNo=@p0 order by s.HEntryID", sBillNo);
+            Assert.Equal(new object[] { -2.0, -3.0 }, oSubs.Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+
+            Form oAgain = OpenLast("物品领用单");
+            Assert.Equal(sBillNo, Text(oAgain, "txtHBillNo"));
+            Assert.True(Ui.Get(() => ((ToolStripButton)Field(oAgain, "redblue")).Checked));
+            Assert.Equal(3.0, Cell(oAgain, 1, OF_MateOutEmpBill.HQtyCol));
+        }
+
+        /// <summary>增行 on a bill without entries adds nothing and the bill still saves.</summary>
+        [Theory]
+        [InlineData("物品放行单", "OF_GoodsPassBillMain", "张三", "行政部")]
+        [InlineData("工伤记录单", "OF_WorkInjuryBillMain", "李四", "电工")]
+        public void AddRowOnAHeaderOnlyBillAddsNothingAndTheBillSaves(string sCaption, string sTable, string sEmp, string sDept)
+        {
+            Form oForm = OpenNew(sCaption);
+            string sBillNo = Text(oForm, "txtHBillNo");
+            Press(oForm, "AddRow");
+            Assert.Equal(0, Ui.Get(() => Ui.Find<DataGridView>(oForm, "grdMain").RowCount));
+            Pick(sEmp, () => Press(oForm, "cmdHEmpID"));
+            Pick(sDept, () => Press(oForm, "cmdHDeptID"));
+            Press(oForm, "bc");
+            Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
+            Assert.Equal(1, Query("select 1 from " + sTable + " where HBillNo=@p0", sBillNo).Rows.Count);
         }
     }
 }
