@@ -80,6 +80,7 @@ namespace DORRENOR
             this.OpGG2.TabStop = true;
             this.OpGG2.Text = "公司文件";
             this.OpGG2.UseVisualStyleBackColor = false;
+            this.OpGG2.CheckedChanged += new System.EventHandler(this.cmdQuery_Click);
             // 
             // OpGG1
             // 

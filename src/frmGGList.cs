@@ -23,9 +23,20 @@ namespace DORRENOR
             Refresh1();
         }
         public string ViewName = "";
+        // 会议通知 as frmGGList1 lists them, or 公司文件 as frmGGList2 does, as the radio buttons choose
         private void Refresh1()
         {
-
+            string sSql = OpGG2.Checked
+                ? " select   id,isview,operator 用户,tm as  主题,opdate 发布日期,Description 参会人员 from oa_gg2 order by opdate desc"
+                : " select   id,isview,operator 发布人, context 会议主题,opdate 发布日期,Description 参会人员 from oa_gg1 order by opdate desc";
+            System.Data.DataSet ds = new ClsCN().RunProcReturn(sSql, OpGG2.Checked ? "oa_gg2" : "oa_gg1", ref ClsPub.sExeReturnInfo);
+            if (ds == null)
+            {
+                MessageBox.Show("显示失败！原因：" + ClsPub.sExeReturnInfo);
+                return;
+            }
+            grdMain.DataSource = ds.Tables[0].DefaultView;
+            DBUtility.Xt_BaseBillFun.DisplayGrid(grdMain, this.Name, "", 0);
         }
 
         private void sx_Click(object sender, System.EventArgs e)
@@ -83,7 +94,7 @@ namespace DORRENOR
 
         private void tc_Click(object sender, System.EventArgs e)
         {
-            
+            this.Close();
         }
 
         private void mrlk_Click(object sender, System.EventArgs e)

@@ -244,6 +244,7 @@ namespace DORRENOR
         {
             SQLHelper.ClsCNK3 ClsSql= new SQLHelper.ClsCNK3();
 
+            grdFJ.Rows.Clear();
             DataSet DS = ClsSql.RunProcReturn("Select FItemID,fupman,ffilename,fpath from OA_Accessories where FFileID=" + this.ID.ToString(), "OA_Accessories");
             if (DS == null || DS.Tables[0].Rows.Count == 0)
             {

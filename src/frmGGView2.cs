@@ -209,6 +209,7 @@ namespace DORRENOR
         {
             SQLHelper.ClsCNK3  RunSQlk3=new SQLHelper.ClsCNK3 ();
             DataSet ds;
+            grdFJ.Rows.Clear();
             ds = RunSQlk3.RunProcReturn("Select FItemID,fupman,ffilename,fpath from OA_Accessories where FFileID=" + ID.ToString(), "OA_Accessories");
             if (ds == null || ds.Tables[0].Rows.Count == 0)
             {

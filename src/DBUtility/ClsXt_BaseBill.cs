@@ -72,6 +72,20 @@ namespace DBUtility
 
         protected abstract void SetMain(DataRow oRow);
 
+        /// <summary>Gives an announcement (row lngID of sSubTable's header) to the operators named in sReceivers
+        /// (comma separated, quotes doubled as the bill form keeps them): one unread row of sSubTable each.</summary>
+        protected static void SaveReceivers(ClsCN oCn, string sSubTable, long lngID, string sReceivers)
+        {
+            int iSubID = 0;
+            foreach (string sReceiver in sReceivers.Replace("''", "'").Split(','))
+            {
+                if (sReceiver.Trim() != "")
+                {
+                    oCn.Execute("insert into " + sSubTable + " (mainid,subid,roperator,isread) values (@p0,@p1,@p2,0)", lngID, ++iSubID, sReceiver.Trim());
+                }
+            }
+        }
+
         public bool ShowBill(long lngInterID, ref string sReturn)
         {
             try

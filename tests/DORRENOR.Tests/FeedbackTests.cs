@@ -166,7 +166,126 @@ namespace DORRENOR.Tests
             Assert.Equal("GG3 changed", Query("select tm from oa_gg3 where id=@p0", lID).Rows[0][0]);
         }
 
-        /// <summary>Meeting notices and administrative announcements: no screen publishes them, so the test does.</summary>
+        /// <summary>Sets a picked item's box as its picker does: the name as text, the id in its Tag.</summary>
+        static void Pick(Form oForm, string sControl, string sTable, string sName)
+        {
+            Control c = oForm.Controls.Find(sControl, true)[0];
+            c.Text = sName;
+            c.Tag = Query("select HItemID from " + sTable + " where HName=@p0", sName).Rows[0][0].ToString();
+        }
+
+        /// <summary>
+        /// Saves a bill opened from the main window, sent by 张三 of 行政部 to admin and guest with the fields that
+        /// oFill sets, with one attachment; returns the bill form and its internal id.
+        /// </summary>
+        static Form SaveNotice(string sCaption, string sTable, out long lID, Action<Form> oFill)
+        {
+            FrmMain oMain = Ui.Get(() => new FrmMain());
+            Form oBill = Ui.Get(() => oMain.OpenScreen(sCaption));
+            Ui.Settle();
+            Ui.Run(() =>
+            {
+                Pick(oBill, "txtHSendMan", "Gy_Employee", "张三");
+                Pick(oBill, "txtHDeptID", "Gy_Department", "行政部");
+                Ui.Find<Control>(oBill, "txtHReceiveMan").Text = "admin,guest";
+                oFill(oBill);
+            });
+            string sBillNo = Ui.Get(() => Ui.Find<Control>(oBill, "txtHBillNo").Text);
+            Ui.Click(oBill, "bc");
+            Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
+            lID = (long)Query("select HInterID from " + sTable + " where HBillNo=@p0", sBillNo).Rows[0][0];
+            string sFile = Path.Combine(Path.GetTempPath(), "notice.txt");
+            File.WriteAllText(sFile, "notice");
+            Assert.True(new BLL.ClsXt_FileCtrl().LoadUpFile(lID, 1, sFile, 0, "notice.txt", "admin"));
+            return oBill;
+        }
+
+        /// <summary>The ids that a list shows, with the radio button of the given name chosen first.</summary>
+        static long[] Listed(Form oList, string sRadio = null)
+        {
+            if (sRadio != null)
+            {
+                Ui.Run(() => oList.Controls.Find(sRadio, true).OfType<RadioButton>().First().Checked = true);
+                Ui.Settle();
+            }
+            DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+            return Ui.Get(() => oGrid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt64(r.Cells["id"].Value)).ToArray());
+        }
+
+        static Form OpenFromMain(string sCaption)
+        {
+            return Ui.Open(() => new FrmMain().OpenScreen(sCaption));
+        }
+
+        [Fact]
+        public void MeetingNoticeReachesItsListsAndItsReceivers()
+        {
+            long lID;
+            Form oBill = SaveNotice("会议通知", "OA_MeetNotifyBillMain", out lID, f =>
+            {
+                Pick(f, "txtHManager", "Gy_Employee", "李四");
+                Pick(f, "txtHNoteMan", "Gy_Employee", "王五");
+                Set(f, "txtHContext", "月度会议");
+                Set(f, "txtHAddr", "三楼");
+            });
+            Ui.Click(oBill, "xg");
+            Set(oBill, "txtHSummary", "纪要");
+            Ui.Click(oBill, "bc");
+            Assert.Equal(new object[] { "admin", "guest" }, Query("select roperator from oa_gg1sub where mainid=@p0 order by subid", lID).Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+            Form oAll = OpenFromMain("公告列表");
+            Assert.Contains(lID, Listed(oAll));
+            Ui.Click(oAll, "tc");
+
+            As("guest", () =>
+            {
+                Form oView = OpenFromList<frmGGView1>(() => OpenFromMain("会议通知列表"), "id", lID);
+                Ui.Settle();
+                Assert.Equal("月度会议", Ui.Find<TextBox>(oView, "txtContext").Text);
+                Assert.Equal("李四", Ui.Find<TextBox>(oView, "txtManager").Text);
+                Assert.Equal("王五", Ui.Find<TextBox>(oView, "txtHNoteMan").Text);
+                Assert.Equal("三楼", Ui.Find<TextBox>(oView, "txtAddr").Text);
+                Assert.Equal("纪要", Ui.Find<TextBox>(oView, "txtHSummary").Text);
+                Assert.Equal(1, Ui.Get(() => Ui.Find<DataGridView>(oView, "grdFJ").RowCount));
+                Assert.Equal(1, Query("select isread from oa_gg1sub where mainid=@p0 and roperator='guest'", lID).Rows[0][0]);
+                Ui.Run(() => oView.Close());
+            });
+
+            Ui.Click(oBill, "sc");
+            Assert.DoesNotContain(lID, Listed(OpenFromMain("会议通知列表")));
+        }
+
+        [Fact]
+        public void CompanyFileReachesItsListsAndItsReceivers()
+        {
+            long lID;
+            Form oBill = SaveNotice("公司文件", "OA_ComFileBillMain", out lID, f =>
+            {
+                Set(f, "txtHContext", "年度计划");
+                Set(f, "txtHWord", "行政");
+                Set(f, "txtHMark", "12");
+                Set(f, "txtHDescription", "全文");
+            });
+            Form oAll = OpenFromMain("公告列表");
+            Assert.DoesNotContain(lID, Listed(oAll, "OpGG1"));
+            Assert.Contains(lID, Listed(oAll, "OpGG2"));
+            Ui.Click(oAll, "tc");
+
+            As("guest", () =>
+            {
+                Form oView = OpenFromList<frmGGView2>(() => OpenFromMain("公司文件列表"), "id", lID);
+                Assert.Equal("年度计划", Ui.Find<TextBox>(oView, "txtTM").Text);
+                Assert.Equal("行政", Ui.Find<TextBox>(oView, "txtZ").Text);
+                Assert.Equal("12", Ui.Find<TextBox>(oView, "txtH").Text);
+                Assert.Equal("全文", Ui.Find<TextBox>(oView, "txtDesc").Text);
+                Assert.Equal(1, Query("select isread from oa_gg2sub where mainid=@p0 and roperator='guest'", lID).Rows[0][0]);
+                Ui.Run(() => oView.Close());
+            });
+
+            Ui.Click(oBill, "sc");
+            Assert.DoesNotContain(lID, Listed(OpenFromMain("公司文件列表")));
+        }
+
+        /// <summary>The sender of a meeting notice or an administrative announcement deletes it from its view.</summary>
         [Fact]
         public void MeetingNoticeIsListedReadAndDeleted()
         {
