@@ -1,8 +1,10 @@
 -- The numbering of bills: the next internal id of each bill type.
 create table xt_billid (hbilltype varchar(50) primary key, hinterid bigint not null);
+-- one counter for all bill types, so that no two records share an internal id (attachments are found by it)
+create sequence xt_billid_seq;
 create function h_p_CreateBillID(p_type varchar) returns bigint as $$
-  insert into xt_billid values (p_type, 1)
-  on conflict (hbilltype) do update set hinterid = xt_billid.hinterid + 1
+  insert into xt_billid values (p_type, nextval('xt_billid_seq'))
+  on conflict (hbilltype) do update set hinterid = excluded.hinterid
   returning hinterid;
 $$ language sql;
 

@@ -7,7 +7,7 @@ namespace DORRENOR
 {
     /// <summary>
     /// A work contact bill (oa_workbillmain, sent by frmWorkBill): its fields, replies (oa_workbillsub) and attachments.
-    /// Opening it marks it read for its receiver; a reply is kept and the bill shows as answered.
+    /// Opening it marks it read for its receiver; a reply is kept and the bill shows as answered; its receiver finishes it.
     /// </summary>
     public class frmWorkBillView : Form
     {
@@ -24,6 +24,7 @@ namespace DORRENOR
         public DataGridView grdFJ = new DataGridView { ReadOnly = true, AllowUserToAddRows = false };
         public TextBox txtContext_New = new TextBox { Multiline = true };
         public Button cmdSend = new Button { Text = "提交回复" };
+        public Button cmdEnd = new Button { Text = "我要结案" };
         public Button cmdCancel = new Button { Text = "取    消" };
 
         public frmWorkBillView()
@@ -45,10 +46,12 @@ namespace DORRENOR
             txtContext_New.SetBounds(20, 510, 640, 60);
             cmdSend.SetBounds(480, 585, 80, 25);
             cmdSend.Click += (s, e) => Sub_Reply();
+            cmdEnd.SetBounds(380, 585, 80, 25);
+            cmdEnd.Click += (s, e) => Sub_End();
             cmdCancel.SetBounds(580, 585, 80, 25);
             cmdCancel.Click += (s, e) => Close();
             Controls.AddRange(aFields);
-            Controls.AddRange(new Control[] { txtDesc, grdMain, grdFJ, txtContext_New, cmdSend, cmdCancel });
+            Controls.AddRange(new Control[] { txtDesc, grdMain, grdFJ, txtContext_New, cmdSend, cmdEnd, cmdCancel });
         }
 
         public void Display()
@@ -88,6 +91,18 @@ namespace DORRENOR
             oCn.Execute("update oa_workbillmain set isback=1 where id=@p0 and roperator=@p1", ID, ClsPub.CurUserName);
             oCn.Execute("insert into oa_workbillsub2 (mainid,subid,roperator,isread,isknow) select @p0,coalesce(max(subid),0)+1,@p1,0,0 from oa_workbillsub2 where mainid=@p0", ID, txtOperator.Text);
             txtContext_New.Text = "";
+            Display();
+        }
+
+        // 结案, as frmFKView finishes a feedback: only its receiver may
+        void Sub_End()
+        {
+            if (txtrOperator.Text != ClsPub.CurUserName)
+            {
+                MessageBox.Show("对不起，你不能结案！");
+                return;
+            }
+            new ClsCN().Execute("update oa_workbillmain set isend=1 where id=@p0 and roperator=@p1", ID, ClsPub.CurUserName);
             Display();
         }
     }

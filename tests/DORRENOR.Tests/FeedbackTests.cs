@@ -402,6 +402,66 @@ namespace DORRENOR.Tests
             });
         }
 
+        /// <summary>Sends a feedback, an announcement or a work contact bill of the given subject with one attachment of its own name.</summary>
+        static void SendWithAttachment(Form oForm, string sSubjectBox, string sReceiverBox, string sSubject)
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), sSubject + ".txt");
+            File.WriteAllText(sFile, sSubject);
+            Ui.Open(() => oForm);
+            Set(oForm, sSubjectBox, sSubject);
+            Set(oForm, sReceiverBox, "guest");
+            Ui.Run(() => Ui.Find<DataGridView>(oForm, "grdMain").Rows.Add(sSubject + ".txt", sFile, "admin"));
+            Ui.Click(oForm, "cmdSend");
+        }
+
+        [Fact]
+        public void EachRecordListsItsOwnAttachmentOnly()
+        {
+            SendWithAttachment(new frmFK(), "txtHContext", "txtHReceiveMan", "FK_own");
+            SendWithAttachment(new frmGG3(), "txtTM", "txtEmp", "GG_own");
+            SendWithAttachment(new frmWorkBill(), "txtContext", "txtrOperator", "WB_own");
+            long lFK = (long)Query("select id from oa_fkmain where context='FK_own'").Rows[0][0];
+            long lGG = (long)Query("select id from oa_gg3 where tm='GG_own'").Rows[0][0];
+            long lWB = (long)Query("select id from oa_workbillmain where context='WB_own'").Rows[0][0];
+            Assert.Equal(3, new[] { lFK, lGG, lWB }.Distinct().Count());
+
+            frmFKView oFK = Ui.Open(() => new frmFKView { ID = lFK });
+            frmGGView3 oGG = Ui.Open(() => new frmGGView3 { ID = lGG });
+            frmWorkBillView oWB = Ui.Open(() => new frmWorkBillView { ID = lWB });
+            Ui.Run(() => { oGG.Display(); oWB.Display(); });
+            Func<DataGridView, string[]> Files = g => Ui.Get(() => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().First(c => c.Visible).Value.ToString()).ToArray());
+            Assert.Equal(new[] { "FK_own.txt" }, Files(Ui.Find<DataGridView>(oFK, "grdFJ")));
+            Assert.Equal(new[] { "GG_own.txt" }, Files(oGG.grdFJ));
+            Assert.Equal(new[] { "WB_own.txt" }, Files(oWB.grdFJ));
+            Ui.Run(() => { oFK.Close(); oGG.Close(); oWB.Close(); });
+        }
+
+        [Fact]
+        public void WorkBillIsFinishedByItsReceiverOnly()
+        {
+            frmWorkBill oBill = Ui.Open(() => new frmWorkBill());
+            Set(oBill, "txtContext", "WB finish");
+            Set(oBill, "txtrOperator", "guest");
+            Ui.Click(oBill, "cmdSend");
+            long lID = (long)Query("select id from oa_workbillmain where context='WB finish'").Rows[0][0];
+            frmWorkBillView oOwn = Ui.Open(() => new frmWorkBillView { ID = lID });
+            Ui.Run(() => { oOwn.Display(); oOwn.cmdEnd.PerformClick(); oOwn.Close(); });
+            Assert.Equal("对不起，你不能结案！", Ui.LastMessage());
+
+            As("guest", () =>
+            {
+                frmWorkBillList oList = Ui.Open(() => new frmWorkBillList());
+                DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+                DoubleClick(oGrid, RowOf(oGrid, "ID", lID));
+                frmWorkBillView oView = Last<frmWorkBillView>();
+                Ui.Run(() => { oView.cmdEnd.PerformClick(); oView.Close(); oList.Close(); });
+                frmWorkBillList oAgain = Ui.Open(() => new frmWorkBillList());
+                DataGridView oAgainGrid = Ui.Find<DataGridView>(oAgain, "grdMain");
+                Assert.Equal("结案", Ui.Get(() => oAgainGrid.Rows[RowOf(oAgainGrid, "ID", lID)].Cells["状态"].Value));
+                Ui.Run(() => oAgain.Close());
+            });
+        }
+
         [Fact]
         public void WorkBillWithoutSubjectIsRefused()
         {
