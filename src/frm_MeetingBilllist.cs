@@ -267,6 +267,7 @@ namespace DORRENOR
         //引出
         private void dc_Click(object sender, EventArgs e)
         {
+            Gy_BaseFun.DataToExcel(this.Text, grdMain);
         }
 
         //恢复

@@ -173,6 +173,16 @@ namespace DORRENOR
             }
 
         }
+        private void bclk_Click(object sender, EventArgs e)
+        {
+            Xt_BaseBillFun.SaveGrid(grdmain, this.Name);
+        }
+
+        private void mrlk_Click(object sender, EventArgs e)
+        {
+            Xt_BaseBillFun.DefaultGridView(grdmain, this.Name);
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -321,6 +331,7 @@ namespace DORRENOR
             this.mrlk.Text = "默认列宽";
             this.mrlk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.mrlk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.mrlk.Click += new System.EventHandler(this.mrlk_Click);
             // 
             // toolStripSeparator7
             // 
@@ -340,6 +351,7 @@ namespace DORRENOR
             this.bclk.Text = "保存列宽";
             this.bclk.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.bclk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.bclk.Click += new System.EventHandler(this.bclk_Click);
             // 
             // toolStripSeparator8
             // 

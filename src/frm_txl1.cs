@@ -177,6 +177,12 @@ namespace DORRENOR
                     MessageBox.Show("此节点不可删除！");
                     return;
                 }
+                long lngID;
+                if (long.TryParse(CurNode.Name.Replace("T", ""), out lngID))
+                {
+                    CN.Execute("delete from deptlist where fitemid=@p0", lngID);
+                    CurNode.Remove();
+                }
             }
         }
         private void cmdLoadTree_Click(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,6 +27,14 @@ namespace DORRENOR.Tests
         static void Fill(Form f, string sName, string sText)
         {
             f.Controls.Find(sName, true).OfType<TextBox>().First().Text = sText;
+        }
+
+        /// <summary>Answers a save-file dialog as a user does: types the file's path as its name and presses Save.</summary>
+        static bool SaveAs(Form f, string sFile)
+        {
+            Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+            Ui.All(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            return true;
         }
 
         [Fact]
@@ -56,6 +65,15 @@ namespace DORRENOR.Tests
             Ui.Click(oList, "dj");
             Ui.OnModal = null;
             Assert.Equal("周例会", Query("select HName from oa_meetingitem where HNumber='M01'").Rows[0][0]);
+
+            DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdmain");
+            string sLayout = Path.Combine(Pub_Class.ClsPub.AppPath, "GridView", "frm_MeetingItemList_admin.txt");
+            Ui.Run(() => oGrid.Columns["项目名称"].Width = 150);
+            Ui.Click(oList, "bclk");
+            Assert.Contains("项目名称\t150\t", File.ReadAllText(sLayout));
+            Ui.Click(oList, "mrlk");
+            Assert.Equal(100, Ui.Get(() => oGrid.Columns["项目名称"].Width));
+            Assert.Contains("项目名称\t100\t", File.ReadAllText(sLayout));
             Ui.Run(() => oList.Close());
         }
 
@@ -92,6 +110,13 @@ namespace DORRENOR.Tests
             Select(oGrid, "HInterID", lngID);
             Ui.Click(oList, "qsh");
             Assert.Equal("", Query("select HChecker from oa_meetingbill where HInterID=@p0", lngID).Rows[0][0]);
+            string sFile = Path.Combine(Path.GetTempPath(), "meetings.xls");
+            File.Delete(sFile);
+            Ui.OnModal = f => SaveAs(f, sFile);
+            Ui.Click(oList, "dc");
+            Ui.OnModal = null;
+            Assert.Equal("导出完毕！", Ui.LastMessage());
+            Assert.Contains(sContext, File.ReadAllText(sFile));
             Select(oGrid, "HInterID", lngID);
             Ui.Click(oList, "sc");
             Assert.Empty(Query("select 1 from oa_meetingbill where HInterID=@p0", lngID).Rows);
@@ -164,6 +189,34 @@ namespace DORRENOR.Tests
             Ui.Click(oBook, "sc");
             Assert.Equal("职员信息已删除", Ui.LastMessage());
             Assert.Empty(Query("select 1 from EmployeeCon where Deptid=@p0", lngDept).Rows);
+            Ui.Run(() => oBook.Close());
+        }
+
+        [Fact]
+        public void DepartmentIsDeletedAndTheRootIsNot()
+        {
+            frm_txl1 oBook = Ui.Open(() => new frm_txl1());
+            Ui.OnModal = f =>
+            {
+                Fill(f, "txtFnumber", "08");
+                Fill(f, "txtFname", "后勤部");
+                ((Button)f.Controls.Find("cmdOk", true)[0]).PerformClick();
+                return true;
+            };
+            Ui.Click(oBook, "jz");
+            Ui.OnModal = null;
+            long lngDept = (long)Query("select fitemid from deptlist where Fname='后勤部'").Rows[0][0];
+            TreeView oTree = Ui.Find<TreeView>(oBook, "TreeView");
+            MethodInfo oClick = typeof(frm_txl1).GetMethod("TreeView_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            Ui.Run(() => oClick.Invoke(oBook, new object[] { oTree, new TreeNodeMouseClickEventArgs(oTree.Nodes[0], MouseButtons.Left, 1, 0, 0) }));
+            Ui.Click(oBook, "sz");
+            Assert.Equal("此节点不可删除！", Ui.LastMessage());
+
+            Ui.Run(() => oClick.Invoke(oBook, new object[] { oTree, new TreeNodeMouseClickEventArgs(oTree.Nodes[0].Nodes["T" + lngDept], MouseButtons.Left, 1, 0, 0) }));
+            Ui.Click(oBook, "sz");
+            Assert.Empty(Query("select 1 from deptlist where fitemid=@p0", lngDept).Rows);
+            Assert.False(Ui.Get(() => oTree.Nodes[0].Nodes.ContainsKey("T" + lngDept)));
+            Assert.NotEmpty(Query("select 1 from deptlist").Rows);
             Ui.Run(() => oBook.Close());
         }
     }

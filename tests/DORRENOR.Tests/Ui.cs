@@ -160,7 +160,8 @@ namespace DORRENOR.Tests
             });
         }
 
-        static IEnumerable<Control> All(Control oParent)
+        /// <summary>A control's children, and theirs, in order.</summary>
+        public static IEnumerable<Control> All(Control oParent)
         {
             foreach (Control c in oParent.Controls)
             {
