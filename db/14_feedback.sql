@@ -54,3 +54,14 @@ create table oa_workbillmain (id bigint primary key, operator varchar(50) not nu
 create table oa_workbillsub (mainid bigint not null, id integer not null, operator varchar(50) not null default '',
   context text not null default '', opdate timestamp);
 create table oa_workbillsub2 (like oa_fksub2 including defaults);
+
+-- What OA_MinMsgBox pops up for an operator (roperator): each unread item with the type of viewer that its ShowBill
+-- opens (msgtype), the id that viewer shows, the sender, the text and the time.
+create view h_v_OA_MinMsgList as
+select m.tooperator roperator, 0 msgtype, m.id msgid, m.fromoperator sender, m.context message, m.opdate from oa_msg m where m.isview = 0
+union all select s.roperator, 1, g.id, g.operator, g.context, g.opdate from oa_gg1sub s join oa_gg1 g on g.mainid = s.mainid where s.isread = 0
+union all select s.roperator, 2, g.id, g.operator, g.tm, g.opdate from oa_gg2sub s join oa_gg2 g on g.mainid = s.mainid where s.isread = 0
+union all select s.roperator, 3, w.id, w.operator, w.context, w.opdate from oa_workbillsub2 s join oa_workbillmain w on w.id = s.mainid where s.isread = 0
+union all select s.roperator, 4, f.id, f.operator, f.context, f.opdate from oa_fksub2 s join oa_fkmain f on f.id = s.mainid where s.isread = 0
+union all select e.HReceiveMan, 5, e.HInterID, e.HSendMan, e.HDescription, e.HDate from OA_EmpMinMessageMain e where e.HReadFlag = false
+union all select s.roperator, 6, g.id, g.operator, g.tm, g.opdate from oa_gg3sub s join oa_gg3 g on g.mainid = s.mainid where s.isread = 0;

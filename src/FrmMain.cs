@@ -9,7 +9,7 @@ namespace DORRENOR
     /// <summary>
     /// The main window: opens, by its caption, each screen that no other screen opens, keeps the
     /// operator's login time current (frmQMsg shows operators seen in the last five minutes as online)
-    /// and pops up the operator's unread personal messages in OA_MinMsgBox.
+    /// and pops up the operator's oldest unread item (chat, announcement, work contact bill, feedback, personal message) in OA_MinMsgBox.
     /// </summary>
     public class FrmMain : Form
     {

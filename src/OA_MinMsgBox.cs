@@ -42,25 +42,35 @@ namespace DORRENOR
             
         }
         /// <summary>
-        /// Fills the box with the oldest unread personal message (OA_EmpMinMessage) sent to the
-        /// logged-in operator and marks it read; with none, the message text is empty.
+        /// Fills the box with the logged-in operator's oldest unread item (h_v_OA_MinMsgList): a chat message, an
+        /// announcement, a work contact bill, a feedback or a personal message (OA_EmpMinMessage). A viewer marks its
+        /// item read when it opens; a chat message and a personal message, which none marks, are marked read here.
+        /// With none, the message text is empty.
         /// </summary>
         public void init()
         {
             ClsCN oCn = new ClsCN();
-            DataTable oTable = oCn.Query("select HInterID, HSendMan, HDescription from OA_EmpMinMessageMain where HReceiveMan=@p0 and HReadFlag=false order by HInterID limit 1", ClsPub.CurUserName);
+            DataTable oTable = oCn.Query("select msgtype, msgid, sender, message from h_v_OA_MinMsgList where roperator=@p0 order by opdate, msgtype, msgid limit 1", ClsPub.CurUserName);
             if (oTable.Rows.Count == 0)
             {
                 lblMessage.Text = "";
                 return;
             }
-            MsgID = ClsPub.isLong(oTable.Rows[0]["HInterID"]);
-            MsgType = 5;
-            fromoperator = ClsPub.isStrNull(oTable.Rows[0]["HSendMan"]);
-            tooperator = ClsPub.CurUserName;
+            MsgID = ClsPub.isLong(oTable.Rows[0]["msgid"]);
+            MsgType = ClsPub.isInt(oTable.Rows[0]["msgtype"]);
+            fromoperator = ClsPub.isStrNull(oTable.Rows[0]["sender"]);
+            // the chat that ShowBill opens is with the sender
+            tooperator = MsgType == 0 ? fromoperator : ClsPub.CurUserName;
             lblMan.Text = "发送人：" + fromoperator;
-            lblMessage.Text = ClsPub.isStrNull(oTable.Rows[0]["HDescription"]);
-            oCn.Execute("update OA_EmpMinMessageMain set HReadFlag=true where HInterID=@p0", MsgID);
+            lblMessage.Text = ClsPub.isStrNull(oTable.Rows[0]["message"]);
+            if (MsgType == 0)
+            {
+                oCn.Execute("update oa_msg set isview=1 where id=@p0", MsgID);
+            }
+            if (MsgType == 5)
+            {
+                oCn.Execute("update OA_EmpMinMessageMain set HReadFlag=true where HInterID=@p0", MsgID);
+            }
         }
 
         private void lblClose_Click(object sender, System.EventArgs e)

@@ -346,6 +346,32 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
+        public void ChatMessagePopsUpAndOpensTheChatWithItsSender()
+        {
+            frmSMsg oSend = Ui.Open(() => new frmSMsg { fromoperator = "admin", tooperator = "chat_reader" });
+            Set(oSend, "txtMsg", "pop up");
+            Ui.Click(oSend, "button3");
+            Ui.Run(() => oSend.Close());
+
+            // a receiver of its own, with nothing else unread; boxes that other tests' main windows opened are closed
+            As("chat_reader", () =>
+            {
+                Ui.Run(() => Application.OpenForms.OfType<OA_MinMsgBox>().ToList().ForEach(f => f.Close()));
+                FrmMain oMain = Ui.Open(() => new FrmMain());
+                OA_MinMsgBox oBox = Last<OA_MinMsgBox>();
+                Assert.Equal("pop up", Ui.Get(() => oBox.lblMessage.Text));
+                Assert.Equal("发送人：admin", Ui.Get(() => oBox.lblMan.Text));
+                Assert.Equal(1, Query("select isview from oa_msg where tooperator='chat_reader'").Rows[0][0]);
+                Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oBox.lblMessage, new object[] { EventArgs.Empty }));
+                frmSMsg oChat = Last<frmSMsg>();
+                Assert.Equal("admin", oChat.tooperator);
+                Assert.Equal("chat_reader", oChat.fromoperator);
+                Assert.False(Ui.Get(() => oBox.Visible));
+                Ui.Run(() => { oChat.Close(); oMain.Close(); });
+            });
+        }
+
+        [Fact]
         public void ChatFileIsReceivedAndRefused()
         {
             string sFile = Path.Combine(Path.GetTempPath(), "chat_file.txt");

@@ -316,16 +316,19 @@ namespace DORRENOR.Tests
             Ui.Run(() =>
             {
                 Ui.Find<Control>(oForm, "txtHSendMan").Text = "admin";
-                Ui.Find<Control>(oForm, "txtHReceiveMan").Text = "guest";
+                Ui.Find<Control>(oForm, "txtHReceiveMan").Text = "msg_reader";
                 Ui.Find<Control>(oForm, "txtHDescription").Text = "下午三点开会";
             });
             Assert.Equal("单据存盘完毕!", Click(oForm, "bc"));
             Ui.Run(() => oForm.Close());
 
+            // not the sender's: his own box does not show it
             OA_MinMsgBox oBox = Ui.Open(() => new OA_MinMsgBox());
-            Assert.Equal("", Ui.Get(() => oBox.lblMessage.Text));
+            Assert.NotEqual("下午三点开会", Ui.Get(() => oBox.lblMessage.Text));
             Ui.Run(() => oBox.Close());
-            ClsPub.CurUserName = "guest";
+            // a receiver of its own, with nothing else unread; boxes that other tests' main windows opened are closed
+            ClsPub.CurUserName = "msg_reader";
+            Ui.Run(() => Application.OpenForms.OfType<OA_MinMsgBox>().ToList().ForEach(f => f.Close()));
             try
             {
                 // the main window pops up the receiver's unread message, once
