@@ -100,3 +100,8 @@ select m.HInterID hmainid, 0 hsubid, m.HBillNo 单据号, m.HDate 日期, e.HNum
   m.HDeleteMan 作废人, m.HDeleteDate 作废日期, m.HUpDater 修改人, m.HUpDateDate 修改日期
 from OF_UseCarQuestBillMain m
   left join Gy_Employee e on e.HItemID=m.HEmpID;
+
+-- 我的访客 lists the registrations whose visited employee has the operator's name: the seeded employee 张三 is also an
+-- operator, who may check and close his visitors' registrations there.
+insert into gy_czygl (czymc, hsuper) values ('张三', 0);
+insert into xt_czyqx (czymc, hrightname) values ('张三', 'OF_VisitorBookBill_Check'), ('张三', 'OF_VisitorBookBill_Close');

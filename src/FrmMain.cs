@@ -27,6 +27,7 @@ namespace DORRENOR
             { "物品领用单", "OF_MateOutEmpBill" },
             { "工伤记录单", "OF_WorkInjuryBill" },
             { "来客接待计划单", "OF_VisitorPlanBill" },
+            { "来客登记单", "OF_VisitorBookBill" },
             { "我的访客", "OF_MyVisitorBookBillList" },
             { "访客出门", "OF_OutVisitorBookBillList" },
             { "收件单", "OF_ReceiveExpressBill" },

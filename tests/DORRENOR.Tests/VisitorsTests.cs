@@ -156,6 +156,44 @@ namespace DORRENOR.Tests
         }
 
         [Fact]
+        public void RegistrationIsStartedFromTheMainWindowAndShownFromVisitorsOut()
+        {
+            Form oBill = Ui.Open(() => new FrmMain().OpenScreen("来客登记单"));
+            string sBillNo = Ui.Find<TextBox>(oBill, "txtHBillNo").Text;
+            Assert.NotEqual("", sBillNo);
+            Set(oBill, "txtHName", "郑十");
+            Set(oBill, "txtHCompName", "访客公司");
+            Set(oBill, "txtHEmpID", "张三", 1L);
+            Set(oBill, "txtHDeptID", "行政部", 1L);
+            Click(oBill, "AddRow");
+            Click(oBill, "AddRow");
+            Cell(oBill, "grdSub2", 0, OF_VisitorBookBill.HCardNameCol2, "郑十");
+            Cell(oBill, "grdSub2", 1, OF_VisitorBookBill.HCardNameCol2, "郑十一");
+            Click(oBill, "bc");
+            Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
+            Ui.Run(() => oBill.Close());
+
+            Form oList = Ui.Open(() => new FrmMain().OpenScreen("访客出门"));
+            Set(oList, "txtHCusName", "郑十");
+            Click(oList, "btnOK");
+            DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
+            Select(oGrid, "单据号", sBillNo);
+            string[] sCompanions = null;
+            int iTicks = 0;
+            Ui.OnModal = f =>
+            {
+                DataGridView oCards = f.Controls.Find("grdSub2", true).OfType<DataGridView>().First();
+                sCompanions = oCards.Rows.Cast<DataGridViewRow>().Select(r => ClsPub.isStrNull(r.Cells[OF_VisitorBookBill.HCardNameCol2].Value)).Where(c => c != "").ToArray();
+                return sCompanions.Length == 0 && ++iTicks < 20; // not shown yet: looked at again on the next tick
+            };
+            Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { EventArgs.Empty }));
+            Ui.OnModal = null;
+            Assert.Equal(new[] { "郑十", "郑十一" }, sCompanions);
+            Ui.Run(() => oList.Close());
+        }
+
+        /// <summary>The seeded operator 张三 is the seeded employee 张三, visited by one registration and not by another.</summary>
+        [Fact]
         public void MyVisitorsListsTheOperatorsVisitorsAndSignsOne()
         {
             string sMine = SaveVisitor("孙七", 1);
@@ -163,7 +201,8 @@ namespace DORRENOR.Tests
             ClsPub.CurUserName = "张三";
             try
             {
-                OF_MyVisitorBookBillList oList = Ui.Open(() => new OF_MyVisitorBookBillList());
+                Assert.Equal(1, Query("select 1 from gy_czygl c join Gy_Employee e on e.HName=c.czymc where c.czymc='张三'").Rows.Count);
+                Form oList = Ui.Open(() => new FrmMain().OpenScreen("我的访客"));
                 Click(oList, "btnOK");
                 DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
                 string[] sBills = Ui.Get(() => oGrid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单据号"].Value.ToString()).ToArray());
