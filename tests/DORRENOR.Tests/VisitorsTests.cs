@@ -165,10 +165,12 @@ namespace DORRENOR.Tests
             Set(oBill, "txtHCompName", "访客公司");
             Set(oBill, "txtHEmpID", "张三", 1L);
             Set(oBill, "txtHDeptID", "行政部", 1L);
+            Set(oBill, "txtHEmpCount", "2");
+            Set(oBill, "txtHEmpName", "郑十一,郑十二");
             Click(oBill, "AddRow");
             Click(oBill, "AddRow");
-            Cell(oBill, "grdSub2", 0, OF_VisitorBookBill.HCardNameCol2, "郑十");
-            Cell(oBill, "grdSub2", 1, OF_VisitorBookBill.HCardNameCol2, "郑十一");
+            Cell(oBill, "grdSub2", 0, OF_VisitorBookBill.HCardNameCol2, "郑十一");
+            Cell(oBill, "grdSub2", 1, OF_VisitorBookBill.HCardNameCol2, "郑十二");
             Click(oBill, "bc");
             Assert.Equal("单据存盘完毕!单据号:" + sBillNo, Ui.LastMessage());
             Ui.Run(() => oBill.Close());
@@ -179,16 +181,19 @@ namespace DORRENOR.Tests
             DataGridView oGrid = Ui.Find<DataGridView>(oList, "grdMain");
             Select(oGrid, "单据号", sBillNo);
             string[] sCompanions = null;
+            string sNames = null;
             int iTicks = 0;
             Ui.OnModal = f =>
             {
                 DataGridView oCards = f.Controls.Find("grdSub2", true).OfType<DataGridView>().First();
                 sCompanions = oCards.Rows.Cast<DataGridViewRow>().Select(r => ClsPub.isStrNull(r.Cells[OF_VisitorBookBill.HCardNameCol2].Value)).Where(c => c != "").ToArray();
+                sNames = f.Controls.Find("txtHEmpName", true)[0].Text;
                 return sCompanions.Length == 0 && ++iTicks < 20; // not shown yet: looked at again on the next tick
             };
             Ui.Run(() => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oGrid, new object[] { EventArgs.Empty }));
             Ui.OnModal = null;
-            Assert.Equal(new[] { "郑十", "郑十一" }, sCompanions);
+            Assert.Equal(new[] { "郑十一", "郑十二" }, sCompanions);
+            Assert.Equal("郑十一,郑十二", sNames);
             Ui.Run(() => oList.Close());
         }
 
