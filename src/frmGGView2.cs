@@ -179,7 +179,8 @@ namespace DORRENOR
                 }
 
             }
-            txtEmp.Text = GetReadEmp(MainID, "oa_gg2");
+            txtRead.Text = GetReadEmp(MainID, "oa_gg2");
+            txtlblNum.Text = GetReadNum(MainID, "oa_gg2").ToString();
             DisplayFJ();
 
             //读取上次保存的列宽

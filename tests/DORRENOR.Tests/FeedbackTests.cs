@@ -264,6 +264,7 @@ namespace DORRENOR.Tests
                 Set(f, "txtHWord", "行政");
                 Set(f, "txtHMark", "12");
                 Set(f, "txtHDescription", "全文");
+                Set(f, "txtHReceiveMan", "guest,张三");
             });
             Form oAll = OpenFromMain("公告列表");
             Assert.DoesNotContain(lID, Listed(oAll, "OpGG1"));
@@ -277,7 +278,17 @@ namespace DORRENOR.Tests
                 Assert.Equal("行政", Ui.Find<TextBox>(oView, "txtZ").Text);
                 Assert.Equal("12", Ui.Find<TextBox>(oView, "txtH").Text);
                 Assert.Equal("全文", Ui.Find<TextBox>(oView, "txtDesc").Text);
+                Assert.Equal("guest,张三", Ui.Find<TextBox>(oView, "txtEmp").Text);
+                Assert.Equal("guest", Ui.Find<TextBox>(oView, "txtRead").Text);
+                Assert.Equal("1", Ui.Find<TextBox>(oView, "txtlblNum").Text);
                 Assert.Equal(1, Query("select isread from oa_gg2sub where mainid=@p0 and roperator='guest'", lID).Rows[0][0]);
+                Ui.Run(() => oView.Close());
+            });
+            As("张三", () =>
+            {
+                Form oView = OpenFromList<frmGGView2>(() => OpenFromMain("公司文件列表"), "id", lID);
+                Assert.Equal("guest,张三", Ui.Find<TextBox>(oView, "txtRead").Text);
+                Assert.Equal("2", Ui.Find<TextBox>(oView, "txtlblNum").Text);
                 Ui.Run(() => oView.Close());
             });
 
@@ -303,7 +314,7 @@ namespace DORRENOR.Tests
             new ClsCN().Execute("insert into oa_gg2 (id,mainid,operator,maker,tm,opdate) values (9002,9002,'admin','admin','GG2 subject',now())");
             Form oView = OpenFromList<frmGGView2>(() => new frmGGList2(), "id", 9002);
             Assert.Equal("GG2 subject", Ui.Find<TextBox>(oView, "txtTM").Text);
-            Assert.Equal("admin", Ui.Find<TextBox>(oView, "txtEmp").Text);
+            Assert.Equal("admin", Ui.Find<TextBox>(oView, "txtRead").Text);
             Ui.Click(oView, "Command1");
             Assert.Empty(Query("select id from oa_gg2 where id=9002").Rows);
         }
