@@ -345,6 +345,7 @@ namespace DORRENOR
                     {
                         MessageBox.Show("上传文件时失败!");
                     }
+                    DisplayFJ();
 
                 }
             }

@@ -94,6 +94,7 @@ namespace DORRENOR
                     {
                         MessageBox.Show("上传文件时失败!");
                     }
+                    this.DisplayFJ();
 
                 }
                 

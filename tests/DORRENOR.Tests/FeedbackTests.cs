@@ -61,6 +61,25 @@ namespace DORRENOR.Tests
             return Last<T>();
         }
 
+        /// <summary>Adds a file with 添加, picked as a user picks it, and deletes its row at once with 删除.</summary>
+        static void AttachAndDelete(Form oView, string sName)
+        {
+            string sFile = Path.Combine(Path.GetTempPath(), sName);
+            File.WriteAllText(sFile, "added");
+            Ui.OnModal = f =>
+            {
+                Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+                Ui.All(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                return true;
+            };
+            Ui.Click(oView, "cmdAdd");
+            Ui.OnModal = null;
+            DataGridView oFJ = Ui.Find<DataGridView>(oView, "grdFJ");
+            Ui.Run(() => oFJ.CurrentCell = oFJ.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == sName).Cells[0]);
+            Ui.Click(oView, "cmdDel");
+            Assert.Empty(Query("select 1 from OA_Accessories where FFileName=@p0", sName).Rows);
+        }
+
         [Fact]
         public void FeedbackIsSentListedReadAnsweredAndClosed()
         {
@@ -95,6 +114,8 @@ namespace DORRENOR.Tests
                 DataGridView oFJ = Ui.Find<DataGridView>(oView, "grdFJ");
                 try { DoubleClick(oFJ, 0); } catch (Exception) { }
                 Assert.Equal("attached", File.ReadAllText(Path.Combine(ClsPub.AppPath, "a", "fk_attach.txt")));
+                AttachAndDelete(oView, "photo2.txt");
+                Assert.Single(Query("select 1 from OA_Accessories where FFileID=@p0", lID).Rows);
 
                 Ui.Run(() => { oList.Close(); oView.Close(); });
                 frmFKList oAgain = Ui.Open(() => new frmFKList());
@@ -282,6 +303,8 @@ namespace DORRENOR.Tests
                 Assert.Equal("guest", Ui.Find<TextBox>(oView, "txtRead").Text);
                 Assert.Equal("1", Ui.Find<TextBox>(oView, "txtlblNum").Text);
                 Assert.Equal(1, Query("select isread from oa_gg2sub where mainid=@p0 and roperator='guest'", lID).Rows[0][0]);
+                Ui.Run(() => Ui.Find<TabControl>(oView, "tabControl1").SelectedIndex = 1);
+                AttachAndDelete(oView, "plan2.txt");
                 Ui.Run(() => oView.Close());
             });
             As("张三", () =>
@@ -289,6 +312,7 @@ namespace DORRENOR.Tests
                 Form oView = OpenFromList<frmGGView2>(() => OpenFromMain("公司文件列表"), "id", lID);
                 Assert.Equal("guest,张三", Ui.Find<TextBox>(oView, "txtRead").Text);
                 Assert.Equal("2", Ui.Find<TextBox>(oView, "txtlblNum").Text);
+                Assert.Equal(1, Ui.Get(() => Ui.Find<DataGridView>(oView, "grdFJ").RowCount));
                 Ui.Run(() => oView.Close());
             });
 
