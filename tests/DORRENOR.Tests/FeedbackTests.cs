@@ -66,12 +66,7 @@ namespace DORRENOR.Tests
         {
             string sFile = Path.Combine(Path.GetTempPath(), sName);
             File.WriteAllText(sFile, "added");
-            Ui.OnModal = f =>
-            {
-                Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-                Ui.All(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                return true;
-            };
+            Ui.OnModal = f => Ui.ChooseFile(f, sFile, "Open");
             Ui.Click(oView, "cmdAdd");
             Ui.OnModal = null;
             DataGridView oFJ = Ui.Find<DataGridView>(oView, "grdFJ");

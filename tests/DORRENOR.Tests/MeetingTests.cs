@@ -29,14 +29,6 @@ namespace DORRENOR.Tests
             f.Controls.Find(sName, true).OfType<TextBox>().First().Text = sText;
         }
 
-        /// <summary>Answers a save-file dialog as a user does: types the file's path as its name and presses Save.</summary>
-        static bool SaveAs(Form f, string sFile)
-        {
-            Ui.All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-            Ui.All(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            return true;
-        }
-
         [Fact]
         public void MeetingItemIsAddedAndEditedAndNeedsItsName()
         {
@@ -112,7 +104,7 @@ namespace DORRENOR.Tests
             Assert.Equal("", Query("select HChecker from oa_meetingbill where HInterID=@p0", lngID).Rows[0][0]);
             string sFile = Path.Combine(Path.GetTempPath(), "meetings.xls");
             File.Delete(sFile);
-            Ui.OnModal = f => SaveAs(f, sFile);
+            Ui.OnModal = f => Ui.ChooseFile(f, sFile, "Save");
             Ui.Click(oList, "dc");
             Ui.OnModal = null;
             Assert.Equal("导出完毕！", Ui.LastMessage());

@@ -173,6 +173,14 @@ namespace DORRENOR.Tests
             }
         }
 
+        /// <summary>Answers an open- or save-file dialog as a user does: types the file's path as its name and presses the button.</summary>
+        public static bool ChooseFile(Form f, string sFile, string sButton)
+        {
+            All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
+            All(f).OfType<Button>().First(b => b.Text == sButton).PerformClick();
+            return true;
+        }
+
         public static string LastMessage()
         {
             lock (Messages)
