@@ -203,11 +203,11 @@ namespace DORRENOR
                 // The failure reason comes back in the shared ClsPub.sExeReturnInfo buffer.
                 if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After deletion the form moves to a neighbour. Sub_Next and Sub_Prev search
                     // relative to the number still shown in txtHBillNo, which is the deleted one.
@@ -283,6 +283,8 @@ namespace DORRENOR
             g.DrawLine(P, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g.DrawLine(P, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(P, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            P.Dispose();
+            g.Dispose();
         }
 
         private void Sub_ControlLocation()
@@ -680,6 +682,16 @@ namespace DORRENOR
             txtHBillNo.Focus();
         }
 
+        private void Sub_SetStampImage(Image oImage)
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = oImage;
+            if (oOld != null && oOld != oImage)
+            {
+                oOld.Dispose();
+            }
+        }
+
         /// <summary>
         /// Sets toolbar and input availability for BillStatus. In normal mode the stamp depends on
         /// the audit labels, so they must already show the current document. No approver means
@@ -713,7 +725,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        pic1.Image = null;
+                        Sub_SetStampImage(null);
                     }
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
@@ -724,7 +736,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Stamp images are loaded from the Pic folder under ClsPub.AppPath on
                         // every status refresh.
-                        pic1.Image = Image.FromFile(ClsPub.AppPath  + "/Pic/Checked.jpg");
+                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -733,7 +745,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath  + "/Pic/Closed.jpg");
+                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Closed.jpg"));
                     }
                     // The void check comes last, so it overrides the approve and close branches,
                     // turning off every change action and showing the Deleted stamp.
@@ -751,7 +763,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath  + "/Pic/Deleted.jpg");
+                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Deleted.jpg"));
                     }
                     // Normal mode always locks the header and grid; grdStatus false also stops F7
                     // lookups.
