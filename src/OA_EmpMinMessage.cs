@@ -264,11 +264,11 @@ namespace DORRENOR
 				// whatever the input fields now hold.
 				if (!this.BillOld.DeleteBill(this.BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
 				{
-					this.BillChange = true;
 					MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
 				}
 				else
 				{
+					this.BillChange = true;
 					// The shown record no longer exists, so the form is cleared and put into Add
 					// mode, ready for a new message.
 					MessageBox.Show("删除成功", "提示");
@@ -685,12 +685,13 @@ namespace DORRENOR
 			{
 				flag = false;
 			}
-			// After success the status stays Add, the inputs keep their values and BillOld is not
-			// refreshed.
+			// After success the status becomes BillOpen, the inputs keep their values and BillOld
+			// is not refreshed.
 			if (flag)
 			{
 				this.BillChange = true;
 				MessageBox.Show("单据存盘完毕!", "提示");
+				this.BillStatus = Pub_Class.ClsPub.Enum_BillStatus.BillOpen;
 				this.Sub_OperStatus();
 				return true;
 			}
