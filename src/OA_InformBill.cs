@@ -190,10 +190,10 @@ namespace DORRENOR
             
             if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
-                BillChange = true;
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示"); return;
             }
 
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             // A fresh BillOld has HInterID 0. Sub_Next then searches from the number still shown
             // in txtHBillNo, and a zero HInterID afterwards drives the fallbacks below.
@@ -276,6 +276,8 @@ namespace DORRENOR
             g1.DrawLine(p, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g1.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g1.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            p.Dispose();
+            g1.Dispose();
         }
         private void Sub_ControlLocation()
         {
@@ -725,7 +727,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Stamps load from the Pic folder under ClsPub.AppPath on each call, and
                         // Image.FromFile throws if the file is absent.
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else  //已经关闭
                     {
@@ -734,7 +736,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     if (txtHDeleteMan.Text.Trim() == "")   //状态 作废
                     {
@@ -743,7 +745,7 @@ namespace DORRENOR
                     {
                         xg.Enabled = false; sc.Enabled = false; AddRow.Enabled = false; DelRow.Enabled = false; bc.Enabled = false; fq.Enabled = false; sh.Enabled = false; qsh.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     Sub_LrtextStatus(false);
@@ -858,6 +860,12 @@ namespace DORRENOR
             }
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
+        }
+        private void Sub_SetStamp(Image oImage)
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = oImage;
+            if (oOld != null) oOld.Dispose();
         }
         #region ----单据保存----
         private bool Sub_AllowSave()
