@@ -334,6 +334,8 @@ namespace DORRENOR
             //修改人
             g.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
         }
 
 
@@ -742,6 +744,14 @@ namespace DORRENOR
         {
             Sub_CopyBill();
         }
+
+        private void Sub_SetPic(Image oImage)
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = oImage;
+            if (oOld != null)
+                oOld.Dispose();
+        }
         /// <summary>
         /// Acts as a one-shot start-up step: it disables itself first so it runs only once. Because
         /// BillStatus and BillOld are public, whatever they hold at the first tick decides whether
@@ -825,7 +835,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        pic1.Image = null;
+                        Sub_SetPic(null);
                     }
                         //判定是否已审核   --已审核 
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
@@ -839,7 +849,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // The stamp image is loaded from the Pic folder under ClsPub.AppPath on
                         // every call. Image.FromFile throws if that file is missing.
-                        pic1.Image = Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg");
+                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                         //判定是否已经被关闭  --关闭   
                     else
@@ -851,7 +861,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg");
+                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     // This test runs after the check and close branch on purpose, so a voided
                     // letter loses every action the branch above may have enabled.
@@ -875,7 +885,7 @@ namespace DORRENOR
                         gb.Enabled = false;
                         hf.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image= Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                         
                     // Browsing locks the header inputs and marks the grid read-only through
