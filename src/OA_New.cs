@@ -222,11 +222,11 @@ namespace DORRENOR
             {
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     //马上显示下一张单据，如果不存在，则显示上一张
                     BillOld = new DAL.ClsOA_New();
@@ -304,10 +304,22 @@ namespace DORRENOR
             g.DrawLine(p, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
          }
 
         private void Sub_ControlLocation()
         {
+        }
+
+        private void Sub_SetPic(Image oImage)
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = oImage;
+            if (oOld != null)
+            {
+                oOld.Dispose();
+            }
         }
 
         private void OA_New_Load(object sender, EventArgs e)
@@ -668,7 +680,7 @@ namespace DORRENOR
             txtHMaker.Text = ClsPub.CurUserName;
             txtHMakeDate.Text = "";
             txtHChecker.Text = "";
-            txtHCloseDate.Text = "";
+            txtHCheckDate.Text = "";
             txtHCloseMan.Text = "";
             txtHCloseDate.Text = "";
             txtHDeleteMan.Text = "";
@@ -774,7 +786,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        pic1.Image = null;
+                        Sub_SetPic(null);
                     }
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
@@ -789,7 +801,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // The picture is loaded from the Pic folder under ClsPub.AppPath;
                         // Image.FromFile throws if the file is missing.
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + @"/Pic/Checked.jpg");
+                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -802,7 +814,7 @@ namespace DORRENOR
                         sc.Enabled = false;
                         //显示图片
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + @"/Pic/Closed.jpg");
+                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Closed.jpg"));
                     }
                     // This void check runs after the check/close branch on purpose, so a voided
                     // entry overrides whatever that branch enabled.
@@ -828,7 +840,7 @@ namespace DORRENOR
                         hf.Enabled = false;
                         //显示图片
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + @"/Pic/Deleted.jpg");
+                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Deleted.jpg"));
                     }
                     //表格不允许编辑
                     Sub_LrtextStatus(false);
@@ -864,7 +876,7 @@ namespace DORRENOR
                     grdStatus = true;
                     fz.Enabled = false;
                     pic1.Visible = false;
-                    pic1.Image = null;
+                    Sub_SetPic(null);
                     break;
                 case ClsPub.Enum_BillStatus.Jlow_Edit:
                     // Identical to the add state, so both states are handled alike until save
@@ -893,7 +905,7 @@ namespace DORRENOR
                     grdStatus = true;
                     fz.Enabled = false;
                     pic1.Visible = false;
-                    pic1.Image = null;
+                    Sub_SetPic(null);
                     break;
             }
         }
