@@ -179,6 +179,7 @@ namespace DORRENOR
                         timer1.Enabled = true;
                     }
                 }
+                oFrm.Dispose();
             }
             else
             {
