@@ -320,6 +320,8 @@ namespace DORRENOR
             g.DrawLine(p, new System.Drawing.Point(this.txtHDeleteDate.Left, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height), new System.Drawing.Point(this.txtHDeleteDate.Left + this.txtHDeleteDate.Width, this.txtHDeleteDate.Top + this.txtHDeleteDate.Height));
             g.DrawLine(p, new System.Drawing.Point(this.txtHUpDater.Left, this.txtHUpDater.Top + this.txtHUpDater.Height), new System.Drawing.Point(this.txtHUpDater.Left + this.txtHUpDater.Width, this.txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new System.Drawing.Point(this.txtHUpDateDate.Left, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height), new System.Drawing.Point(this.txtHUpDateDate.Left + this.txtHUpDateDate.Width, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
         }
 
         private void Sub_ControlLocation()
@@ -710,7 +712,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        pic1.Image = null;
+                        Sub_SetPicImage(null);
                     }
                     else
                         if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
@@ -720,7 +722,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -729,7 +731,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
 
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -747,7 +749,7 @@ namespace DORRENOR
                         qsh.Enabled = false;
 
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
 
@@ -804,6 +806,16 @@ namespace DORRENOR
                     pic1.Image = null;
                     break;
 
+            }
+        }
+
+        private void Sub_SetPicImage(Image oImage)
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = oImage;
+            if (oOld != null && oOld != oImage)
+            {
+                oOld.Dispose();
             }
         }
 
