@@ -157,6 +157,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(DORRENOR.OF_EmpRoomRequestBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sInfo = "";
 
             if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sInfo))
@@ -196,6 +200,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(DORRENOR.OF_EmpRoomRequestBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sInfo = "";
 
             if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sInfo))
@@ -312,6 +320,8 @@ namespace DORRENOR
                 , new Point(this.txtHUpDater.Left + this.txtHUpDater.Width, this.txtHUpDater.Top + this.txtHUpDater.Height));
             g.DrawLine(p, new Point(this.txtHUpDateDate.Left, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height)
                 , new Point(this.txtHUpDateDate.Left + this.txtHUpDateDate.Width, this.txtHUpDateDate.Top + this.txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
         }
         private void Sub_ControlLocation()
         {
