@@ -141,11 +141,11 @@ namespace DORRENOR
 
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new ClsOF_EmpTempRoomQuitBill();//主对象
              
@@ -224,6 +224,8 @@ namespace DORRENOR
                 new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(v_Pen, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height),
                 new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            v_Pen.Dispose();
+            g.Dispose();
 
 
         }
@@ -612,6 +614,13 @@ namespace DORRENOR
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
+        private void Sub_SetPic(Image img)
+        {
+            Image old = pic1.Image;
+            pic1.Image = img;
+            if (old != null)
+                old.Dispose();
+        }
         /// <summary>
         /// 操作按钮状态设置
         /// </summary>
@@ -652,7 +661,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -661,7 +670,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
                     }
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -679,7 +688,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     Sub_LrtextStatus(false);
