@@ -272,6 +272,8 @@ namespace DORRENOR
             g.DrawLine(p, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
 
         }
 
@@ -567,7 +569,7 @@ namespace DORRENOR
             txtHMaker.Text = ClsPub.CurUserName;
             txtHMakeDate.Text = ClsPub.GetServerDate(-1);
             txtHChecker.Text = "";
-            txtHCloseDate.Text = "";
+            txtHCheckDate.Text = "";
             txtHCloseMan.Text = "";
             txtHCloseDate.Text = "";
             txtHDeleteMan.Text = "";
@@ -653,6 +655,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
+                            if (pic1.Image != null) pic1.Image.Dispose();
                             pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
                         }
                         else
@@ -662,6 +665,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
+                            if (pic1.Image != null) pic1.Image.Dispose();
                             pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
                         }
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -680,6 +684,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
+                        if (pic1.Image != null) pic1.Image.Dispose();
                         pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
                     }
                     Sub_LrtextStatus(false);
