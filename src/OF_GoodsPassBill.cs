@@ -89,6 +89,11 @@ namespace DORRENOR
         }
         private void Sub_EditBill()//编辑单据
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1))
+            {
+                return;
+            }
+
             string strMsg = "";
 
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref strMsg))
@@ -251,6 +256,8 @@ namespace DORRENOR
 
             g.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            p.Dispose();
+            g.Dispose();
         }
         /// <summary>
         /// 控件位置
@@ -568,6 +575,16 @@ namespace DORRENOR
             }
         }
 
+        private void Sub_SetPic(string sFile)//设置状态图片
+        {
+            Image oOld = pic1.Image;
+            pic1.Image = Image.FromFile(sFile);
+            if (oOld != null)
+            {
+                oOld.Dispose();
+            }
+        }
+
         private void Sub_CopyBill() //复制
         {
             BillStatus = ClsPub.Enum_BillStatus.BillNew;
@@ -676,7 +693,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Sub_SetPic(ClsPub.AppPath + "/Pic/Checked.jpg");
                         }
                         else
                         {
@@ -686,7 +703,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Sub_SetPic(ClsPub.AppPath + "/Pic/Closed.jpg");
                         }
 
 
@@ -709,7 +726,7 @@ namespace DORRENOR
                             qsh.Enabled = false;
 
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                            Sub_SetPic(ClsPub.AppPath + "/Pic/Deleted.jpg");
                         }
 
 
