@@ -223,6 +223,7 @@ namespace DORRENOR
 
         private void cx_Click(object sender, System.EventArgs e)
         {
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new DBUtility.frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -278,6 +279,7 @@ namespace DORRENOR
             timer2.Enabled = false;
             if (sDlgWhere == "")
             {
+                if (frmCondition != null) frmCondition.Dispose();
                 frmCondition = new DBUtility.frmBillQueryCondition_New();
                 SetCondition(frmCondition, ViewName, this.Name);
                 frmCondition.ShowDialog();
@@ -448,6 +450,7 @@ namespace DORRENOR
             aTmp.sBillName = ModName;
             aTmp.sBillModel = ModCaption;
             aTmp.ShowDialog();
+            aTmp.Dispose();
         }
 
         private void dy_Click(object sender, System.EventArgs e)
@@ -461,6 +464,7 @@ namespace DORRENOR
                 Sub_SetReport(aTmp.sOpenTmp);
                 Report.Print(true);
             }
+            aTmp.Dispose();
         }
 
         private void yl_Click(object sender, System.EventArgs e)
@@ -474,6 +478,7 @@ namespace DORRENOR
                 Sub_SetReport(aTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            aTmp.Dispose();
         }
         private void ReportFetchRecordByDataTable()
         {
