@@ -243,6 +243,8 @@ namespace DORRENOR
             g.DrawLine(p, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(p, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
             #endregion
+            p.Dispose();
+            g.Dispose();
         }
         /// <summary>
         /// 自定义控件位置
@@ -690,7 +692,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Sub_SetPicImage(ClsPub.AppPath + "/Pic/Checked.jpg");
                         }
                         else
                         {
@@ -700,7 +702,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Sub_SetPicImage(ClsPub.AppPath + "/Pic/Closed.jpg");
                         }
 
                         #endregion
@@ -727,7 +729,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Sub_SetPicImage(ClsPub.AppPath + "/Pic/Deleted.jpg");
                     }
 
                     #endregion
@@ -872,6 +874,13 @@ namespace DORRENOR
             Sub_OperStatus();
         }
 
+        private void Sub_SetPicImage(string sFile)
+        {
+            Image oNewImage = Image.FromFile(sFile);
+            Image oOldImage = pic1.Image;
+            pic1.Image = oNewImage;
+            if (oOldImage != null) oOldImage.Dispose();
+        }
         /// <summary>
         /// 保存时检查是否允许保存
         /// </summary>
@@ -978,7 +987,7 @@ namespace DORRENOR
             int i;
             for (i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                if ((ClsPub.isLong(grdMain.Rows[i].Cells[HQtyCol].Value) != 0))
+                if ((ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value) != 0))
                 {
 
                     ClsOF_ReceiveExpressBillSub omodelSub = new ClsOF_ReceiveExpressBillSub();
@@ -1275,6 +1284,7 @@ namespace DORRENOR
                 Sub_SetReport(ModuleForm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            ModuleForm.Dispose();
         }
 
         #endregion 打印
@@ -1289,6 +1299,7 @@ namespace DORRENOR
             ModuleForm.sBillName = ModName;
             ModuleForm.sBillModel = ModCaption;
             ModuleForm.ShowDialog();
+            ModuleForm.Dispose();
         }
         /// <summary>
         /// 打印 
@@ -1304,6 +1315,7 @@ namespace DORRENOR
                 Sub_SetReport(ModuleForm.sOpenTmp);
                 Report.Print(true);
             }
+            ModuleForm.Dispose();
         }
         #endregion
 
@@ -1515,6 +1527,7 @@ namespace DORRENOR
             FrmGv_Hide.KeyItem = this.Name;
             FrmGv_Hide.oGrd = grdMain;
             FrmGv_Hide.ShowDialog();
+            FrmGv_Hide.Dispose();
 
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
         } 
