@@ -136,11 +136,11 @@ namespace DORRENOR
             {
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new ClsOF_SendExpressRequestBill();
                     Sub_Next();
@@ -209,6 +209,8 @@ namespace DORRENOR
             g.DrawLine(myPen, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g.DrawLine(myPen, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(myPen, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            myPen.Dispose();
+            g.Dispose();
         }
         private void Sub_ControlLocation()
         {
@@ -595,7 +597,7 @@ namespace DORRENOR
                             this.xg.Enabled = true;
                             this.sc.Enabled = true;
                             this.pic1.Visible = false;
-                            this.pic1.Image = null;
+                            Sub_SetPic(null);
                         }
                         else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                         {
@@ -604,7 +606,7 @@ namespace DORRENOR
                             this.xg.Enabled = false;
                             this.sc.Enabled = false;
                             this.pic1.Visible = true;
-                            this.pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                             
                             
                         }
@@ -615,7 +617,7 @@ namespace DORRENOR
                             this.xg.Enabled = false;
                             this.sc.Enabled = false;
                             this.pic1.Visible = true;
-                            this.pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
                         this.tc.Enabled = true;
 
@@ -633,7 +635,7 @@ namespace DORRENOR
                             this.sh.Enabled = false;
                             this.qsh.Enabled = false;
                             this.pic1.Visible = true;
-                            this.pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                         }
 
                         Sub_LrtextStatus(false);
@@ -694,6 +696,13 @@ namespace DORRENOR
                 default:
                     break;
             }
+        }
+        private void Sub_SetPic(System.Drawing.Image oImage)
+        {
+            System.Drawing.Image oldImage = this.pic1.Image;
+            this.pic1.Image = oImage;
+            if (oldImage != null)
+                oldImage.Dispose();
         }
         #endregion
         #region 窗体方法重载--保存单据
@@ -860,7 +869,7 @@ namespace DORRENOR
             BillNew.DetailColl = new List<ClsOF_SendExpressRequestBillSub>();
             for (int i = 0; i <= grdMain.RowCount - 1; i++)
             {
-                if (ClsPub.isLong(grdMain.Rows[i].Cells[HQtyCol].Value) != 0)
+                if (ClsPub.isDoule(grdMain.Rows[i].Cells[HQtyCol].Value) != 0)
                 {
                     ClsOF_SendExpressRequestBillSub omodelDtl = new ClsOF_SendExpressRequestBillSub();
 
@@ -1308,6 +1317,8 @@ namespace DORRENOR
             this.initGrid();
             for(int i = 0; i <=ds.Tables[0].Rows.Count-1;i++)
             {
+                while (grdMain.Rows.Count <= i)
+                    grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(ds.Tables[0].Rows[i]["用量"]) * ParQty;
             }        
         }
