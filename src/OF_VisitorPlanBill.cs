@@ -134,6 +134,10 @@ namespace DORRENOR
 
         private void Sub_EditBill()//修改单据
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.Enum_FunPara.FunPara_Edit, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             /// <summary>
             ///判断是否允许修改单据
             /// </summary>
@@ -174,6 +178,10 @@ namespace DORRENOR
 
         private void Sub_DeleteBill()//删除单据
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.Enum_FunPara.FunPara_Edit, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             /// <summary>
             ///判断是否允许删除单据
             /// </summary> 
@@ -278,6 +286,8 @@ namespace DORRENOR
             g.DrawLine(myPen, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             g.DrawLine(myPen, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             g.DrawLine(myPen, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            myPen.Dispose();
+            g.Dispose();
         }
 
 
