@@ -263,11 +263,11 @@ namespace DORRENOR
 			{
 				if(!BillOld.DeleteBill(BillOld.omodel.HInterID,ref ClsPub.sExeReturnInfo))
 				{
-					BillChange=true;
 					MessageBox.Show("删除失败,原因:"+ClsPub.sExeReturnInfo,"提示");
 				}
 				else
 				{
+					BillChange=true;
 					MessageBox.Show("删除成功","提示");
 					BillOld=new DAL.ClsOF_WorkInjuryBill();
 					Sub_Next();
@@ -348,6 +348,8 @@ namespace DORRENOR
 			g.DrawLine(p,new Point(txtHDeleteDate.Left,txtHDeleteDate.Top+txtHDeleteDate.Height),new Point(txtHDeleteDate.Left+txtHDeleteDate.Width,txtHDeleteDate.Top+txtHDeleteDate.Height));
 			g.DrawLine(p,new Point(txtHUpDater.Left,txtHUpDater.Top+txtHUpDater.Height),new Point(txtHUpDater.Left+txtHUpDater.Width,txtHUpDater.Top+txtHUpDater.Height));                   
 			g.DrawLine(p,new Point(txtHUpDateDate.Left,txtHUpDateDate.Top+txtHUpDateDate.Height),new Point(txtHUpDateDate.Left+txtHUpDateDate.Width,txtHUpDateDate.Top+txtHUpDateDate.Height));
+			p.Dispose();
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -711,6 +713,13 @@ namespace DORRENOR
 			txtHBillNo.Enabled=true;
 			txtHBillNo.Focus();
 		}
+		private void Sub_SetPicImage(Image oImage)
+		{
+			Image oOld=pic1.Image;
+			pic1.Image=oImage;
+			if(oOld!=null)
+				oOld.Dispose();
+		}
 		/// <summary>
 		/// 根据单据状态设置工具栏按钮的显示状态
 		/// </summary>
@@ -749,7 +758,7 @@ namespace DORRENOR
 						xg.Enabled=false;
 						sc.Enabled=false;
 						pic1.Visible=true;
-						pic1.Image=Image.FromFile(ClsPub.AppPath+"/Pic/Checked.jpg");
+						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Checked.jpg"));
 					}
 					else
 					{
@@ -758,7 +767,7 @@ namespace DORRENOR
 						xg.Enabled=false;
 						sc.Enabled=false;
 						pic1.Visible=true;
-						pic1.Image=Image.FromFile(ClsPub.AppPath+"/Pic/Closed.jpg");
+						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Closed.jpg"));
 					}
 					if(txtHDeleteMan.Text.Trim()=="")
 					{
@@ -775,7 +784,7 @@ namespace DORRENOR
 						sh.Enabled=false;
 						qsh.Enabled=false;
 						pic1.Visible=true;
-						pic1.Image=Image.FromFile(ClsPub.AppPath+"/Pic/Deleted.jpg");
+						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Deleted.jpg"));
 					}
 					Sub_LrtextStatus(false);
 					grdStatus=false;
