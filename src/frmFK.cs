@@ -71,6 +71,7 @@ namespace DORRENOR
             {
                 txtHReceiveMan.Text = "";
             }
+            nForm.Dispose();
         }
 
         private void cmdHCopyMan_Click(object sender, EventArgs e)
@@ -86,6 +87,7 @@ namespace DORRENOR
             {
                 txtHCopyMan.Text = "";
             }
+            nForm.Dispose();
         }
 
         private void cmdHErrTypeID_Click(object sender, EventArgs e)
