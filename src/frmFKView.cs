@@ -183,6 +183,7 @@ namespace DORRENOR
             DataSet ds1;
             ds1 = oCn.RunProcReturn("Select * from oa_fkmain where id=" + ID.ToString(), "oa_fkmain", ref ClsPub.sExeReturnInfo);
             if (ds1 == null) { MessageBox.Show("显示失败！原因：" + ClsPub.sExeReturnInfo); return; }
+            if (ds1.Tables[0].Rows.Count == 0) return;
 
             txtHContext.Text = ds1.Tables[0].Rows[0]["context"].ToString();
             txtDesc.Text = ds1.Tables[0].Rows[0]["Description"].ToString();
@@ -372,6 +373,7 @@ namespace DORRENOR
                     ref ClsPub.sExeReturnInfo, OSqlHelper)))
                 {
                     MessageBox.Show("删除文件时失败!");
+                    return;
                 }
 
                 grdFJ.Rows.RemoveAt(grdFJ.CurrentRow.Index);
@@ -436,6 +438,7 @@ namespace DORRENOR
                 ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[HItemIDCol].Value), OClsSqlHelper)))
             {
                 MessageBox.Show("读取文件时失败!");
+                return;
             }
 
             System.Diagnostics.Process.Start(sLocalFile);
