@@ -196,6 +196,7 @@ namespace DORRENOR
             {
                 txtEmp.Text = "";
             }
+            MyForm.Dispose();
 
         }
 
