@@ -66,11 +66,11 @@ namespace DORRENOR
             }
             SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
 
-            long id = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["hmainid"].Value);
+            long id = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
             //删除
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                cn.RunProc(" Delete from OA_MeetingBill where HInterID=" + id);
+                cn.RunProc(" Delete from oa_gg2 where id=" + id);
                 Refresh1();
             }
         }
