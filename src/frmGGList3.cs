@@ -65,10 +65,10 @@ namespace DORRENOR
                 return;
             }
             SQLHelper.ClsCN objSql = new SQLHelper.ClsCN();
-            Int64 iBillInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["hmainid"].Value);
+            Int64 iBillInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                objSql.RunProc(" Delete from OA_MeetingBill where HInterID=" + iBillInterID.ToString());
+                objSql.RunProc(" Delete from oa_gg3 where id=" + iBillInterID.ToString());
                 Refresh1();
             }
 
