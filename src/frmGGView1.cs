@@ -55,14 +55,14 @@ namespace DORRENOR
                     {
                         return;
                     }
-                    StrSql = "delete from oa_gg1sub where Mainid=" + this.ID.ToString();
+                    StrSql = "delete from oa_gg1sub where Mainid=" + MainID.ToString();
                     ClsSql.RunProc(StrSql);
 
                     StrSql = "delete from oa_gg1 where id=" + this.ID.ToString();
                     ClsSql.RunProc(StrSql);
 
                     MessageBox.Show("删除成功！");
-                    Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name, Pub_Class.ClsPub.AppPath);
+                    Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name + "grdFJ", Pub_Class.ClsPub.AppPath);
                     this.Close();
                 }
                 else
@@ -122,6 +122,7 @@ namespace DORRENOR
                 if (!f1.DeleteFile(Pub_Class.ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[frmGGView1.HItemIDCol].Value), ref Pub_Class.ClsPub.sExeReturnInfo, f1Sql))
                 {
                     MessageBox.Show("删除文件时失败!");
+                    return;
                 }
                 grdFJ.Rows.RemoveAt(grdFJ.CurrentRow.Index);
             }
@@ -141,7 +142,7 @@ namespace DORRENOR
 
         private void cmdCancel_Click(object sender, System.EventArgs e)
         {
-            Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name, Pub_Class.ClsPub.AppPath);
+            Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name + "grdFJ", Pub_Class.ClsPub.AppPath);
             this.Close();
         }
 
@@ -276,7 +277,7 @@ namespace DORRENOR
                 + "',remark='" + SqlText(this.txtRemark.Text) 
                 + "',makedate=getdate(),workdate='" + this.dtpDate.Text +" " + this.dtpTime.Text + "' where id=" + this.ID.ToString());
             MessageBox.Show("保存成功");
-            Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name, Pub_Class.ClsPub.AppPath);
+            Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name + "grdFJ", Pub_Class.ClsPub.AppPath);
             this.Close();
         }
 
@@ -293,6 +294,7 @@ namespace DORRENOR
             if (!F1.WriteFile("FFile", Pub_Class.ClsPub.AppPath + "\\" + "a\\" + Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[frmGGView1.HFileNameCol].Value),Pub_Class.ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[frmGGView1.HItemIDCol].Value),Sql))
             {
                 MessageBox.Show("读取文件时失败!");
+                return;
             }
 
             System.Diagnostics.Process.Start(Pub_Class.ClsPub.AppPath  +"\\" + "a\\" + Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[frmGGView1.HFileNameCol].Value));
