@@ -96,6 +96,7 @@ namespace DORRENOR
                 return;
             }
             string st12;
+            grdCSFJ.Rows.Clear();
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 grdCSFJ.Rows.Add();
@@ -138,6 +139,7 @@ namespace DORRENOR
                 return;
             }
             string st12;
+            grdJSFJ.Rows.Clear();
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 grdJSFJ.Rows.Add();
@@ -334,6 +336,7 @@ namespace DORRENOR
                     if (!clsFileCtrl.LoadUpFile2( 4, ofsd.FileName, 0,ofsd.SafeFileName,ClsPub.CurUserName,tooperator
                         , stadde,0))
                     {
+                        grdCSFJ.Rows.RemoveAt(grdCSFJ.Rows.Count - 1);
                         MessageBox.Show("上传文件时失败!");
                     }
                 }
