@@ -32,6 +32,7 @@ namespace DORRENOR
             {
                 txtrOperator.Text = "";
             }
+            frmSelect.Dispose();
         }
         private void cmdCheckFlow_Click(object sender, EventArgs e)
         {
@@ -49,6 +50,7 @@ namespace DORRENOR
             {
                 txtRoperator2.Text = "";
             }
+            frmSelect.Dispose();
         }
         private void cmdAdd_Click(object sender, EventArgs e)
         {
