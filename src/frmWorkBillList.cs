@@ -24,6 +24,7 @@ namespace DORRENOR
             {
                 txtEmp2.Text ="";
             }
+            z1.Dispose();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
