@@ -249,7 +249,7 @@ namespace DORRENOR
             {
                 int iCol2 = Fun_GetCol("HInterID");
                 string p2 = grdMain.Rows[grdMain.CurrentRow.Index].Cells[iCol2].Value.ToString();
-                cn.RunProc("Update  Oa_Meetingbill set HChecker= '" + SqlText(ClsPub.CurUserName) + "',HCheckDate='" + DateTime.Now + "'Where HInterID =  " + ClsPub.isLong(p2).ToString(), ref ClsPub.sExeReturnInfo);
+                cn.RunProc("Update  Oa_Meetingbill set HChecker= '" + SqlText(ClsPub.CurUserName) + "',HCheckDate='" + DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "'Where HInterID =  " + ClsPub.isLong(p2).ToString(), ref ClsPub.sExeReturnInfo);
                 MessageBox.Show("已验证！");
                 Display();
             }
