@@ -92,6 +92,10 @@ namespace DORRENOR
                 {
                     components.Dispose();
                 }
+                if (ofrm_MeetingItem != null)
+                {
+                    ofrm_MeetingItem.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
