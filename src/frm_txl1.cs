@@ -152,10 +152,12 @@ namespace DORRENOR
                 newnode.Fnumber = MyDataSet.Tables[0].Rows[0]["Fnumber"].ToString().Trim();
                 newnode.Fname = MyDataSet.Tables[0].Rows[0]["Fname"].ToString().Trim();
                 newnode.ShowDialog();
+                newnode.Dispose();
                 LoadTree(TreeView, imageList1, this.Text);
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show("改组失败！" + err.Message, "提示");
             }
         }
         private void Modify()
@@ -292,7 +294,11 @@ namespace DORRENOR
              {
                  return;
              }
-            CN.RunProc("DELETE FROM EmployeeCon WHERE FitemID =" + itemId + " ", ref ClsPub.sExeReturnInfo);
+            if (!CN.RunProc("DELETE FROM EmployeeCon WHERE FitemID =" + itemId + " ", ref ClsPub.sExeReturnInfo))
+            {
+                MessageBox.Show("删除失败！原因：" + ClsPub.sExeReturnInfo);
+                return;
+            }
             LoadTree(TreeView, imageList1, this.Text);
             Display();
             MessageBox.Show("职员信息已删除");
