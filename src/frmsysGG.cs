@@ -46,8 +46,10 @@ namespace DORRENOR
                 txtsdesc.Text = ds.Tables[0].Rows[0]["sdesc"].ToString().Trim();
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("公告读取失败：" + ex.Message);
+                this.Close();
             }
             
             
