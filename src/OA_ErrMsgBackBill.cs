@@ -222,14 +222,14 @@ namespace DORRENOR
             {
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 {
-                    // BillChange is set even when DeleteBill fails, and the form stays on the same
-                    // notice with the failure reason shown.
-                    BillChange = true;
+                    // A failed delete leaves the form on the same notice with the failure reason
+                    // shown.
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After a delete the form looks for a neighbour using the deleted notice's
                     // number, which is still in txtHBillNo, trying next first and then previous.

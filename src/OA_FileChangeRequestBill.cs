@@ -213,10 +213,10 @@ namespace DORRENOR
                 // the form keeps the bill shown.
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
+                BillChange = true;
                 MessageBox.Show("删除成功", "提示");
                 // After a delete, a fresh BillOld is searched for a neighbour, keyed on the bill
                 // number still in txtHBillNo. Next is tried first, then Prev, and if both leave

@@ -256,11 +256,11 @@ namespace DORRENOR
             {
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     // After deletion BillOld is replaced by an empty object, while txtHBillNo
                     // still shows the deleted number. Sub_Next then looks for the record after

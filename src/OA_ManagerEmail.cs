@@ -222,6 +222,7 @@ namespace DORRENOR
                         // failure branch.
                         if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
                         {
+                            BillChange = true;
                             MessageBox.Show("删除成功", "提示");
                             // BillOld is replaced here, but txtHBillNo still shows the deleted
                             // number, so Sub_Next searches from that number. If nothing is found,
@@ -247,7 +248,6 @@ namespace DORRENOR
                         }
                         else
                         {
-                            BillChange = true;
                             MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示");
                             return;
                         }

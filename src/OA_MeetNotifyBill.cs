@@ -219,12 +219,12 @@ namespace DORRENOR
                 // screen stays as it is and the reason from ClsPub.sExeReturnInfo is shown.
                 if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                     return;
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     //移到下一张
                     BillOld = new DAL.ClsOA_MeetNotifyBill();

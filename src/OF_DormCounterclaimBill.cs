@@ -266,11 +266,11 @@ namespace DORRENOR
             {
                 if (!BillOld.DeleteBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示"); return;
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new DAL.ClsOF_DormCounterclaimBill();
                     Sub_Next();

@@ -236,11 +236,11 @@ namespace DORRENOR
 
             if (!BillOld.DeleteBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
             {
-                BillChange = true;
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
 
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
             BillOld = new DAL.ClsOF_EmpRoomRequestBill();
             Sub_Next();

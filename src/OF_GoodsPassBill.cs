@@ -162,12 +162,12 @@ namespace DORRENOR
 
             if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
-                BillChange = true;
 
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
             }
 
+            BillChange = true;
             MessageBox.Show("删除成功", "提示");
 
             BillOld = new ClsOF_GoodsPassBill();

@@ -145,12 +145,12 @@ namespace DORRENOR
             {
                 if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo) == false)
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo,"提示");
                     return;
                 }
                 else
                 {
+                    BillChange = true;
                     MessageBox.Show("删除成功","提示");
                     BillOld = new DAL.ClsOF_MateOutEmpBill();
                     Sub_Next();

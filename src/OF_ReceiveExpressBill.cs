@@ -152,7 +152,6 @@ namespace DORRENOR
             {
                 if (BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo) == false)
                 {
-                    BillChange = true;
                     MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
 
 
@@ -160,6 +159,7 @@ namespace DORRENOR
                 else
                 {
 
+                    BillChange = true;
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new ClsOF_ReceiveExpressBill();
                     Sub_Next();

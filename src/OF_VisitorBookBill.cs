@@ -204,10 +204,10 @@ namespace DORRENOR
                 return;
             if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
-                BillChange = true;
                 MessageBox.Show(@"删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, @"提示");
                 return;
             }
+            BillChange = true;
             MessageBox.Show(@"删除成功", @"提示");
             BillOld = new DAL.ClsOF_VisitorBookBill();
             Sub_Next();
