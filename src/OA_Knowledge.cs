@@ -731,7 +731,7 @@ namespace DORRENOR
 
             txtHChecker.Text ="";
             
-            txtHCloseDate.Text = "";
+            txtHCheckDate.Text = "";
 
             txtHCloseMan.Text ="";
             

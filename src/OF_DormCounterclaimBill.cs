@@ -577,7 +577,7 @@ namespace DORRENOR
             txtHMaker.Text = Pub_Class.ClsPub.CurUserName;
             txtHMakeDate.Text = Pub_Class.ClsPub.GetServerDate(-1);
             txtHChecker.Text = "";
-            txtHCloseDate.Text = ""; txtHCloseMan.Text = "";
+            txtHCheckDate.Text = ""; txtHCloseMan.Text = "";
             txtHCloseDate.Text = "";
             txtHDeleteMan.Text = ""; txtHDeleteDate.Text = "";
             txtHUpDater.Text = ""; txtHUpDateDate.Text = "";
