@@ -56,7 +56,7 @@ namespace DORRENOR
                     return;
                 }
                 SQLHelper.ClsCN  RunSQl=new SQLHelper.ClsCN ();
-                RunSQl.RunProc("delete from oa_gg2sub where Mainid=" + ID.ToString());
+                RunSQl.RunProc("delete from oa_gg2sub where Mainid=" + MainID.ToString());
                 RunSQl.RunProc("delete from oa_gg2 where id=" + ID.ToString());
                 System.Windows.Forms.MessageBox.Show("删除成功！");
                 this.Close();
