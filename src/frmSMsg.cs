@@ -77,7 +77,7 @@ namespace DORRENOR
              string str_txtMsg = txtMsg.Text.Replace("'", "‘");
             int yuepu = grdmain.Rows.Count+1;
             cn.RunProc("Insert into oa_msg(fromoperator,tooperator,context,opdate,isview) values('"
-            + SqlText(fromoperator) + "','" + SqlText(tooperator) + "','" + SqlText(txtMsg.Text.Trim()) + "','" + DateTime.Now.ToString() + "'," + 0.ToString() + ")");
+            + SqlText(fromoperator) + "','" + SqlText(tooperator) + "','" + SqlText(txtMsg.Text.Trim()) + "','" + DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "'," + 0.ToString() + ")");
             txtMsg.Text = "";           
             Display();
         }
