@@ -348,6 +348,8 @@ namespace DORRENOR
             G.DrawLine(P, new Point(txtHDeleteDate.Left, txtHDeleteDate.Top + txtHDeleteDate.Height), new Point(txtHDeleteDate.Left + txtHDeleteDate.Width, txtHDeleteDate.Top + txtHDeleteDate.Height));
             G.DrawLine(P, new Point(txtHUpDater.Left, txtHUpDater.Top + txtHUpDater.Height), new Point(txtHUpDater.Left + txtHUpDater.Width, txtHUpDater.Top + txtHUpDater.Height));
             G.DrawLine(P, new Point(txtHUpDateDate.Left, txtHUpDateDate.Top + txtHUpDateDate.Height), new Point(txtHUpDateDate.Left + txtHUpDateDate.Width, txtHUpDateDate.Top + txtHUpDateDate.Height));
+            P.Dispose();
+            G.Dispose();
         }
 
         private void Sub_ControlLocation()
@@ -875,6 +877,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Image.FromFile throws FileNotFoundException when the stamp file is
                         // missing from the Pic folder under ClsPub.AppPath.
+                        if (pic1.Image != null) pic1.Image.Dispose();
                         pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Checked.jpg");
                     }
                     else
@@ -894,6 +897,7 @@ namespace DORRENOR
                         }
 
                         pic1.Visible = true;
+                        if (pic1.Image != null) pic1.Image.Dispose();
                         pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Closed.jpg");
                     }
 
@@ -925,6 +929,7 @@ namespace DORRENOR
                         hf.Enabled = false;
 
                         pic1.Visible = true;
+                        if (pic1.Image != null) pic1.Image.Dispose();
                         pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Deleted.jpg");
 
                     }
