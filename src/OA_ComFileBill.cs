@@ -138,6 +138,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string strErr = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref strErr) == false)
             {

@@ -112,8 +112,8 @@ namespace DORRENOR
         public const string ModName = "4502";
         public const string ModCaption = "异常反馈单";
         /// <summary>
-        /// The right names below are the keys given to ClsPub.Security_Log. Delete uses
-        /// ModRightNameEdit, check and uncheck share ModRightNameCheck, close and reopen share
+        /// The right names below are the keys given to ClsPub.Security_Log. Modify and delete
+        /// use ModRightNameEdit, check and uncheck share ModRightNameCheck, close and reopen share
         /// ModRightNameClose, and void and unvoid share ModRightNameDelete.
         /// </summary>
         public const string ModRightName = "OA_ErrMsgBackBill";
@@ -153,6 +153,10 @@ namespace DORRENOR
         // 修改一张单据
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturnInfo = "";
             // Reloads the notice from the store by its key before any check, so the tests see the
             // saved state rather than what the form last displayed. A failed load stops the edit.

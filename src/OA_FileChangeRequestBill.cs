@@ -147,6 +147,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
             {
@@ -186,6 +190,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
             {

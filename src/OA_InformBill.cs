@@ -57,7 +57,7 @@ namespace DORRENOR
         public const string ModCaption = "通知文件";
         public const string ModRightName = "OA_InformBill";
         /// <summary>
-        /// Right names passed to ClsPub.Security_Log before delete, audit and unaudit, close and
+        /// Right names passed to ClsPub.Security_Log before modify and delete, audit and unaudit, close and
         /// reopen, and void and unvoid; a false result ends the action with no further message from
         /// this form.
         /// </summary>
@@ -129,6 +129,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturnInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
             {

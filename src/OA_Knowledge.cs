@@ -166,6 +166,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturn = "";
 
             //检查是否有错误

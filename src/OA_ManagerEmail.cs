@@ -144,6 +144,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, (int)Pub_Class.ClsPub.EnumSecurityLog.sePower, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sRetunMessage = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sRetunMessage))
             {

@@ -34,7 +34,7 @@ namespace DORRENOR
         public const String ModRightName = "OA_MeetNotifyBill";
         /// <summary>
         /// These right names go to ClsPub.Security_Log before each workflow action: Edit guards
-        /// delete, Check guards approve and unapprove, Close guards close and reopen, and Delete
+        /// modify and delete, Check guards approve and unapprove, Close guards close and reopen, and Delete
         /// guards void and unvoid.
         /// </summary>
         public const String ModRightNameEdit = "OA_MeetNotifyBill_Edit";
@@ -145,6 +145,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             // Reloads the record from storage by its ID before any check, so the approval and
             // status tests below use the stored state rather than what the screen shows.

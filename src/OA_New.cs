@@ -143,6 +143,10 @@ namespace DORRENOR
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             // The entry is reloaded by HInterID first, so the checks below see the stored state
             // rather than what the form shows. A checked entry, or one with HBillStatus above 1
             // (for example 2), is refused before the shared edit rule runs.

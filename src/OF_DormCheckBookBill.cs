@@ -134,6 +134,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {
@@ -165,6 +169,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErr = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErr))
             {

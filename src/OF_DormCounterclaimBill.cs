@@ -221,6 +221,10 @@ namespace DORRENOR
         #endregion
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string BillInfo = "";
             if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref BillInfo))
             {
@@ -245,6 +249,10 @@ namespace DORRENOR
         }
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string BillInfo = "";
             if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref BillInfo))
             {

@@ -162,6 +162,10 @@ namespace DORRENOR
         //修改单据
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sMsg = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sMsg) == false)
             {
@@ -191,6 +195,10 @@ namespace DORRENOR
         //删除单据
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sMsg = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref sMsg) == false)
             {

@@ -157,6 +157,10 @@ namespace DORRENOR
 
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, Pub_Class.ClsPub.Security_Level.Super, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             String sErrInfo = "";
             //判断此单据能否可编辑，不允许则返回（已审核、要关闭、要作废）
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
@@ -196,6 +200,10 @@ namespace DORRENOR
 
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, Pub_Class.ClsPub.Security_Level.Super, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             //判断单据能否被删除  已审核、要关闭、要作废
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))

@@ -88,6 +88,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID,ref sErrInfo))
             {
@@ -119,6 +123,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID,ref sErrInfo))
             {

@@ -147,6 +147,10 @@ namespace DORRENOR
 
         private void Sub_EditBill()
         {//编辑单据
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
             {
@@ -176,6 +180,10 @@ namespace DORRENOR
 
         private void Sub_DeleteBill()
         {//删除单据
+            if (!ClsPub.Security_Log(ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrInfo))
             {

@@ -95,6 +95,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(OF_MateMoveEmpBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrMsg = ""; //修改单据前的可修改判断
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrMsg))
             {
@@ -128,6 +132,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(OF_MateMoveEmpBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sErrMsg = ""; //删除单据前的可修改判断
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sErrMsg))
             {

@@ -90,6 +90,10 @@ namespace DORRENOR
 
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string iRet = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref iRet) == false)
             {
@@ -120,6 +124,10 @@ namespace DORRENOR
         }
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string iRet = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref iRet) == false)
             {

@@ -253,6 +253,10 @@ namespace DORRENOR
         }
         private void Sub_DeleteBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             Int64 ID = 0;
             if (grdMain.CurrentRow == null) return;
             ID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[(int)Fun_GetCol("hmainid")].Value);

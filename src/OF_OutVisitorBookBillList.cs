@@ -242,6 +242,10 @@ using System.Data;
 		}
 		private void Sub_DeleteBill()
 		{
+			if (!Pub_Class.ClsPub.Security_Log(OF_OutVisitorBookBillList.ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+			{
+				return;
+			}
 			long HInterID = 0;
 			if (this.grdMain.CurrentRow == null)
 			{

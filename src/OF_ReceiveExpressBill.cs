@@ -88,6 +88,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.Enum_Security_Log.Security_Log_Modify, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string ssql = "";
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref ssql) == false)
             {
@@ -123,6 +127,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(ModRightNameEdit, (int)ClsPub.Enum_Security_Log.Security_Log_Modify, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string ssql = "";
             //判断当前单据状态
             if (BillOld.ShowBill(BillOld.omodel.HInterID, ref ssql) == false)

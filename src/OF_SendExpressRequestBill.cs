@@ -86,6 +86,10 @@ namespace DORRENOR
         #region 业务方法--单据
         private void Sub_EditBill()
         {
+            if (!ClsPub.Security_Log(OF_SendExpressRequestBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturnInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
             { MessageBox.Show("此单据有错误！", "提示"); return; }
@@ -113,6 +117,10 @@ namespace DORRENOR
         }
         private void Sub_DeleteBill()
         {
+            if (!ClsPub.Security_Log(OF_SendExpressRequestBill.ModRightNameEdit, 1, true, ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturnInfo = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnInfo))
             { MessageBox.Show("此单据有错误！", "提示"); return; }

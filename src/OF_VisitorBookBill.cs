@@ -142,6 +142,10 @@ namespace DORRENOR
         /// </summary>
         private void Sub_EditBill()
         {
+            if (!Pub_Class.ClsPub.Security_Log(ModRightNameEdit, 1, true, Pub_Class.ClsPub.CurUserName))
+            {
+                return;
+            }
             string sReturnMsg = "";
             if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sReturnMsg))
             {

@@ -204,6 +204,10 @@ namespace DORRENOR
 		/// </summary>
 		private void Sub_EditBill()
 		{
+			if (!ClsPub.Security_Log(OF_WorkInjuryBill.ModRightNameEdit,(int)ClsPub.SecurityLog.SeLog_Check,true,ClsPub.CurUserName))
+			{
+				return;
+			}
 			string sRetInfo="";
 			if(!BillOld.ShowBill(BillOld.omodel.HInterID,ref sRetInfo))
 			{
