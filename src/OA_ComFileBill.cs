@@ -1236,6 +1236,7 @@ namespace DORRENOR
                 Sub_SetReport(oForm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oForm.Dispose();
         }
 
 
@@ -1290,6 +1291,7 @@ namespace DORRENOR
             oForm.sBillName = ModName;
             oForm.sBillModel = ModCaption;
             oForm.ShowDialog();
+            oForm.Dispose();
         }
 
         /// <summary>
@@ -1306,6 +1308,7 @@ namespace DORRENOR
                 Sub_SetReport(oForm.sOpenTmp);
                 Report.Print(true);
             }
+            oForm.Dispose();
         }
         private void FillSelectData(List<BillSelect> oList)
         {
@@ -1428,6 +1431,7 @@ namespace DORRENOR
             oForm.oGrd = grdMain;
             oForm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oForm.Dispose();
         }
 
         /// <summary>
@@ -1481,6 +1485,7 @@ namespace DORRENOR
             {
                 txtHReceiveMan.Text = "";
             }
+            oForm.Dispose();
         }
     }
 }

@@ -722,6 +722,7 @@ namespace DORRENOR
 				// earlier choice.
 				this.txtHSendMan.Text = "";
 			}
+			gy_UserSelect.Dispose();
 		}
 
 		/// <summary>
@@ -740,6 +741,7 @@ namespace DORRENOR
 			{
 				this.txtHReceiveMan.Text = "";
 			}
+			gy_UserSelect.Dispose();
 		}
 
 		private void msg_Click(object sender, EventArgs e)

@@ -1259,6 +1259,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrmOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oFrmOpenTmp.Dispose();
         }
         // 数据库打印准备,主要设置与表头主内码相关的打印
         private void ReportBeforePostRecord()
@@ -1304,6 +1305,7 @@ namespace DORRENOR
             oFrmOpenTmp.sBillName = ModName;
             oFrmOpenTmp.sBillModel = ModCaption;
             oFrmOpenTmp.ShowDialog();
+            oFrmOpenTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1318,6 +1320,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrmOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
+            oFrmOpenTmp.Dispose();
         }
         #endregion
         #region 报表导入
@@ -1375,6 +1378,7 @@ namespace DORRENOR
                 txtHReceiveMan.Text = oSelect.sReturn;
             else
                 txtHReceiveMan.Text = "";
+            oSelect.Dispose();
         }
 
         private void cmdHCopyMan_Click(object sender, EventArgs e)
@@ -1388,6 +1392,7 @@ namespace DORRENOR
                 txtHCopyMan.Text = oSelect.sReturn;
             else
                 txtHCopyMan.Text = "";
+            oSelect.Dispose();
         }
 
         private void cmdHReTransmitMan_Click(object sender, EventArgs e)
@@ -1401,6 +1406,7 @@ namespace DORRENOR
                 txtHReTransmitMan.Text = oSelect.sReturn;
             else
                 txtHReTransmitMan.Text = "";
+            oSelect.Dispose();
         }
 
         private void Sub_ChangeSourceBill()
@@ -1445,6 +1451,7 @@ namespace DORRENOR
             oFrmGridhide.oGrd = grdMain;
             oFrmGridhide.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            oFrmGridhide.Dispose();
         }
 
         private void 反审核ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1416,6 +1416,7 @@ namespace DORRENOR
                 Sub_SetReport(myModule.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            myModule.Dispose();
         }
 
         /// <summary>
@@ -1472,6 +1473,7 @@ namespace DORRENOR
             myModule.sBillName = ModName;
             myModule.sBillModel = ModCaption;
             myModule.ShowDialog();
+            myModule.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1485,6 +1487,7 @@ namespace DORRENOR
                 Sub_SetReport(myModule.sOpenTmp);
                 Report.Print(true);
             }
+            myModule.Dispose();
         }
 
         private void FillSelectData(List<DBUtility.BillSelect> oList)

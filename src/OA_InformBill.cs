@@ -1247,6 +1247,7 @@ namespace DORRENOR
 
                 Report.PrintPreview(true);
             }
+            oOpenTmp.Dispose();
         }
         private void ReportBeforePostRecord()
         {
@@ -1302,6 +1303,7 @@ namespace DORRENOR
             oOpenTmp.sBillName = ModName;
             oOpenTmp.sBillModel = ModCaption;
             oOpenTmp.ShowDialog();
+            oOpenTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1317,6 +1319,7 @@ namespace DORRENOR
                 //报表格式化
                 Report.Print(true);
             }
+            oOpenTmp.Dispose();
         }
         #endregion
 
@@ -1400,6 +1403,7 @@ namespace DORRENOR
                 txtHReceiveMan.Text = "";
 
             }
+            frm.Dispose();
         }
 
 
@@ -1450,6 +1454,7 @@ namespace DORRENOR
             oFrm.oGrd = grdMain;
             oFrm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oFrm.Dispose();
         }
 
         private void 反审核ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1390,6 +1390,7 @@ namespace DORRENOR
                 Report.PrintPreview(true);
             }
 
+            frm.Dispose();
         }
 
         #region 报表设计事件代码
@@ -1439,6 +1440,7 @@ namespace DORRENOR
             frm.sBillName = ModName;
             frm.sBillModel = ModCaption;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1454,6 +1456,7 @@ namespace DORRENOR
                 Report.Print(true);
             }
 
+            frm.Dispose();
         }
 
         private void FillSelectData(List<BillSelect> oList)

@@ -1285,6 +1285,7 @@ namespace DORRENOR
                 Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oOpenTmp.Dispose();
         }
 
         /// <summary>
@@ -1328,6 +1329,7 @@ namespace DORRENOR
             oOpenTmp.sBillModel = ModCaption;
             oOpenTmp.ShowDialog();
 
+            oOpenTmp.Dispose();
         }
         /// <summary>
         /// Identical to yl_Click except that the report is sent to the printer through Report.Print
@@ -1344,6 +1346,7 @@ namespace DORRENOR
                 Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
+            oOpenTmp.Dispose();
         }
 
         private void FillSelectData(List<BillSelect> oList)

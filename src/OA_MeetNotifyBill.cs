@@ -1294,6 +1294,7 @@ namespace DORRENOR
                 Sub_SetReport(oTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oTmp.Dispose();
         }
         /// <summary>
         /// 为打印设置关联数据
@@ -1346,6 +1347,7 @@ namespace DORRENOR
             oTmp.sBillName = ModName;
             oTmp.sBillModel = ModCaption;
             oTmp.ShowDialog();
+            oTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1360,6 +1362,7 @@ namespace DORRENOR
                 // Same flow as the preview, but sends the report straight to the printer.
                 Report.Print(true);
             }
+            oTmp.Dispose();
         }
         #endregion
         #region 查询模块
@@ -1446,6 +1449,7 @@ namespace DORRENOR
             {
                 txtHReceiveMan.Text = "";
             }
+            objUserSelect.Dispose();
         }
 
         private void cmdHManager_Click(object sender, EventArgs e)
@@ -1546,6 +1550,7 @@ namespace DORRENOR
             string AppPath = ClsPub.AppPath;
             //隐藏列后保存，下次打开隐藏仍然存在
             ClsPub.HideGridView(grdMain, Name, AppPath);
+            oForm.Dispose();
         }
         #endregion
 

@@ -1314,6 +1314,7 @@ namespace DORRENOR
                 Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oOpenTmp.Dispose();
         }
 
 
@@ -1364,6 +1365,7 @@ namespace DORRENOR
             oOpenTmp.sBillName = ModName;
             oOpenTmp.sBillModel = ModCaption;
             oOpenTmp.ShowDialog();
+            oOpenTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1379,6 +1381,7 @@ namespace DORRENOR
                 Sub_SetReport(oOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
+            oOpenTmp.Dispose();
         }
 
         private void FillSelectData(List<BillSelect> oList)

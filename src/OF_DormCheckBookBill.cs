@@ -83,6 +83,7 @@ namespace DORRENOR
 			oFrm.oGrd = grdMain;
 			oFrm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+			oFrm.Dispose();
 		}
         #endregion
 
@@ -1182,6 +1183,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oFrm.Dispose();
         }
         private void ReportBeforePostRecord()
         {
@@ -1225,6 +1227,7 @@ namespace DORRENOR
             oFrm.sBillModel = ModCaption;
 
             oFrm.ShowDialog();
+            oFrm.Dispose();
         }
         private void dy_Click(object sender, EventArgs e)
         {//打印
@@ -1240,6 +1243,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrm.sOpenTmp);
                 Report.Print(true);
             }
+            oFrm.Dispose();
         }
         #endregion
     }

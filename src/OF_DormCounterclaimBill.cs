@@ -193,6 +193,7 @@ namespace DORRENOR
             oGridView.oGrd = grdMain;
             oGridView.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            oGridView.Dispose();
         }
         private void fj_Click(object sender, EventArgs e)
         {
@@ -1147,6 +1148,7 @@ namespace DORRENOR
                 Sub_SetReport(oForm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oForm.Dispose();
         }
 
         private void ReportBeforePostRecord()//表头赋值方法
@@ -1191,6 +1193,7 @@ namespace DORRENOR
             oForm.sBillName = ModName;
             oForm.sBillModel = ModCaption;
             oForm.ShowDialog();
+            oForm.Dispose();
         }
         private void dy_Click(object sender, EventArgs e)//打印按钮单击事件
         {
@@ -1203,6 +1206,7 @@ namespace DORRENOR
                 Sub_SetReport(oForm.sOpenTmp);
                 Report.Print(true);
             }
+            oForm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

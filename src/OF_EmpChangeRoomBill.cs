@@ -128,6 +128,7 @@ namespace DORRENOR
             oform.oGrd = grdMain;
             oform.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oform.Dispose();
         }
         //附件
         private void fj_Click(object sender, EventArgs e)
@@ -1280,6 +1281,7 @@ namespace DORRENOR
                 Report.PrintPreview(true);
             }
 
+            oform.Dispose();
         }
 
         private void ReportBeforePostRecord()
@@ -1325,6 +1327,7 @@ namespace DORRENOR
             oform.sBillModel = OF_EmpChangeRoomBill.ModCaption;            //
             oform.ShowDialog();
 
+            oform.Dispose();
         }
         private void dy_Click(object sender, EventArgs e)
         {
@@ -1339,6 +1342,7 @@ namespace DORRENOR
                 Report.Print(true);
             }
 
+            oform.Dispose();
         }
         #endregion
         #endregion

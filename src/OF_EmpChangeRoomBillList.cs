@@ -213,6 +213,7 @@ namespace DORRENOR
 
         private void cx_Click(object sender, EventArgs e)
         {
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -247,6 +248,7 @@ namespace DORRENOR
             timer2.Enabled = false;
             if (sDlgWhere == "")
             {
+                if (frmCondition != null) frmCondition.Dispose();
                 frmCondition = new frmBillQueryCondition_New();
                 SetCondition(frmCondition, ViewName, this.Name);
                 frmCondition.ShowDialog();
@@ -408,6 +410,7 @@ namespace DORRENOR
             sOpenTmp.sBillName = ModName;
             sOpenTmp.sBillModel = ModCaption;
             sOpenTmp.ShowDialog();
+            sOpenTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -422,6 +425,7 @@ namespace DORRENOR
                 Sub_SetReport(sOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
+            sOpenTmp.Dispose();
         }
 
         private void yl_Click(object sender, EventArgs e)
@@ -436,6 +440,7 @@ namespace DORRENOR
                 Sub_SetReport(sOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            sOpenTmp.Dispose();
         }
 
         //grdPrint 是供打印的

@@ -114,6 +114,7 @@ namespace DORRENOR
             frmBll.oGrd = this.grdMain;
             frmBll.ShowDialog();
             ClsPub.HideGridView(this.grdMain, this.Name, ClsPub.AppPath);
+            frmBll.Dispose();
         }
 
         private void fj_Click(object sender, EventArgs e)
@@ -1322,6 +1323,7 @@ namespace DORRENOR
                 Sub_SetReport(frm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            frm.Dispose();
         }
         private void ReportBeforePostRecord()
         {
@@ -1365,6 +1367,7 @@ namespace DORRENOR
             frm.sBillName = OF_EmpRoomQuitBill.ModName;
             frm.sBillModel = OF_EmpRoomQuitBill.ModCaption;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1378,6 +1381,7 @@ namespace DORRENOR
                 Sub_SetReport(frm.sOpenTmp);
                 Report.Print(true);
             }
+            frm.Dispose();
         }
         #endregion================  打印预览、打印*结束  ================
     }

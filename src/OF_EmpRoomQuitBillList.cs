@@ -185,6 +185,7 @@ namespace DORRENOR
                         timer1.Enabled = true;
                     }
                 }
+                oFrm.Dispose();
             }
             else
             {
@@ -221,6 +222,7 @@ namespace DORRENOR
         private void cx_Click(object sender, EventArgs e)
         {
             //创建单据查询条件对象
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new DBUtility.frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -249,6 +251,7 @@ namespace DORRENOR
             timer2.Enabled = false;
             if (sDlgWhere == "")
             {
+                if (frmCondition != null) frmCondition.Dispose();
                 frmCondition = new DBUtility.frmBillQueryCondition_New();
                 SetCondition(frmCondition, ViewName, this.Name);
                 frmCondition.ShowDialog();
@@ -377,6 +380,7 @@ namespace DORRENOR
             oFrm.sBillName = ModName;
             oFrm.sBillModel = ModCaption;
             oFrm.ShowDialog();
+            oFrm.Dispose();
         }
 
 
@@ -395,6 +399,7 @@ namespace DORRENOR
                 //进行报表打印
                 Report.Print(true);
             }
+            oFrm.Dispose();
         }
 
         //单据预览
@@ -413,6 +418,7 @@ namespace DORRENOR
                 //在预览窗口中打开报表文件 
                 Report.PrintPreview(true);
             }
+            oFrm.Dispose();
         }
 
 

@@ -108,6 +108,7 @@ namespace DORRENOR
             frm.ShowDialog();
 
             ClsPub.HideGridView(this.grdMain, this.Name, ClsPub.AppPath);
+            frm.Dispose();
         }
 
         private void fj_Click(object sender, EventArgs e)
@@ -1447,6 +1448,7 @@ namespace DORRENOR
                 Sub_SetReport(frm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            frm.Dispose();
         }
 
         private void ReportBeforePostRecord()
@@ -1493,6 +1495,7 @@ namespace DORRENOR
             frm.sBillName = OF_EmpRoomRequestBill.ModName;
             frm.sBillModel = OF_EmpRoomRequestBill.ModCaption;
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1507,6 +1510,7 @@ namespace DORRENOR
                 Sub_SetReport(frm.sOpenTmp);
                 Report.Print(true);
             }
+            frm.Dispose();
         }
 
         

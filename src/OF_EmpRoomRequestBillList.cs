@@ -220,6 +220,7 @@ namespace DORRENOR
 	                    timer1.Enabled = true;
 	                }
 	            }
+	            oFrm.Dispose();
 	        }
 	        else
 	        {
@@ -251,6 +252,7 @@ namespace DORRENOR
 
 	    private void cx_Click(object sender, System.EventArgs e)
 	    {
+	        if (frmCondition != null) frmCondition.Dispose();
 	        frmCondition = new DBUtility.frmBillQueryCondition_New();
 	        SetCondition(frmCondition, ViewName, this.Name);
 	        frmCondition.ShowDialog();
@@ -280,6 +282,7 @@ namespace DORRENOR
 	        timer2.Enabled = false;
 	        if (sDlgWhere == "")
 	        {
+	            if (frmCondition != null) frmCondition.Dispose();
 	            frmCondition = new DBUtility.frmBillQueryCondition_New();
 	            SetCondition(frmCondition, ViewName, this.Name);
 	            frmCondition.ShowDialog();
@@ -430,6 +433,7 @@ namespace DORRENOR
 	        oFrm.sBillName = ModName;
 	        oFrm.sBillModel = ModCaption;
 	        oFrm.ShowDialog();	
+	        oFrm.Dispose();
 	    }
 
 	    private void dy_Click(object sender, System.EventArgs e)
@@ -443,6 +447,7 @@ namespace DORRENOR
 	            Sub_SetReport(oFrm.sOpenTmp);
 	            this.Report.Print(true);
 	        }
+	        oFrm.Dispose();
 	    }
 
 	    private void yl_Click(object sender, System.EventArgs e)
@@ -456,6 +461,7 @@ namespace DORRENOR
 	            Sub_SetReport(oFrm.sOpenTmp);
 	            this.Report.PrintPreview(true);
 	        }
+	        oFrm.Dispose();
 	    }
 
 	    private void ReportFetchRecordByDataTable() //数据源为datatable时，装载数据的标准代码

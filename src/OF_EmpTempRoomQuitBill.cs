@@ -51,6 +51,7 @@ namespace DORRENOR
             oFrm.oGrd = grdMain;
             oFrm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oFrm.Dispose();
         }
 
         private void fj_Click(object sender, EventArgs e)
@@ -1195,6 +1196,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oFrm.Dispose();
         }
         /// <summary>
         /// 表头打印
@@ -1244,6 +1246,7 @@ namespace DORRENOR
             oFrm.sBillName = ModName;
             oFrm.sBillModel = ModCaption;
             oFrm.ShowDialog();
+            oFrm.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1257,6 +1260,7 @@ namespace DORRENOR
                 Sub_SetReport(oFrm.sOpenTmp);
                 Report.Print(true);
             }
+            oFrm.Dispose();
         }
     }
 }

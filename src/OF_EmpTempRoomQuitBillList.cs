@@ -198,6 +198,7 @@ namespace DORRENOR
                         timer1.Enabled = true;
                     }
                 }
+                oFrm.Dispose();
             }
             else
             {
@@ -233,6 +234,7 @@ namespace DORRENOR
         #region 查询 复位
         private void cx_Click(object sender, EventArgs e)
         {
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new DBUtility.frmBillQueryCondition_New();
             SetCondition(frmCondition, OF_EmpTempRoomQuitBillList.ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -273,6 +275,7 @@ namespace DORRENOR
             timer2.Enabled = false;
             if (sDlgWhere == "")
             {
+                if (frmCondition != null) frmCondition.Dispose();
                 frmCondition = new DBUtility.frmBillQueryCondition_New();
                 SetCondition(frmCondition, OF_EmpTempRoomQuitBillList.ViewName, this.Name);
                 frmCondition.ShowDialog();
@@ -443,6 +446,7 @@ namespace DORRENOR
             frmOpenTmp.sBillName = ModName;
             frmOpenTmp.sBillModel = ModCaption;
             frmOpenTmp.ShowDialog();
+            frmOpenTmp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -456,6 +460,7 @@ namespace DORRENOR
                 Sub_SetReport(frmOpenTmp.sOpenTmp);
                 Report.Print(true);
             }
+            frmOpenTmp.Dispose();
         }
 
         private void yl_Click(object sender, EventArgs e)
@@ -469,6 +474,7 @@ namespace DORRENOR
                 Sub_SetReport(frmOpenTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            frmOpenTmp.Dispose();
         }
 
 

@@ -110,6 +110,7 @@ namespace DORRENOR
             Gridform.oGrd = grdMain;
             Gridform.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            Gridform.Dispose();
         }
 
         private void fj_Click(object sender, EventArgs e)
@@ -1203,6 +1204,7 @@ namespace DORRENOR
                 Sub_SetReport(form.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            form.Dispose();
         }
 
         private void ReportBeforePostRecord()
@@ -1250,6 +1252,7 @@ namespace DORRENOR
             form.sBillName = ModName;
             form.sBillModel = ModCaption;
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1263,6 +1266,7 @@ namespace DORRENOR
                 Sub_SetReport(form.sOpenTmp);
                 Report.Print(true);
             }
+            form.Dispose();
         }
         #endregion
     }

@@ -174,6 +174,7 @@ namespace DORRENOR
                         timer1.Enabled = true;//自动重新查询
                     }
                 }
+                oFrm.Dispose();
             }
             else
             {
@@ -202,6 +203,7 @@ namespace DORRENOR
 
         private void cx_Click(object sender, EventArgs e)
         {
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -228,6 +230,7 @@ namespace DORRENOR
             timer2.Enabled = false;
             if (sDlgWhere == "")
             {
+                if (frmCondition != null) frmCondition.Dispose();
                 frmCondition = new frmBillQueryCondition_New();
                 SetCondition(frmCondition, ViewName, this.Name);
                 frmCondition.ShowDialog();
@@ -380,6 +383,7 @@ namespace DORRENOR
             oDlg.sBillName = ModName;
             oDlg.sBillModel =ModCaption;
             oDlg.ShowDialog();
+            oDlg.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -393,6 +397,7 @@ namespace DORRENOR
                 Sub_SetReport(oDlg.sOpenTmp);
                 Report.Print(true);
             }
+            oDlg.Dispose();
         }
 
         private void yl_Click(object sender, EventArgs e)
@@ -406,6 +411,7 @@ namespace DORRENOR
                 Sub_SetReport(oDlg.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            oDlg.Dispose();
         }
         //*************************************************
         //从Datatable中获取数据

@@ -1072,6 +1072,7 @@ namespace DORRENOR
             oHide.oGrd = grdMain;
             oHide.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oHide.Dispose();
         }
         #endregion
 

@@ -1197,6 +1197,7 @@ namespace DORRENOR
                 Sub_SetReport(TmpForm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            TmpForm.Dispose();
         }
 
         private void ReportBeforePostRecord()
@@ -1242,6 +1243,7 @@ namespace DORRENOR
             TmpForm.sBillName = ModName;
             TmpForm.sBillModel = ModCaption;
             TmpForm.ShowDialog();
+            TmpForm.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1255,6 +1257,7 @@ namespace DORRENOR
                 Sub_SetReport(TmpForm.sOpenTmp);
                 Report.Print(true);
             }
+            TmpForm.Dispose();
         }
 
         /// <summary>
@@ -1446,6 +1449,7 @@ namespace DORRENOR
             oFrm.oGrd = grdMain;
             oFrm.ShowDialog();
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
+            oFrm.Dispose();
         }
 
         private void qt_Click(object sender, EventArgs e)

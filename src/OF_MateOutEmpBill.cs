@@ -1242,6 +1242,7 @@ namespace DORRENOR
                 Sub_SetReport(oTemp.sOpenTmp);//装载并准备预览报表
                 Report.PrintPreview(true);//传入true参数，直接弹出打印预览窗口口
             }
+            oTemp.Dispose();
         }
 
         private void ReportBeforePostRecord()
@@ -1288,6 +1289,7 @@ namespace DORRENOR
             oTemp.sBillName = ModName;
             oTemp.sBillModel = ModCaption;
             oTemp.ShowDialog();
+            oTemp.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1301,6 +1303,7 @@ namespace DORRENOR
                 Sub_SetReport(oTemp.sOpenTmp);//装载并准备预览报表
                 Report.Print(true);
             }
+            oTemp.Dispose();
         }
         private void FillSelectData(List<DBUtility.BillSelect> oList)
         {
@@ -1398,6 +1401,7 @@ namespace DORRENOR
             oHide.oGrd = grdMain;
             oHide.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            oHide.Dispose();
         }
 
         private void qt_Click(object sender, EventArgs e)

@@ -178,6 +178,7 @@ namespace DORRENOR
                 {
                     timer1.Enabled = true;
                 }
+                oFrm.Dispose();
             }
             else
             {
@@ -649,6 +650,7 @@ namespace DORRENOR
             OGVH.oGrd = this.grdMain;
             OGVH.ShowDialog();
             Pub_Class.ClsPub.HideGridView(this.grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            OGVH.Dispose();
         }
 
         private void 关闭ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -186,6 +186,7 @@ using System.Data;
 				{
 					this.timer1.Enabled = true;
 				}
+				this.oFrm.Dispose();
 			}
 			else
 			{
@@ -217,6 +218,7 @@ using System.Data;
 		}
 		private void cx_Click(object sender, EventArgs e)
 		{
+			if (this.frmCondition != null) this.frmCondition.Dispose();
 			this.frmCondition = new DBUtility.frmBillQueryCondition_New();
             this.SetCondition(this.frmCondition, OF_OutVisitorBookBillList.ViewName, this.Name);
 			this.frmCondition.ShowDialog();
@@ -291,6 +293,7 @@ using System.Data;
 			this.timer2.Enabled = false;
 			if (this.sDlgWhere == "")
 			{
+				if (this.frmCondition != null) this.frmCondition.Dispose();
 				this.frmCondition = new DBUtility.frmBillQueryCondition_New();
                 this.SetCondition(this.frmCondition, OF_OutVisitorBookBillList.ViewName, this.Name);
 				this.frmCondition.ShowDialog();
@@ -467,6 +470,7 @@ using System.Data;
 			obj.sBillName = OF_OutVisitorBookBillList.ModName;
 			obj.sBillModel = OF_OutVisitorBookBillList.ModCaption;
 			obj.ShowDialog();
+			obj.Dispose();
 		}
 		private void dy_Click(object sender, EventArgs e)
 		{
@@ -479,6 +483,7 @@ using System.Data;
                 Sub_SetReport(obj.sOpenTmp);
 				Report.Print(true);
 			}
+			obj.Dispose();
 		}
 		private void yl_Click(object sender, EventArgs e)
 		{
@@ -491,6 +496,7 @@ using System.Data;
                 Sub_SetReport(obj.sOpenTmp);
 				Report.PrintPreview(true);
 			}
+			obj.Dispose();
 		}
 		private void ReportFetchRecordByDataTable()
 		{
@@ -693,6 +699,7 @@ using System.Data;
             obj.oGrd = this.grdMain;
             obj.ShowDialog();
             Pub_Class.ClsPub.HideGridView(this.grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            obj.Dispose();
         }
 
         private void 关闭ToolStripMenuItem_Click(object sender, EventArgs e)

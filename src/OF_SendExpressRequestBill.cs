@@ -1135,6 +1135,7 @@ namespace DORRENOR
                 Sub_SetReport(ofrm.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            ofrm.Dispose();
         }
         private void ReportBeforePostRecord()
         {
@@ -1181,6 +1182,7 @@ namespace DORRENOR
             ofrm.sBillModel = OF_SendExpressRequestBill.ModCaption;
             ofrm.ShowDialog();
 
+            ofrm.Dispose();
         }
         #endregion
 
@@ -1196,6 +1198,7 @@ namespace DORRENOR
                 Sub_SetReport(ofrm.sOpenTmp);
                 Report.Print(true);
             }
+            ofrm.Dispose();
         }
         #endregion
 
@@ -1357,6 +1360,7 @@ namespace DORRENOR
             
             ClsPub.HideGridView(grdMain, this.Name, ClsPub.AppPath);
            
+            ofrm.Dispose();
         }
 
         private void qt_Click(object sender, EventArgs e)

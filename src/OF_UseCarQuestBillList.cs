@@ -131,6 +131,7 @@ namespace DORRENOR
                         timer1.Enabled = true;
                     }
                 }
+                oFrm.Dispose();
             }
             else
             {
@@ -187,6 +188,7 @@ namespace DORRENOR
         private void cx_Click(object sender, EventArgs e)
         {
             //查询
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -253,6 +255,7 @@ namespace DORRENOR
         {
             timer2.Enabled = false;
             //查询
+            if (frmCondition != null) frmCondition.Dispose();
             frmCondition = new frmBillQueryCondition_New();
             SetCondition(frmCondition, ViewName, this.Name);
             frmCondition.ShowDialog();
@@ -381,6 +384,7 @@ namespace DORRENOR
                 Sub_SetReport(frmTmp.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            frmTmp.Dispose();
         }
        
         private void ReportFetchRecordByDataTable()

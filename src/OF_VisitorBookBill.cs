@@ -1265,6 +1265,7 @@ namespace DORRENOR
             hi.oGrd = grdSub2;
             hi.ShowDialog();
             Pub_Class.ClsPub.HideGridView(grdSub2, this.Name, Pub_Class.ClsPub.AppPath);
+            hi.Dispose();
         }
 
         #endregion

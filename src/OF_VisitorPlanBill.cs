@@ -1199,6 +1199,7 @@ namespace DORRENOR
                 Sub_SetReport(f.sOpenTmp);
                 Report.PrintPreview(true);
             }
+            f.Dispose();
         }
 
 
@@ -1247,6 +1248,7 @@ namespace DORRENOR
             f.sBillName = ModName;
             f.sBillModel = this.ModCaption;
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void dy_Click(object sender, EventArgs e)
@@ -1261,6 +1263,7 @@ namespace DORRENOR
                 Sub_SetReport(f.sOpenTmp);
                 Report.Print(true);
             }
+            f.Dispose();
         }
 
         private void FillSelectData(List<BillSelect> oList)
@@ -1344,6 +1347,7 @@ namespace DORRENOR
             f.oGrd = grdMain;
             f.ShowDialog();
             Pub_Class.ClsPub.HideGridView(this.grdMain, this.Name, Pub_Class.ClsPub.AppPath);
+            f.Dispose();
         }
 
        

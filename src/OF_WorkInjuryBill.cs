@@ -1084,6 +1084,7 @@ namespace DORRENOR
 			omodel.oGrd=grdMain;
 			omodel.ShowDialog();
 			ClsPub.HideGridView(grdMain,Name,ClsPub.AppPath);
+			omodel.Dispose();
 		}
 		
 		

@@ -97,6 +97,7 @@ namespace DORRENOR
             {
                 this.txtEmp2.Text = "";
             }
+            f.Dispose();
         }
 
         private void dtpBDate_ValueChanged(object sender, EventArgs e)

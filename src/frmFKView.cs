@@ -57,6 +57,7 @@ namespace DORRENOR
                 txtRtransmitMan.Text = "";
             }
 
+            frmusersel.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
