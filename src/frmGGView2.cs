@@ -113,6 +113,7 @@ namespace DORRENOR
                         if (!cls_File.DeleteFile(ClsPub.isLong(this.grdFJ.Rows[this.grdFJ.CurrentRow.Index].Cells[3].Value), ref  ClsPub.sExeReturnInfo, RunSQlFile))
                         {
                             MessageBox.Show("删除文件时失败!");
+                            return;
                         }  
                         this.grdFJ.Rows.RemoveAt(this.grdFJ.CurrentRow.Index);
                     }
@@ -314,6 +315,7 @@ namespace DORRENOR
                 if (!cls_File.WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[3].Value), RunSQlFile))
                 {
                     MessageBox.Show("读取文件时失败!");
+                    return;
                 }  
                 System.Diagnostics.Process.Start(sLocalFile); 
 
