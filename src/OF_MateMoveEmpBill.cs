@@ -1415,6 +1415,8 @@ namespace DORRENOR
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 DataRow oRow = ds.Tables[0].Rows[i];
+                while (grdMain.Rows.Count <= i)
+                    grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HMaterIDCol].Value = oRow["HMaterID"];
                 grdMain.Rows[i].Cells[HMaterNumberCol].Value = oRow["物料代码"];
                 grdMain.Rows[i].Cells[HMaterNameCol].Value = oRow["物料名称"];

@@ -1504,6 +1504,8 @@ namespace DORRENOR
 
             for (int i = 0; i <= ods.Tables[0].Rows.Count - 1; i++)
             {
+                while (grdMain.Rows.Count <= i)
+                    grdMain.Rows.Add();
                 grdMain.Rows[i].Cells[HQtyCol].Value = ClsPub.isDoule(ods.Tables[0].Rows[i]["用量"]) * yQty;     //数量
             }
         }
