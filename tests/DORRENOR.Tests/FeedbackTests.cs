@@ -319,23 +319,27 @@ namespace DORRENOR.Tests
         [Fact]
         public void MeetingNoticeIsListedReadAndDeleted()
         {
-            new ClsCN().Execute("insert into oa_gg1 (id,mainid,operator,maker,context,workdate,hedate,sdate,opdate) values (9001,9001,'admin','admin','GG1 subject',now(),now(),now(),now())");
+            new ClsCN().Execute("insert into oa_gg1 (id,mainid,operator,maker,context,workdate,hedate,sdate,opdate) values (9001,9101,'admin','admin','GG1 subject',now(),now(),now(),now())");
+            new ClsCN().Execute("insert into oa_gg1sub (mainid,subid,roperator) values (9101,1,'guest')");
             Form oView = OpenFromList<frmGGView1>(() => new frmGGList1(), "id", 9001);
             Assert.Equal("GG1 subject", Ui.Find<TextBox>(oView, "txtContext").Text);
             Assert.Equal("1", Ui.Find<TextBox>(oView, "lblNum").Text);
             Ui.Click(oView, "Command1");
             Assert.Empty(Query("select id from oa_gg1 where id=9001").Rows);
+            Assert.Empty(Query("select mainid from oa_gg1sub where mainid=9101").Rows);
         }
 
         [Fact]
         public void AdministrativeAnnouncementIsListedReadAndDeleted()
         {
-            new ClsCN().Execute("insert into oa_gg2 (id,mainid,operator,maker,tm,opdate) values (9002,9002,'admin','admin','GG2 subject',now())");
+            new ClsCN().Execute("insert into oa_gg2 (id,mainid,operator,maker,tm,opdate) values (9002,9102,'admin','admin','GG2 subject',now())");
+            new ClsCN().Execute("insert into oa_gg2sub (mainid,subid,roperator) values (9102,1,'guest')");
             Form oView = OpenFromList<frmGGView2>(() => new frmGGList2(), "id", 9002);
             Assert.Equal("GG2 subject", Ui.Find<TextBox>(oView, "txtTM").Text);
             Assert.Equal("admin", Ui.Find<TextBox>(oView, "txtRead").Text);
             Ui.Click(oView, "Command1");
             Assert.Empty(Query("select id from oa_gg2 where id=9002").Rows);
+            Assert.Empty(Query("select mainid from oa_gg2sub where mainid=9102").Rows);
         }
 
         [Fact]
@@ -415,6 +419,10 @@ namespace DORRENOR.Tests
                 Ui.Run(() => oFiles.CurrentCell = oFiles.Rows[0].Cells[0]);
                 Ui.Click(oReceive, "button8");
                 Assert.Equal(2, Query("select HBillStatus from oa_PicBill where sFileName='chat_file.txt'").Rows[0][0]);
+                // a message sent shows the chat again, with each file once
+                Set(oReceive, "txtMsg", "got it");
+                Ui.Click(oReceive, "button3");
+                Assert.Equal(Query("select 1 from oa_PicBill where operator='admin' and ROperator='guest'").Rows.Count, Ui.Get(() => oFiles.RowCount));
                 Ui.Run(() => oReceive.Close());
             });
         }

@@ -180,14 +180,22 @@ namespace DORRENOR.Tests
                 Assert.Equal(1, Status());
             }
 
+            // modifying needs the form's edit right, which guest lacks
+            ClsPub.CurUserName = "guest";
+            string sRefused = Click(oForm, "xg");
+            ClsPub.CurUserName = "admin";
+            Assert.EndsWith("_Edit】的权限！", sRefused);
             Click(oForm, "xg");
             Ui.Run(() => Ui.Find<Control>(oForm, "txtHRemark").Text = "改过");
             Saved(oForm);
             Assert.Equal("改过", Query("select HRemark from " + sTable + " where HInterID=@p0", lID).Rows[0][0]);
             Assert.Equal(aInputs[0].Text, Text(oForm, aInputs[0].Control));
 
+            // a list that opened the bill is told of the delete
+            oForm.GetType().GetField("BillChange").SetValue(oForm, false);
             Assert.Equal("删除成功", Click(oForm, "sc"));
             Assert.Equal(0, Query("select 1 from " + sTable + " where HInterID=@p0", lID).Rows.Count);
+            Assert.True((bool)Field(oForm, "BillChange"));
             Ui.Run(() => oForm.Close());
         }
 
@@ -320,6 +328,8 @@ namespace DORRENOR.Tests
                 Ui.Find<Control>(oForm, "txtHDescription").Text = "下午三点开会";
             });
             Assert.Equal("单据存盘完毕!", Click(oForm, "bc"));
+            // saved once: it cannot be saved again as a second message
+            Assert.False(Ui.Get(() => ((ToolStripItem)Field(oForm, "bc")).Enabled));
             Ui.Run(() => oForm.Close());
 
             // not the sender's: his own box does not show it

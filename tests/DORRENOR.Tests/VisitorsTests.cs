@@ -270,6 +270,10 @@ namespace DORRENOR.Tests
             Click(oBill, "AddRow");
             Cell(oBill, "grdMain", 0, OF_ReceiveExpressBill.HItemNameCol, "合同");
             Cell(oBill, "grdMain", 0, OF_ReceiveExpressBill.HQtyCol, 2);
+            // a quantity under one is a line too
+            Click(oBill, "AddRow");
+            Cell(oBill, "grdMain", 1, OF_ReceiveExpressBill.HItemNameCol, "样本");
+            Cell(oBill, "grdMain", 1, OF_ReceiveExpressBill.HQtyCol, 0.5);
             Click(oBill, "bc");
             long lngID = (long)Main("OF_ReceiveExpressBillMain", "HInterID", sBillNo);
             Ui.Run(() => oBill.Close());
@@ -278,6 +282,7 @@ namespace DORRENOR.Tests
             Assert.Equal("顺丰速运", Ui.Find<TextBox>(oBill, "txtHCompID").Text);
             Assert.Equal("寄件人", Ui.Find<TextBox>(oBill, "txtHSenderName").Text);
             Assert.Equal("合同", Ui.Get(() => Ui.Find<DataGridView>(oBill, "grdMain").Rows[0].Cells[OF_ReceiveExpressBill.HItemNameCol].Value));
+            Assert.Equal("样本", Ui.Get(() => Ui.Find<DataGridView>(oBill, "grdMain").Rows[1].Cells[OF_ReceiveExpressBill.HItemNameCol].Value));
             Ui.Run(() => oBill.Close());
         }
 
