@@ -114,7 +114,11 @@ namespace DORRENOR
 
                     oCn.RunProc("delete from oa_fksub where Mainid=" + ID.ToString());
                     oCn.RunProc("delete from oa_fksub2 where Mainid=" + ID.ToString());
-                    oCn.RunProc("delete from oa_fkMain where id=" + ID.ToString());
+                    if (!oCn.RunProc("delete from oa_fkMain where id=" + ID.ToString()))
+                    {
+                        MessageBox.Show("删除失败！原因：" + ClsPub.sExeReturnInfo);
+                        return;
+                    }
 
                     MessageBox.Show("删除成功！");
                     this.Close();

@@ -59,7 +59,11 @@ namespace DORRENOR
                     ClsSql.RunProc(StrSql);
 
                     StrSql = "delete from oa_gg1 where id=" + this.ID.ToString();
-                    ClsSql.RunProc(StrSql);
+                    if (!ClsSql.RunProc(StrSql))
+                    {
+                        MessageBox.Show("删除失败！原因：" + Pub_Class.ClsPub.sExeReturnInfo);
+                        return;
+                    }
 
                     MessageBox.Show("删除成功！");
                     Pub_Class.ClsPub.SaveGridView(this.grdFJ, this.Name + "grdFJ", Pub_Class.ClsPub.AppPath);

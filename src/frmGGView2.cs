@@ -57,7 +57,11 @@ namespace DORRENOR
                 }
                 SQLHelper.ClsCN  RunSQl=new SQLHelper.ClsCN ();
                 RunSQl.RunProc("delete from oa_gg2sub where Mainid=" + MainID.ToString());
-                RunSQl.RunProc("delete from oa_gg2 where id=" + ID.ToString());
+                if (!RunSQl.RunProc("delete from oa_gg2 where id=" + ID.ToString()))
+                {
+                    MessageBox.Show("删除失败！原因：" + ClsPub.sExeReturnInfo);
+                    return;
+                }
                 System.Windows.Forms.MessageBox.Show("删除成功！");
                 this.Close();
             }
