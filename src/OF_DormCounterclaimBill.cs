@@ -227,15 +227,15 @@ namespace DORRENOR
                 return;
             }
             string BillInfo = "";
-            if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref BillInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref BillInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示"); return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许修改", "提示"); return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示"); return;
             }
@@ -255,15 +255,15 @@ namespace DORRENOR
                 return;
             }
             string BillInfo = "";
-            if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref BillInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref BillInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示"); return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许删除", "提示"); return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示"); return;
             }
@@ -273,7 +273,7 @@ namespace DORRENOR
             }
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
-                if (!BillOld.DeleteBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+                if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
                 {
                     MessageBox.Show("删除失败,原因:" + Pub_Class.ClsPub.sExeReturnInfo, "提示"); return;
                 }
@@ -283,11 +283,11 @@ namespace DORRENOR
                     MessageBox.Show("删除成功", "提示");
                     BillOld = new DAL.ClsOF_DormCounterclaimBill();
                     Sub_Next();
-                    if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+                    if (BillOld.omodel.HInterID == 0)
                     {
                         Sub_Prev();
                     }
-                    if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+                    if (BillOld.omodel.HInterID == 0)
                     {
                         Sub_ClearBill();
                     }
@@ -391,7 +391,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许审核", "提示"); return;
             }
-            if (BillOld.CheckBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -409,7 +409,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许反审核", "提示"); return;
             }
-            if (BillOld.AbandonCheck(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -427,7 +427,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许关闭", "提示"); return;
             }
-            if (BillOld.CloseBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -445,7 +445,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许恢复", "提示"); return;
             }
-            if (BillOld.CancelClose(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -463,7 +463,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许作废", "提示"); return;
             }
-            if (BillOld.Cancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -481,7 +481,7 @@ namespace DORRENOR
             {
                 MessageBox.Show(BillInfo + "，不允许恢复正常", "提示"); return;
             }
-            if (BillOld.AbandonCancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 Sub_ShowBill();
@@ -808,7 +808,7 @@ namespace DORRENOR
                 MessageBox.Show("宿管员没有选择！", "提示"); return false;
             }
             //表头项目检查
-            if (BillNew.IsExistBillNo(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text.Trim(), BillStatus, ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID))
+            if (BillNew.IsExistBillNo(ref Pub_Class.ClsPub.sExeReturnInfo, this.txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
             {
                 MessageBox.Show("单据号重复！不允许保存！", "提示"); return false;
             }
@@ -836,8 +836,8 @@ namespace DORRENOR
             lblCaption.Focus();
             //自动检验数据
             if (!Sub_AllowSave()) return false;
-            if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isModify) ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID;
-            else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isGetNew) ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID;
+            if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isModify) BillNew.omodel.HInterID = BillOld.omodel.HInterID;
+            else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isGetNew) BillNew.omodel.HInterID = BillOld.omodel.HInterID;
             //主表赋值
             int iTempYear = 0, iTempPeriod = 0;//会计年，会计期间
             string mBillInfo = "";
@@ -845,11 +845,11 @@ namespace DORRENOR
             {
                 MessageBox.Show(mBillInfo, "提示"); return false;
             }
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HYear = iTempYear;
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HPeriod = iTempPeriod;
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HBillNo = txtHBillNo.Text.Trim();
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HDate = dtpHDate.Value;
-            ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HRemark = txtHRemark.Text.Trim();
+            BillNew.omodel.HYear = iTempYear;
+            BillNew.omodel.HPeriod = iTempPeriod;
+            BillNew.omodel.HBillNo = txtHBillNo.Text.Trim();
+            BillNew.omodel.HDate = dtpHDate.Value;
+            BillNew.omodel.HRemark = txtHRemark.Text.Trim();
             //主表用到的下拉框
             BillNew.omodel.HManagerID = Pub_Class.ClsPub.isLong(txtHManagerID.Tag);
             BillNew.omodel.HKeepID = Pub_Class.ClsPub.isLong(txtHKeepID.Tag);
@@ -890,7 +890,7 @@ namespace DORRENOR
             }
             else
             {
-                bReturn = BillNew.ModifyBill(((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);//修改保存
+                bReturn = BillNew.ModifyBill(BillNew.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);//修改保存
             }
             if (bReturn)
             {
@@ -900,7 +900,7 @@ namespace DORRENOR
                 if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isAdd)
                 {
                     BillStatus = Pub_Class.ClsPub.Enum_BillStatus.isView;//状态变为：查看状态
-                    ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID = ((DBUtility.ClsXt_BaseBillMain)BillNew.omodel).HInterID;
+                    BillOld.omodel.HInterID = BillNew.omodel.HInterID;
                     Sub_ShowBill();//显示单据
                 }
                 else if (BillStatus == Pub_Class.ClsPub.Enum_BillStatus.isModify)

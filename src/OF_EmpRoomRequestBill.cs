@@ -164,19 +164,19 @@ namespace DORRENOR
             }
             string sInfo = "";
 
-            if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
             }
 
 
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许修改", "提示");
                 return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可编辑状态，不允许修改", "提示");
                 return;
@@ -207,19 +207,19 @@ namespace DORRENOR
             }
             string sInfo = "";
 
-            if (!BillOld.ShowBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref sInfo))
+            if (!BillOld.ShowBill(BillOld.omodel.HInterID, ref sInfo))
             {
                 MessageBox.Show("此单据有错误！", "提示");
                 return;
             }
 
 
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HChecker != "")
+            if (BillOld.omodel.HChecker != "")
             {
                 MessageBox.Show("此单据已经被审核，不允许删除", "提示");
                 return;
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HBillStatus > 1)
+            if (BillOld.omodel.HBillStatus > 1)
             {
                 MessageBox.Show("此单据处于不可删除状态，不允许删除", "提示");
                 return;
@@ -235,7 +235,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (!BillOld.DeleteBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (!BillOld.DeleteBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 MessageBox.Show("删除失败,原因:" + ClsPub.sExeReturnInfo, "提示");
                 return;
@@ -245,11 +245,11 @@ namespace DORRENOR
             MessageBox.Show("删除成功", "提示");
             BillOld = new DAL.ClsOF_EmpRoomRequestBill();
             Sub_Next();
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+            if (BillOld.omodel.HInterID == 0)
             {
                 Sub_Prev();
             }
-            if (((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID == 0)
+            if (BillOld.omodel.HInterID == 0)
             {
                 Sub_ClearBill();
             }
@@ -419,7 +419,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (BillOld.CheckBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CheckBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -449,7 +449,7 @@ namespace DORRENOR
             }
 
 
-            if (BillOld.AbandonCheck(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCheck(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -478,7 +478,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (BillOld.CloseBill(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CloseBill(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -506,7 +506,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (BillOld.CancelClose(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.CancelClose(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -535,7 +535,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (BillOld.Cancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.Cancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -563,7 +563,7 @@ namespace DORRENOR
                 return;
             }
 
-            if (BillOld.AbandonCancelltion(((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID, ref ClsPub.sExeReturnInfo))
+            if (BillOld.AbandonCancelltion(BillOld.omodel.HInterID, ref ClsPub.sExeReturnInfo))
             {
                 BillChange = true;
                 this.Sub_ShowBill();
@@ -965,7 +965,7 @@ namespace DORRENOR
                 MessageBox.Show("宿管员没有选择！", "提示");
                 return false;
             }
-            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, ((DBUtility.ClsXt_BaseBillMain)BillOld.omodel).HInterID))
+            if (BillNew.IsExistBillNo(ref ClsPub.sExeReturnInfo, txtHBillNo.Text.Trim(), BillStatus, BillOld.omodel.HInterID))
             {
                 MessageBox.Show("单据号重复！不允许保存！", "提示");
                 return false;
