@@ -123,11 +123,11 @@ namespace DORRENOR
             else
             {
                 ClsCN cn = new ClsCN();
-                System.Int64 hinterid = ClsPub.isLong(this.grdmain.Rows[this.grdmain.CurrentRow.Index].Cells[Fun_GetCol("hid")].Value);
+                System.Int64 lID = ClsPub.isLong(this.grdmain.Rows[this.grdmain.CurrentRow.Index].Cells[Fun_GetCol("hid")].Value);
                 // Nothing is deleted unless the user confirms with OK.
                 if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
-                    cn.RunProc(" Delete from oa_msg where id=" + hinterid.ToString());
+                    cn.RunProc(" Delete from oa_msg where id=" + lID.ToString());
                     Refresh1();
                 }
             }

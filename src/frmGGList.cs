@@ -71,11 +71,11 @@ namespace DORRENOR
                 return;
             }
             SQLHelper.ClsCN MyCn=new ClsCN();
-            long QHainterid;
-            QHainterid = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["id"].Value);
+            long lID;
+            lID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["id"].Value);
             if (MessageBox.Show("确定要删除当前单据？","提示",MessageBoxButtons.OKCancel)==System.Windows.Forms.DialogResult.OK)
             {
-                MyCn.RunProc(" Delete from " + (OpGG2.Checked ? "oa_gg2" : "oa_gg1") + " where id="+QHainterid.ToString());
+                MyCn.RunProc(" Delete from " + (OpGG2.Checked ? "oa_gg2" : "oa_gg1") + " where id="+lID.ToString());
                 Refresh1();
             }
         }

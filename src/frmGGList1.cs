@@ -86,13 +86,13 @@ namespace DORRENOR
             else
             {
                 SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
-                long hmainid = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
+                long lID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
 
                 DialogResult drt = MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel);
                 if (drt == DialogResult.OK)
                 {
 
-                    cn.RunProc(" Delete from oa_gg1 where id=" + hmainid.ToString());
+                    cn.RunProc(" Delete from oa_gg1 where id=" + lID.ToString());
                     Refresh1();
 
                 }

@@ -65,10 +65,10 @@ namespace DORRENOR
                 return;
             }
             SQLHelper.ClsCN objSql = new SQLHelper.ClsCN();
-            Int64 iBillInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
+            Int64 lID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                objSql.RunProc(" Delete from oa_gg3 where id=" + iBillInterID.ToString());
+                objSql.RunProc(" Delete from oa_gg3 where id=" + lID.ToString());
                 Refresh1();
             }
 
@@ -94,13 +94,13 @@ namespace DORRENOR
         private void grdMain_DoubleClick(object sender, EventArgs e)
         {
             frmGGView3 frm = new frmGGView3();
-            Int64 iBillInterID = 0;
+            Int64 lID = 0;
             if (grdMain.CurrentRow == null) return;
-            iBillInterID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
+            lID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells[Fun_GetCol("id")].Value);
 
-            if (iBillInterID == 0) return;
+            if (lID == 0) return;
 
-            frm.ID = iBillInterID;
+            frm.ID = lID;
             frm.Show();
             frm.Display();
 

@@ -66,10 +66,10 @@ namespace DORRENOR
                 return;
             }
             SQLHelper.ClsCN cn = new SQLHelper.ClsCN();
-            long iSNum = Pub_Class.ClsPub.isLong(grdmain.Rows[grdmain.CurrentRow.Index].Cells[Fun_GetCol("hid")].Value);
+            long lID = Pub_Class.ClsPub.isLong(grdmain.Rows[grdmain.CurrentRow.Index].Cells[Fun_GetCol("hid")].Value);
             if (MessageBox.Show("确定要删除当前单据？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                cn.RunProc(" Delete from oa_ltmain where id=" + iSNum);
+                cn.RunProc(" Delete from oa_ltmain where id=" + lID);
                 Refresh1();
             }
         }

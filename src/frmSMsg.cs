@@ -74,8 +74,6 @@ namespace DORRENOR
                 return;
             }
 
-             string str_txtMsg = txtMsg.Text.Replace("'", "‘");
-            int yuepu = grdmain.Rows.Count+1;
             cn.RunProc("Insert into oa_msg(fromoperator,tooperator,context,opdate,isview) values('"
             + SqlText(fromoperator) + "','" + SqlText(tooperator) + "','" + SqlText(txtMsg.Text.Trim()) + "','" + DateTime.Now.ToString("s", System.Globalization.CultureInfo.InvariantCulture) + "'," + 0.ToString() + ")");
             txtMsg.Text = "";           
@@ -95,7 +93,7 @@ namespace DORRENOR
             {
                 return;
             }
-            string st12;
+            string sStatus;
             grdCSFJ.Rows.Clear();
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
@@ -108,12 +106,12 @@ namespace DORRENOR
                 grdCSFJ.Rows[i].Cells[iFileIDCSCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["MainID"]);
                 grdCSFJ.Rows[i].Cells[LoadDateCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["LoadDate"]);
                 grdCSFJ.Rows[i].Cells[HBillStatusCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBillStatus"]);              
-                st12 = grdCSFJ.Rows[i].Cells[HBillStatusCol].Value.ToString();
-                if (st12 == "0")
+                sStatus = grdCSFJ.Rows[i].Cells[HBillStatusCol].Value.ToString();
+                if (sStatus == "0")
                 {
                     grdCSFJ.Rows[i].Cells[HBillStatusCol].Value = "未下载";
                 }
-                else if (st12 == "1")
+                else if (sStatus == "1")
                 {
                     grdCSFJ.Rows[i].Cells[HBillStatusCol].Value = "已下载";
                 }
@@ -138,7 +136,7 @@ namespace DORRENOR
             {
                 return;
             }
-            string st12;
+            string sStatus;
             grdJSFJ.Rows.Clear();
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
@@ -152,12 +150,12 @@ namespace DORRENOR
                 grdJSFJ.Rows[i].Cells[LoadDateJSCol].Value =ClsPub.isStrNull(ds.Tables[0].Rows[i]["LoadDate"]);
                 grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBillStatus"]);
 
-                st12 = grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value.ToString();
-                if (st12 == "0")
+                sStatus = grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value.ToString();
+                if (sStatus == "0")
                 {
                     grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = "未下载";
                 }
-                else if (st12 == "1")
+                else if (sStatus == "1")
                 {
                     grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = "已下载";
                 }
@@ -218,20 +216,20 @@ namespace DORRENOR
                 return;
             }
 
-            string st12;
+            string sStatus;
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["HBillStatus"]);
                
 
-                st12 = grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value.ToString();
-                if (st12 == "0")
+                sStatus = grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value.ToString();
+                if (sStatus == "0")
                 {
                     pictureBox1.Visible = false;
                     pictureBox1.Visible = true;
                     grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = "未下载";
                 }
-                else if (st12 == "1")
+                else if (sStatus == "1")
                 {
                     pictureBox1.Visible = true;
                     grdJSFJ.Rows[i].Cells[HBillStatusJSCol].Value = "已下载";
@@ -324,17 +322,17 @@ namespace DORRENOR
                 {
 
                     ClsXt_FileCtrl clsFileCtrl = new ClsXt_FileCtrl();
-                    string stadde = DateTime.Now.ToString();
+                    string sLoadDate = DateTime.Now.ToString();
               
                     grdCSFJ.Rows.Add();
                     grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[HFileNameCol].Value = ofsd.SafeFileName;
                     grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[HFilePathCol].Value = ofsd.FileName;
                     grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[HUpManCol].Value = ClsPub.CurUserName;
                     grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[HROperatorCol].Value = tooperator;
-                    grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[LoadDateCol].Value = stadde;
+                    grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[LoadDateCol].Value = sLoadDate;
                     grdCSFJ.Rows[grdCSFJ.Rows.Count - 1].Cells[HBillStatusCol].Value = "未下载";
                     if (!clsFileCtrl.LoadUpFile2( 4, ofsd.FileName, 0,ofsd.SafeFileName,ClsPub.CurUserName,tooperator
-                        , stadde,0))
+                        , sLoadDate,0))
                     {
                         grdCSFJ.Rows.RemoveAt(grdCSFJ.Rows.Count - 1);
                         MessageBox.Show("上传文件时失败!");
