@@ -340,14 +340,14 @@ namespace DORRENOR
                 if (OpenFileDialog1.FileName != "")
                 {
                     grdFJ.Rows.Add();
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[0].Value = OpenFileDialog1.SafeFileName;
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[1].Value = OpenFileDialog1.FileName;
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[2].Value = ClsPub.CurUserName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value = OpenFileDialog1.SafeFileName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value = OpenFileDialog1.FileName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HUpManCol].Value = ClsPub.CurUserName;
 
                     ClsXt_FileCtrl Fun = new ClsXt_FileCtrl();
                     if (!(Fun.LoadUpFile(ID, 1,
-                        ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[1].Value), 0,
-                        ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[0].Value), ClsPub.CurUserName)))
+                        ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value), 0,
+                        ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value), ClsPub.CurUserName)))
                     {
                         MessageBox.Show("上传文件时失败!");
                     }

@@ -89,12 +89,12 @@ namespace DORRENOR
                 if (fd.FileName != "")
                 {
                     grdFJ.Rows.Add();
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[0].Value = fd.SafeFileName;
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[1].Value = fd.FileName;
-                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[2].Value = Pub_Class.ClsPub.CurUserName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value = fd.SafeFileName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value = fd.FileName;
+                    grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HUpManCol].Value = Pub_Class.ClsPub.CurUserName;
 
                     BLL.ClsXt_FileCtrl f1 = new BLL.ClsXt_FileCtrl();
-                    if (!f1.LoadUpFile(this.ID, 1, Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[1].Value), 0, Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[0].Value), Pub_Class.ClsPub.CurUserName))
+                    if (!f1.LoadUpFile(this.ID, 1, Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value), 0, Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value), Pub_Class.ClsPub.CurUserName))
                     {
                         MessageBox.Show("上传文件时失败!");
                     }
@@ -112,7 +112,7 @@ namespace DORRENOR
             {
                 return;
             }
-            if (Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[2].Value) != Pub_Class.ClsPub.CurUserName)
+            if (Pub_Class.ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[HUpManCol].Value) != Pub_Class.ClsPub.CurUserName)
             {
                 MessageBox.Show("只能删除自己上传的附件！");
                 return;
@@ -261,10 +261,10 @@ namespace DORRENOR
                 for (int i = 0; i < DS.Tables[0].Rows.Count; i++)
                 {
                     grdFJ.Rows.Add();
-                    grdFJ.Rows[i].Cells[0].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FFileName"]);
-                    grdFJ.Rows[i].Cells[1].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FPath"]);
-                    grdFJ.Rows[i].Cells[2].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FUpMan"]);
-                    grdFJ.Rows[i].Cells[3].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FItemID"]);
+                    grdFJ.Rows[i].Cells[HFileNameCol].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FFileName"]);
+                    grdFJ.Rows[i].Cells[HFilePathCol].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FPath"]);
+                    grdFJ.Rows[i].Cells[HUpManCol].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FUpMan"]);
+                    grdFJ.Rows[i].Cells[HItemIDCol].Value = Pub_Class.ClsPub.isStrNull(DS.Tables[0].Rows[i]["FItemID"]);
                 }
             }
         }

@@ -79,11 +79,11 @@ namespace DORRENOR
                 if (openFileDialog1.FileName!= "")
                 {
                     grdFJ.Rows.Add();            
-                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[0].Value= openFileDialog1.SafeFileName;
-                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[1].Value = openFileDialog1.FileName;
-                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[2].Value = ClsPub.CurUserName;
+                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value= openFileDialog1.SafeFileName;
+                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value = openFileDialog1.FileName;
+                    this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[HUpManCol].Value = ClsPub.CurUserName;
                     BLL.ClsXt_FileCtrl cls_File = new BLL.ClsXt_FileCtrl();
-                    if (!cls_File.LoadUpFile( ID, 1,  ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[1].Value), 0, ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[0].Value), ClsPub.CurUserName))
+                    if (!cls_File.LoadUpFile( ID, 1,  ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[HFilePathCol].Value), 0, ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.Rows.Count - 1].Cells[HFileNameCol].Value), ClsPub.CurUserName))
                     {
                         MessageBox.Show("上传文件时失败!");
                     }  
@@ -102,7 +102,7 @@ namespace DORRENOR
             }
             else
             {
-                if(ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.CurrentRow.Index].Cells[2].Value) != ClsPub.CurUserName)
+                if(ClsPub.isStrNull(this.grdFJ.Rows[this.grdFJ.CurrentRow.Index].Cells[HUpManCol].Value) != ClsPub.CurUserName)
                 {
                     MessageBox.Show("只能删除自己上传的附件！");
                 }
@@ -114,7 +114,7 @@ namespace DORRENOR
                     {
                         BLL.ClsXt_FileCtrl cls_File = new BLL.ClsXt_FileCtrl();
                         SQLHelper.ClsCNK3 RunSQlFile=new SQLHelper.ClsCNK3 ();
-                        if (!cls_File.DeleteFile(ClsPub.isLong(this.grdFJ.Rows[this.grdFJ.CurrentRow.Index].Cells[3].Value), ref  ClsPub.sExeReturnInfo, RunSQlFile))
+                        if (!cls_File.DeleteFile(ClsPub.isLong(this.grdFJ.Rows[this.grdFJ.CurrentRow.Index].Cells[HItemIDCol].Value), ref  ClsPub.sExeReturnInfo, RunSQlFile))
                         {
                             MessageBox.Show("删除文件时失败!");
                             return;
@@ -225,10 +225,10 @@ namespace DORRENOR
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
                 grdFJ.Rows.Add();
-                this.grdFJ.Rows[i].Cells[0].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FFileName"]);
-                this.grdFJ.Rows[i].Cells[1].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FPath"]);
-                this.grdFJ.Rows[i].Cells[2].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FUpMan"]);
-                this.grdFJ.Rows[i].Cells[3].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FItemID"]);
+                this.grdFJ.Rows[i].Cells[HFileNameCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FFileName"]);
+                this.grdFJ.Rows[i].Cells[HFilePathCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FPath"]);
+                this.grdFJ.Rows[i].Cells[HUpManCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FUpMan"]);
+                this.grdFJ.Rows[i].Cells[HItemIDCol].Value = ClsPub.isStrNull(ds.Tables[0].Rows[i]["FItemID"]);
             }
         }
         private string GetReadEmp(long MID, string sBill)
@@ -306,7 +306,7 @@ namespace DORRENOR
             }
             else
             {
-                string sFileName = ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[0].Value).Replace('/', '\\');
+                string sFileName = ClsPub.isStrNull(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[HFileNameCol].Value).Replace('/', '\\');
                 sFileName = System.IO.Path.GetFileName(sFileName);
                 if (sFileName == "" || sFileName == "." || sFileName == "..")
                 {
@@ -316,7 +316,7 @@ namespace DORRENOR
                 string sLocalFile = ClsPub.AppPath + "\\a\\" + sFileName;
                 BLL.ClsXt_FileCtrl cls_File = new BLL.ClsXt_FileCtrl();
                 SQLHelper.ClsCNK3 RunSQlFile = new SQLHelper.ClsCNK3();
-                if (!cls_File.WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[3].Value), RunSQlFile))
+                if (!cls_File.WriteFile("FFile", sLocalFile, ClsPub.isLong(grdFJ.Rows[grdFJ.CurrentRow.Index].Cells[HItemIDCol].Value), RunSQlFile))
                 {
                     MessageBox.Show("读取文件时失败!");
                     return;
