@@ -75,7 +75,7 @@ namespace DORRENOR
             lID = Pub_Class.ClsPub.isLong(grdMain.Rows[grdMain.CurrentRow.Index].Cells["id"].Value);
             if (MessageBox.Show("确定要删除当前单据？","提示",MessageBoxButtons.OKCancel)==System.Windows.Forms.DialogResult.OK)
             {
-                MyCn.RunProc(" Delete from " + (OpGG2.Checked ? "oa_gg2" : "oa_gg1") + " where id="+lID.ToString());
+                MyCn.RunProc(" Delete from " + ((System.Data.DataView)grdMain.DataSource).Table.TableName + " where id="+lID.ToString());
                 Refresh1();
             }
         }
