@@ -4,7 +4,7 @@
  * BillOld.omodel.HInterID is loaded and shown read-only; otherwise a blank new record is prepared.
  * Toolbar clicks go to Sub_ methods, which consult Xt_BaseBillFun and the record object, then call
  * Sub_OperStatus so the buttons and the input group match BillStatus. Saving copies the input
- * controls into a fresh BillNew and adds it as a new record.
+ * controls into a fresh BillNew and adds it as a new record, or in Edit stores it over the loaded one.
  */
 using System;
 using System.Windows.Forms;
@@ -66,7 +66,7 @@ namespace DORRENOR
 		public bool grdStatus;
 
 		/// <summary>
-		/// Rebuilt from the input controls on every save; this is the object passed to AddBill.
+		/// Rebuilt from the input controls on every save; this is the object passed to AddBill or ModifyBill.
 		/// </summary>
 		public ClsOA_EmpMinMessage BillNew = new ClsOA_EmpMinMessage();
 
@@ -653,7 +653,7 @@ namespace DORRENOR
 		}
 
 		/// <summary>
-		/// Returns true only when AddBill succeeds. Sub_AllowSave always returns true, so no field
+		/// Returns true only when AddBill (in Edit, ModifyBill) succeeds. Sub_AllowSave always returns true, so no field
 		/// check stops a save.
 		/// </summary>
 		private bool Sub_SaveBill()
@@ -683,7 +683,7 @@ namespace DORRENOR
 			}
 			else
 			{
-				flag = false;
+				flag = this.BillNew.ModifyBill(this.BillOld.omodel.HInterID, ref Pub_Class.ClsPub.sExeReturnInfo);
 			}
 			// After success the status becomes BillOpen, the inputs keep their values and BillOld
 			// is not refreshed.

@@ -355,6 +355,15 @@ namespace DORRENOR.Tests
             {
                 ClsPub.CurUserName = "admin";
             }
+
+            // opened again as a stored message, modified and saved in place
+            long lID = (long)Query("select HInterID from OA_EmpMinMessageMain where HDescription=@p0", "下午三点开会").Rows[0][0];
+            OA_EmpMinMessage oOpen = Ui.Open(() => { OA_EmpMinMessage f = new OA_EmpMinMessage { BillStatus = ClsPub.Enum_BillStatus.BillOpen }; f.BillOld.omodel.HInterID = lID; return f; });
+            Click(oOpen, "xg");
+            Ui.Run(() => Ui.Find<Control>(oOpen, "txtHDescription").Text = "改到四点");
+            Assert.Equal("单据存盘完毕!", Click(oOpen, "bc"));
+            Assert.Equal("改到四点", Query("select HDescription from OA_EmpMinMessageMain where HInterID=@p0", lID).Rows[0][0]);
+            Ui.Run(() => oOpen.Close());
         }
     }
 }
