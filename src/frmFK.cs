@@ -150,6 +150,11 @@ namespace DORRENOR
             string sDate;
             SQLHelper.ClsCN oCn = new SQLHelper.ClsCN();
             long fId = ClsPub.CreateBillID(BillType,ref ClsPub.sExeReturnInfo);
+            if (fId == 0)
+            {
+                MessageBox.Show("发送失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return false;
+            }
             sDate = DateTime.Now.ToString();
             string sContext = txtHContext.Text.Replace("'", "‘");
             string sContext1 = txtDesc.Text.Replace("'", "‘");
@@ -161,14 +166,20 @@ namespace DORRENOR
             string sUserName1 = (ClsPub.CurUserName ?? "").Replace("'", "''");
             long fErrTypeID = ClsPub.isLong(txtHErrTypeID.Tag);
             //写入信息
+            bool bSaved;
             if (rdbGG.Checked)
             {
-                oCn.RunProc("Insert into oa_fkmain(isRead,id,HErrTypeID,operator,context,description,opdate,PlanNo,ItemNumber,ItemModel,roperator,ispublic,Fdate,roperator2)  values ( 0," + fId.ToString() + "," + fErrTypeID.ToString() + ",'" + sUserName1 + "','" + sContext + "','" + sContext1 + "','" + sDate + "','" + sPlan1 + "','" + sItemNumber1 + "','" + sItemModel1 + "','" + sReceiveMan1 + "',1,'" + dtpHDate.Value.ToString() + "','" + sCopyMan1 + "')");
+                bSaved = oCn.RunProc("Insert into oa_fkmain(isRead,id,HErrTypeID,operator,context,description,opdate,PlanNo,ItemNumber,ItemModel,roperator,ispublic,Fdate,roperator2)  values ( 0," + fId.ToString() + "," + fErrTypeID.ToString() + ",'" + sUserName1 + "','" + sContext + "','" + sContext1 + "','" + sDate + "','" + sPlan1 + "','" + sItemNumber1 + "','" + sItemModel1 + "','" + sReceiveMan1 + "',1,'" + dtpHDate.Value.ToString() + "','" + sCopyMan1 + "')");
             }
             else
             {
-                oCn.RunProc("Insert into oa_fkmain(isRead,id,HErrTypeID,operator,context,description,opdate,PlanNo,ItemNumber,ItemModel,roperator,ispublic,Fdate,roperator2)  values ( 0," + fId.ToString() + "," + fErrTypeID.ToString() + ",'" + sUserName1 + "','" + sContext + "','" + sContext1 + "','" + sDate + "','" + sPlan1 + "','" + sItemNumber1 + "','" + sItemModel1 + "','" + sReceiveMan1 + "',0,'" + dtpHDate.Value.ToString() + "','" + sCopyMan1 + "')");
+                bSaved = oCn.RunProc("Insert into oa_fkmain(isRead,id,HErrTypeID,operator,context,description,opdate,PlanNo,ItemNumber,ItemModel,roperator,ispublic,Fdate,roperator2)  values ( 0," + fId.ToString() + "," + fErrTypeID.ToString() + ",'" + sUserName1 + "','" + sContext + "','" + sContext1 + "','" + sDate + "','" + sPlan1 + "','" + sItemNumber1 + "','" + sItemModel1 + "','" + sReceiveMan1 + "',0,'" + dtpHDate.Value.ToString() + "','" + sCopyMan1 + "')");
 
+            }
+            if (!bSaved)
+            {
+                MessageBox.Show("发送失败!原因:" + ClsPub.sExeReturnInfo, "提示");
+                return false;
             }
             oCn.RunProc("Insert into oa_fksub(id,mainid,operator,context,opdate)  values (-1," + fId.ToString() + ",'" + sUserName1 + "','" + sContext + "','" + sDate + "')");
 

@@ -80,6 +80,17 @@ namespace DORRENOR.Tests
         {
             string sFile = Path.Combine(Path.GetTempPath(), "fk_attach.txt");
             File.WriteAllText(sFile, "attached");
+            // a subject too long to store is not sent, and the form stays open with the entry
+            string sLong = new string('长', 501);
+            frmFK oLong = Ui.Open(() => new frmFK());
+            Set(oLong, "txtHContext", sLong);
+            Set(oLong, "txtHReceiveMan", "guest");
+            Ui.Click(oLong, "cmdSend");
+            Assert.StartsWith("发送失败!原因:", Ui.LastMessage());
+            Assert.True(Ui.Get(() => oLong.Visible));
+            Assert.Empty(Query("select 1 from oa_fksub where context=@p0", sLong).Rows);
+            Ui.Run(() => oLong.Close());
+
             frmFK oFK = Ui.Open(() => new frmFK());
             Set(oFK, "txtHContext", "FK subject");
             Set(oFK, "txtHReceiveMan", "guest");
