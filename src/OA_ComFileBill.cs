@@ -686,16 +686,6 @@ namespace DORRENOR
             txtHBillNo.Focus();
         }
 
-        private void Sub_SetStampImage(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null && oOld != oImage)
-            {
-                oOld.Dispose();
-            }
-        }
-
         /// <summary>
         /// Sets toolbar and input availability for BillStatus. In normal mode the stamp depends on
         /// the audit labels, so they must already show the current document. No approver means
@@ -729,7 +719,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        Sub_SetStampImage(null);
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     }
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
@@ -740,7 +730,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Stamp images are loaded from the Pic folder under ClsPub.AppPath on
                         // every status refresh.
-                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Checked.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath  + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -749,7 +739,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Closed.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath  + "/Pic/Closed.jpg"));
                     }
                     // The void check comes last, so it overrides the approve and close branches,
                     // turning off every change action and showing the Deleted stamp.
@@ -767,7 +757,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetStampImage(Image.FromFile(ClsPub.AppPath  + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath  + "/Pic/Deleted.jpg"));
                     }
                     // Normal mode always locks the header and grid; grdStatus false also stops F7
                     // lookups.

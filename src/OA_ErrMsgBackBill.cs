@@ -732,8 +732,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Image.FromFile reads the stamp from the Pic folder under ClsPub.AppPath,
                         // and it throws if the file is missing.
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -742,8 +741,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
 
                     // A void overrides the check state. Any deleter name turns off edit, delete,
@@ -762,8 +760,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                     // Browser always locks the header and sets grdStatus false, so grid keys and
                     // edits are ignored until Add or Edit.

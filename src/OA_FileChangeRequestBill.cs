@@ -793,8 +793,7 @@ namespace DORRENOR
                         sc.Enabled = false;
 
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -807,8 +806,7 @@ namespace DORRENOR
                         sc.Enabled = false;
 
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
 
                     // A voided bill switches the void button to restore-normal and turns off every
@@ -837,8 +835,7 @@ namespace DORRENOR
                         hf.Enabled = false;
 
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     // Browse always locks the header group and the grid, whatever the audit state.

@@ -731,7 +731,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Stamps load from the Pic folder under ClsPub.AppPath on each call, and
                         // Image.FromFile throws if the file is absent.
-                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else  //已经关闭
                     {
@@ -740,7 +740,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     if (txtHDeleteMan.Text.Trim() == "")   //状态 作废
                     {
@@ -749,7 +749,7 @@ namespace DORRENOR
                     {
                         xg.Enabled = false; sc.Enabled = false; AddRow.Enabled = false; DelRow.Enabled = false; bc.Enabled = false; fq.Enabled = false; sh.Enabled = false; qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetStamp(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     Sub_LrtextStatus(false);
@@ -864,12 +864,6 @@ namespace DORRENOR
             }
             Xt_BaseBillFun.SetSumGrid(oSumGrid);
             Sub_OperStatus();
-        }
-        private void Sub_SetStamp(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null) oOld.Dispose();
         }
         #region ----单据保存----
         private bool Sub_AllowSave()

@@ -881,8 +881,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // Image.FromFile throws FileNotFoundException when the stamp file is
                         // missing from the Pic folder under ClsPub.AppPath.
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Checked.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/" + "Checked.jpg"));
                     }
                     else
                     {
@@ -901,8 +900,7 @@ namespace DORRENOR
                         }
 
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Closed.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/" + "Closed.jpg"));
                     }
 
                     // The void test runs after the approval branches and overrides them. A voided
@@ -933,8 +931,7 @@ namespace DORRENOR
                         hf.Enabled = false;
 
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = Image.FromFile(ClsPub.AppPath + "/Pic/" + "Deleted.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/" + "Deleted.jpg"));
 
                     }
                     // View mode always ends with gbUp locked and grdStatus false.

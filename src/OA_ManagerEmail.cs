@@ -748,14 +748,6 @@ namespace DORRENOR
         {
             Sub_CopyBill();
         }
-
-        private void Sub_SetPic(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null)
-                oOld.Dispose();
-        }
         /// <summary>
         /// Acts as a one-shot start-up step: it disables itself first so it runs only once. Because
         /// BillStatus and BillOld are public, whatever they hold at the first tick decides whether
@@ -839,7 +831,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        Sub_SetPic(null);
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     }
                         //判定是否已审核   --已审核 
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
@@ -853,7 +845,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // The stamp image is loaded from the Pic folder under ClsPub.AppPath on
                         // every call. Image.FromFile throws if that file is missing.
-                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                         //判定是否已经被关闭  --关闭   
                     else
@@ -865,7 +857,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     // This test runs after the check and close branch on purpose, so a voided
                     // letter loses every action the branch above may have enabled.
@@ -889,7 +881,7 @@ namespace DORRENOR
                         gb.Enabled = false;
                         hf.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                         
                     // Browsing locks the header inputs and marks the grid read-only through

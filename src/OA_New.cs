@@ -316,16 +316,6 @@ namespace DORRENOR
         {
         }
 
-        private void Sub_SetPic(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null)
-            {
-                oOld.Dispose();
-            }
-        }
-
         private void OA_New_Load(object sender, EventArgs e)
         {
             //*******gridview界面控制*******
@@ -790,7 +780,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        Sub_SetPic(null);
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     }
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
@@ -805,7 +795,7 @@ namespace DORRENOR
                         pic1.Visible = true;
                         // The picture is loaded from the Pic folder under ClsPub.AppPath;
                         // Image.FromFile throws if the file is missing.
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Checked.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + @"/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -818,7 +808,7 @@ namespace DORRENOR
                         sc.Enabled = false;
                         //显示图片
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Closed.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + @"/Pic/Closed.jpg"));
                     }
                     // This void check runs after the check/close branch on purpose, so a voided
                     // entry overrides whatever that branch enabled.
@@ -844,7 +834,7 @@ namespace DORRENOR
                         hf.Enabled = false;
                         //显示图片
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + @"/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + @"/Pic/Deleted.jpg"));
                     }
                     //表格不允许编辑
                     Sub_LrtextStatus(false);
@@ -880,7 +870,7 @@ namespace DORRENOR
                     grdStatus = true;
                     fz.Enabled = false;
                     pic1.Visible = false;
-                    Sub_SetPic(null);
+                    Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     break;
                 case ClsPub.Enum_BillStatus.Jlow_Edit:
                     // Identical to the add state, so both states are handled alike until save
@@ -909,7 +899,7 @@ namespace DORRENOR
                     grdStatus = true;
                     fz.Enabled = false;
                     pic1.Visible = false;
-                    Sub_SetPic(null);
+                    Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     break;
             }
         }

@@ -686,8 +686,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -696,8 +695,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     if (this.txtHDeleteMan.Text.Trim() == "") { }
                     else
@@ -711,8 +709,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                     Sub_LrtextStatus(false);
                     grdStatus = false;

@@ -667,8 +667,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = null;
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     }
                     else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                     {
@@ -677,8 +676,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -687,8 +685,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     if (txtHDeleteMan.Text.Trim() != "")
                     {
@@ -701,8 +698,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        if (pic1.Image != null) pic1.Image.Dispose();
-                        pic1.Image = System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                     Sub_LrtextStatus(false);
                     grdStatus = false;

@@ -721,7 +721,7 @@ namespace DORRENOR
                         xg.Enabled = true;
                         sc.Enabled = true;
                         pic1.Visible = false;
-                        Sub_SetPicImage(null);
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                     }
                     else
                         if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
@@ -731,7 +731,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -740,7 +740,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
 
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -758,7 +758,7 @@ namespace DORRENOR
                         qsh.Enabled = false;
 
                         pic1.Visible = true;
-                        Sub_SetPicImage(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
 
@@ -815,16 +815,6 @@ namespace DORRENOR
                     pic1.Image = null;
                     break;
 
-            }
-        }
-
-        private void Sub_SetPicImage(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null && oOld != oImage)
-            {
-                oOld.Dispose();
             }
         }
 

@@ -623,13 +623,6 @@ namespace DORRENOR
             txtHBillNo.Enabled = true;
             txtHBillNo.Focus();
         }
-        private void Sub_SetPic(Image img)
-        {
-            Image old = pic1.Image;
-            pic1.Image = img;
-            if (old != null)
-                old.Dispose();
-        }
         /// <summary>
         /// 操作按钮状态设置
         /// </summary>
@@ -670,7 +663,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -679,7 +672,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
                     }
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -697,7 +690,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     Sub_LrtextStatus(false);

@@ -575,16 +575,6 @@ namespace DORRENOR
             }
         }
 
-        private void Sub_SetPic(string sFile)//设置状态图片
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = Image.FromFile(sFile);
-            if (oOld != null)
-            {
-                oOld.Dispose();
-            }
-        }
-
         private void Sub_CopyBill() //复制
         {
             BillStatus = ClsPub.Enum_BillStatus.BillNew;
@@ -693,7 +683,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPic(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -703,7 +693,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPic(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
 
 
@@ -726,7 +716,7 @@ namespace DORRENOR
                             qsh.Enabled = false;
 
                             pic1.Visible = true;
-                            Sub_SetPic(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                         }
 
 

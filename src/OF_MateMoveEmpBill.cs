@@ -584,13 +584,6 @@ namespace DORRENOR
             txtHBillNo.Focus();
         }
 
-        private void Sub_SetPic(Image oImage)
-        {
-            Image oOld = pic1.Image;
-            pic1.Image = oImage;
-            if (oOld != null) oOld.Dispose();
-        }
-
         public void Sub_OperStatus()    /*状态切换*/
         {
             switch (BillStatus)
@@ -626,7 +619,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else
                     {
@@ -635,7 +628,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
                     if (txtHDeleteMan.Text.Trim() != "")
                     {
@@ -648,7 +641,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPic(Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
                     Sub_LrtextStatus(false);
                     grdStatus = false;

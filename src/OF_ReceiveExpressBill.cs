@@ -700,7 +700,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPicImage(ClsPub.AppPath + "/Pic/Checked.jpg");
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                         }
                         else
                         {
@@ -710,7 +710,7 @@ namespace DORRENOR
                             xg.Enabled = false;
                             sc.Enabled = false;
                             pic1.Visible = true;
-                            Sub_SetPicImage(ClsPub.AppPath + "/Pic/Closed.jpg");
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
 
                         #endregion
@@ -737,7 +737,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPicImage(ClsPub.AppPath + "/Pic/Deleted.jpg");
+                        Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                     }
 
                     #endregion
@@ -882,13 +882,6 @@ namespace DORRENOR
             Sub_OperStatus();
         }
 
-        private void Sub_SetPicImage(string sFile)
-        {
-            Image oNewImage = Image.FromFile(sFile);
-            Image oOldImage = pic1.Image;
-            pic1.Image = oNewImage;
-            if (oOldImage != null) oOldImage.Dispose();
-        }
         /// <summary>
         /// 保存时检查是否允许保存
         /// </summary>

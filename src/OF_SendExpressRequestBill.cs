@@ -605,7 +605,7 @@ namespace DORRENOR
                             this.xg.Enabled = true;
                             this.sc.Enabled = true;
                             this.pic1.Visible = false;
-                            Sub_SetPic(null);
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, null);
                         }
                         else if (txtHCloseMan.Text.Trim() == "" && txtHChecker.Text.Trim() != "")
                         {
@@ -614,7 +614,7 @@ namespace DORRENOR
                             this.xg.Enabled = false;
                             this.sc.Enabled = false;
                             this.pic1.Visible = true;
-                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Checked.jpg"));
                             
                             
                         }
@@ -625,7 +625,7 @@ namespace DORRENOR
                             this.xg.Enabled = false;
                             this.sc.Enabled = false;
                             this.pic1.Visible = true;
-                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Closed.jpg"));
                         }
                         this.tc.Enabled = true;
 
@@ -643,7 +643,7 @@ namespace DORRENOR
                             this.sh.Enabled = false;
                             this.qsh.Enabled = false;
                             this.pic1.Visible = true;
-                            Sub_SetPic(System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                            Xt_BaseBillFun.Sub_SetStamp(pic1, System.Drawing.Image.FromFile(ClsPub.AppPath + "/Pic/Deleted.jpg"));
                         }
 
                         Sub_LrtextStatus(false);
@@ -704,13 +704,6 @@ namespace DORRENOR
                 default:
                     break;
             }
-        }
-        private void Sub_SetPic(System.Drawing.Image oImage)
-        {
-            System.Drawing.Image oldImage = this.pic1.Image;
-            this.pic1.Image = oImage;
-            if (oldImage != null)
-                oldImage.Dispose();
         }
         #endregion
         #region 窗体方法重载--保存单据

@@ -751,7 +751,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPicImage(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Checked.jpg"));
                     }
                     else if (txtHCloseMan.Text.Trim() != "") //关闭
                     {
@@ -760,7 +760,7 @@ namespace DORRENOR
                         xg.Enabled = false;
                         sc.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPicImage(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Closed.jpg"));
                     }
 
                     if (txtHDeleteMan.Text.Trim() == "")
@@ -778,7 +778,7 @@ namespace DORRENOR
                         sh.Enabled = false;
                         qsh.Enabled = false;
                         pic1.Visible = true;
-                        Sub_SetPicImage(Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
+                        DBUtility.Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(Pub_Class.ClsPub.AppPath + "/Pic/Deleted.jpg"));
 
                     }
                     Sub_LrtextStatus(false);
@@ -923,14 +923,6 @@ namespace DORRENOR
             }
             #endregion
             Sub_OperStatus();
-        }
-
-        private void Sub_SetPicImage(Image img)
-        {
-            Image old = pic1.Image;
-            pic1.Image = img;
-            if (old != null && old != img)
-                old.Dispose();
         }
 
         /// <summary>

@@ -717,13 +717,6 @@ namespace DORRENOR
 			txtHBillNo.Enabled=true;
 			txtHBillNo.Focus();
 		}
-		private void Sub_SetPicImage(Image oImage)
-		{
-			Image oOld=pic1.Image;
-			pic1.Image=oImage;
-			if(oOld!=null)
-				oOld.Dispose();
-		}
 		/// <summary>
 		/// 根据单据状态设置工具栏按钮的显示状态
 		/// </summary>
@@ -762,7 +755,7 @@ namespace DORRENOR
 						xg.Enabled=false;
 						sc.Enabled=false;
 						pic1.Visible=true;
-						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Checked.jpg"));
+						Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath+"/Pic/Checked.jpg"));
 					}
 					else
 					{
@@ -771,7 +764,7 @@ namespace DORRENOR
 						xg.Enabled=false;
 						sc.Enabled=false;
 						pic1.Visible=true;
-						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Closed.jpg"));
+						Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath+"/Pic/Closed.jpg"));
 					}
 					if(txtHDeleteMan.Text.Trim()=="")
 					{
@@ -788,7 +781,7 @@ namespace DORRENOR
 						sh.Enabled=false;
 						qsh.Enabled=false;
 						pic1.Visible=true;
-						Sub_SetPicImage(Image.FromFile(ClsPub.AppPath+"/Pic/Deleted.jpg"));
+						Xt_BaseBillFun.Sub_SetStamp(pic1, Image.FromFile(ClsPub.AppPath+"/Pic/Deleted.jpg"));
 					}
 					Sub_LrtextStatus(false);
 					grdStatus=false;

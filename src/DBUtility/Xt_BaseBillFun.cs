@@ -46,6 +46,17 @@ namespace DBUtility
             }
         }
 
+        /// <summary>单据状态图章(审核、关闭、作废)：显示新的图片(null 即不显示)，释放原来那张</summary>
+        public static void Sub_SetStamp(PictureBox oPic, Image oImage)
+        {
+            Image oOld = oPic.Image;
+            oPic.Image = oImage;
+            if (oOld != null && oOld != oImage)
+            {
+                oOld.Dispose();
+            }
+        }
+
         /// <summary>当前操作员的数据范围条件：库里没有数据范围权限，每个操作员看到全部单据，条件不变</summary>
         public static void Sub_SQLWhere(ref string sWhere)
         {
